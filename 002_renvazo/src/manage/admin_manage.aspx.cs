@@ -1,0 +1,50 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+
+namespace renvazo.manage
+{
+    public partial class admin_manage : System.Web.UI.Page
+    {
+        soldenex.com.Soldenex Yi=new soldenex.com.Soldenex();
+        mypage page=new mypage();
+        public soldenex.com.HostApi Api=new soldenex.com.HostApi();
+        soldenex.com.SoldenexData Getdata=new soldenex.com.SoldenexData();
+        public string sitetitle;
+        public string sitekeyword;
+        public string sitedescription;
+        public string sitemenu;
+        public string copyright;
+        public string skin;
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (Session["myyiran"] == null)
+            {
+                Response.Redirect("admin_login.aspx");
+                Response.End();
+            }
+            sitetitle = Yi.GetTitle();
+            sitekeyword = Yi.GetKeyword();
+            sitedescription = Yi.GetDescription();
+            sitemenu = Api.SetMenu();
+            copyright = Api.SetCopyright();
+            skin = Yi.GetSkin();
+            Ajax.Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
+            if (Request["del"] == "yes")
+            {
+                Yi.DelAdminUser(Yi.chknum(Request["id"]));
+                Response.Redirect("admin_manage.aspx");
+                Response.End();
+            }
+            DataTable yirandt = Getdata.gettable("select * from [soldenex_admin]");
+            Adminlist.DataSource = yirandt.DefaultView;
+            Adminlist.DataBind();
+        }
+    }
+}

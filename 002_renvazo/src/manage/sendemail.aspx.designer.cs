@@ -1,0 +1,7 @@
+namespace renvazo.manage
+{
+    public partial class sendemail
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

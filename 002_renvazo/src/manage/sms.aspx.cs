@@ -1,0 +1,33 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace renvazo.manage
+{
+	public partial class sendsms : System.Web.UI.Page
+	{
+		soldenex.com.Soldenex Yi = new soldenex.com.Soldenex();
+		public soldenex.com.HostApi Api = new soldenex.com.HostApi();
+		public string sitetitle,sitekeyword,sitedescription,sitemenu,copyright,skin;
+
+		protected void Page_Load(object sender, EventArgs e)
+		{
+			if (Session["myyiran"]==null)
+			{
+				Response.Redirect("admin_login.aspx");
+				Response.End();
+			}
+			sitetitle=Yi.GetTitle();
+			sitekeyword=Yi.GetKeyword();
+			sitedescription=Yi.GetDescription();
+			sitemenu=Api.SetMenu();
+			copyright=Api.SetCopyright();
+			skin=Yi.GetSkin();
+			Ajax.Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace renvazo.manage
+{
+	public partial class sendsms
+	{
+		protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+	}
+}

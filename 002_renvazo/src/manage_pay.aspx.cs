@@ -1,0 +1,166 @@
+using System;
+using System.Data;
+using soldenex.com;
+using System.Web.Security;
+
+namespace renvazo
+{
+    public class manage_pay_manage : System.Web.UI.Page
+    {
+        Soldenex Yi = new Soldenex();
+        mypage page = new mypage();
+        public HostApi Api = new HostApi();
+        private SoldenexData Getdata = new SoldenexData();
+        //设置每页信息数量
+        public int pagesize = 10;
+        public string sitetitle;
+        public string sitekeyword;
+        public string sitedescription;
+        public string sitemenu;
+        public string copyright;
+        public string skin;
+        private string keyword;
+        private string payname;
+        private string sdate;
+        private string edate;
+        private string sort;
+        private string orderby;
+        public int pagenow;
+        public int pagecount;
+        public string pagelist;
+        public string totalpay;
+        public string total;
+        
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+        protected System.Web.UI.WebControls.Repeater Paylist;
+        protected void Page_Load(object sender, System.EventArgs e)
+        {
+            //检测是否非法访问
+            if (Session["myyiran"] == null)
+            {
+                Response.Redirect("admin_login.aspx");
+                Response.End();
+            }
+            sitetitle = Yi.GetTitle();
+            sitekeyword = Yi.GetKeyword();
+            sitedescription = Yi.GetDescription();
+            sitemenu = Api.SetMenu();
+            copyright = Api.SetCopyright();
+            skin = Yi.GetSkin();
+            Ajax.Utility.RegisterTypeForAjax(typeof(yiranajax));
+            //读取现在页数
+            try
+            {
+                pagenow = int.Parse(Request["page"]);
+            }
+            catch
+            {
+                pagenow = 1;
+            }
+            //读取变量
+            try
+            {
+                keyword = Api.chktxt(Server.UrlDecode(Request["keyword"].ToString()));
+            }
+            catch
+            {
+                keyword = "";
+            }
+            try
+            {
+                payname = Api.chktxt(Server.UrlDecode(Request["payname"].ToString()));
+            }
+            catch
+            {
+                payname = "";
+            }
+            try
+            {
+                sdate = Api.chktxt(Server.UrlDecode(Request["sdate"].ToString()));
+            }
+            catch
+            {
+                sdate = "";
+            }
+            try
+            {
+                edate = Api.chktxt(Server.UrlDecode(Request["edate"].ToString()));
+            }
+            catch
+            {
+                edate = "";
+            }
+            try
+            {
+                sort = Api.chktxt(Server.UrlDecode(Request["sort"].ToString()));
+            }
+            catch
+            {
+                sort = "";
+            }
+            try
+            {
+                orderby = Api.chktxt(Server.UrlDecode(Request["orderby"].ToString()));
+            }
+            catch
+            {
+                orderby = "";
+            }
+            if (sdate == "")
+            {
+                sdate = System.DateTime.Now.AddYears(-10).ToString();
+            }
+            if (edate == "")
+            {
+                edate = System.DateTime.Now.AddYears(10).ToString();
+            }
+            if (sort == "" || !IsSortName(sort))
+            {
+                sort = "id";
+            }
+            if (orderby == null || orderby.ToLower() != "asc")
+            {
+                orderby = "desc";
+            }
+
+            Getdata.AddParameter("@keyword1", "%" + keyword + "%", System.Data.DbType.String, 255, System.Data.ParameterDirection.Input);
+            Getdata.AddParameter("@keyword2", "%" + keyword + "%", System.Data.DbType.String, 255, System.Data.ParameterDirection.Input);
+            Getdata.AddParameter("@payname", "%" + payname + "%", System.Data.DbType.String, 255, System.Data.ParameterDirection.Input);
+            Getdata.AddParameter("@sdate", sdate, System.Data.DbType.DateTime, 0, System.Data.ParameterDirection.Input);
+            Getdata.AddParameter("@edate", edate, System.Data.DbType.DateTime, 0, System.Data.ParameterDirection.Input);
+            //读取记录
+            string list = "select * from [soldenex_pay] where (payid like @keyword1 or username like @keyword2) and payname like @payname and addtime >=@sdate and addtime <= @edate and status='yes' order by " + sort + " " + orderby;
+            string num = "select count(*) from [soldenex_pay] where (payid like @keyword1 or username like @keyword2) and payname like @payname and addtime >=@sdate and addtime <= @edate and status='yes'";
+            string pnum = "select sum(pay) from [soldenex_pay] where (payid like @keyword1 or username like @keyword2) and payname like @payname and addtime >=@sdate and addtime <= @edate and status='yes'";
+            //计算页数
+            int pagecount = Api.GetPageCount(Getdata.getnum(num), pagesize);
+            totalpay = Getdata.getnum(num).ToString();
+            total = Getdata.getnum(pnum).ToString();
+            if (pagenow < 1 || pagenow > pagecount)
+            {
+                pagenow = 1;
+            }
+            //产生导航
+            pagelist = page.getpage(10, pagenow, pagecount, "?keyword=" + Server.UrlEncode(keyword) + "&payname=" + Server.UrlEncode(payname) + "&sdate=" + Server.UrlEncode(sdate) + "&edate=" + Server.UrlEncode(edate) + "&sort=" + Server.UrlEncode(sort) + "&orderby=" + Server.UrlEncode(orderby) + "&");
+            //显示数据
+            Paylist.DataSource = Getdata.gettable(list, (pagenow - 1) * pagesize, pagesize).DefaultView;
+            Paylist.DataBind();
+        }
+
+        private static bool IsSortName(string name)
+        {
+            if (name == null || name == "")
+            {
+                return false;
+            }
+            foreach (char ch in name)
+            {
+                if (!char.IsLetterOrDigit(ch) && ch != '_')
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+    }
+}

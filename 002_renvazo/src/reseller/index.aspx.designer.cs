@@ -1,0 +1,7 @@
+namespace renvazo.reseller
+{
+	public partial class index
+	{
+		protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+	}
+}
