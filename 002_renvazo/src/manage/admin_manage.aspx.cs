@@ -12,10 +12,10 @@ namespace renvazo.manage
 {
     public partial class admin_manage : System.Web.UI.Page
     {
-        soldenex.com.Soldenex Yi=new soldenex.com.Soldenex();
+        global::soldenex.com.Soldenex Yi=new global::soldenex.com.Soldenex();
         mypage page=new mypage();
-        public soldenex.com.HostApi Api=new soldenex.com.HostApi();
-        soldenex.com.SoldenexData Getdata=new soldenex.com.SoldenexData();
+        public global::soldenex.com.HostApi Api=new global::soldenex.com.HostApi();
+        global::soldenex.com.SoldenexData Getdata=new global::soldenex.com.SoldenexData();
         public string sitetitle;
         public string sitekeyword;
         public string sitedescription;
@@ -35,7 +35,7 @@ namespace renvazo.manage
             sitemenu = Api.SetMenu();
             copyright = Api.SetCopyright();
             skin = Yi.GetSkin();
-            Ajax.Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
+            Ajax.Utility.RegisterTypeForAjax(typeof(global::soldenex.com.yiranajax));
             if (Request["del"] == "yes")
             {
                 Yi.DelAdminUser(Yi.chknum(Request["id"]));

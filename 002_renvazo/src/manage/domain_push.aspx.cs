@@ -12,9 +12,9 @@ namespace renvazo.manage
 {
     public partial class domain_push : System.Web.UI.Page
     {
-        soldenex.com.Soldenex Yi=new soldenex.com.Soldenex();
-        soldenex.com.SoldenexData Getdata=new soldenex.com.SoldenexData();
-        public soldenex.com.HostApi Api=new soldenex.com.HostApi();
+        global::soldenex.com.Soldenex Yi=new global::soldenex.com.Soldenex();
+        global::soldenex.com.SoldenexData Getdata=new global::soldenex.com.SoldenexData();
+        public global::soldenex.com.HostApi Api=new global::soldenex.com.HostApi();
         mypage page=new mypage();
         public string sitetitle;
         public string sitekeyword;
@@ -37,7 +37,7 @@ namespace renvazo.manage
             sitemenu = Api.SetMenu();
             copyright = Api.SetCopyright();
             skin = Yi.GetSkin();
-            Ajax.Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
+            Ajax.Utility.RegisterTypeForAjax(typeof(global::soldenex.com.yiranajax));
             int dtid = Yi.chknum(Request["id"]);
             tld = Getdata.getname("select [tld] from [soldenex_domain] where id = " + dtid + "");
             sld = Getdata.getname("select [sld] from [soldenex_domain] where id = " + dtid + "");

@@ -46,7 +46,7 @@ namespace renvazo.manage
 			sitemenu = Api.SetMenu();
 			copyright = Api.SetCopyright();
 			skin = Yi.GetSkin();
-            Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
+            Utility.RegisterTypeForAjax(typeof(global::soldenex.com.yiranajax));
 			try
 			{
 				pagenow = int.Parse(Request["page"]);

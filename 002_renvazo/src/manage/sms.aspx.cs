@@ -10,8 +10,8 @@ namespace renvazo.manage
 {
 	public partial class sendsms : System.Web.UI.Page
 	{
-		soldenex.com.Soldenex Yi = new soldenex.com.Soldenex();
-		public soldenex.com.HostApi Api = new soldenex.com.HostApi();
+		global::soldenex.com.Soldenex Yi = new global::soldenex.com.Soldenex();
+		public global::soldenex.com.HostApi Api = new global::soldenex.com.HostApi();
 		public string sitetitle,sitekeyword,sitedescription,sitemenu,copyright,skin;
 
 		protected void Page_Load(object sender, EventArgs e)
@@ -27,7 +27,7 @@ namespace renvazo.manage
 			sitemenu=Api.SetMenu();
 			copyright=Api.SetCopyright();
 			skin=Yi.GetSkin();
-			Ajax.Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
+			Ajax.Utility.RegisterTypeForAjax(typeof(global::soldenex.com.yiranajax));
 		}
 	}
 }

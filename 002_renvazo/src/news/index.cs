@@ -67,7 +67,7 @@ namespace renvazo.news
             // inside newstype.
             Getdata.AddParameter("@keyword", "%" + keyword + "%", DbType.String, 0, ParameterDirection.Input);
             string sql = "select * from [soldenex_news] where newstype like @keyword order by id desc";
-            string countsql = "select * from [soldenex_news] where newstype like @keyword";
+            string countsql = "select count(*) from [soldenex_news] where newstype like @keyword";
             int pagecount = Api.GetPageCount(Getdata.getnum(countsql), pagesize);
             // An out-of-range page resets to the first page, not the last.
             if (pagenow < 1 || pagenow > pagecount)
