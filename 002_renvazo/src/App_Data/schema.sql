@@ -197,7 +197,9 @@ CREATE TABLE soldenex_domain (
     tld TEXT DEFAULT '',
     domainapi TEXT DEFAULT '',
     regtime TEXT DEFAULT (datetime('now','localtime')),
-    endtime TEXT DEFAULT (datetime('now','localtime'))
+    endtime TEXT DEFAULT (datetime('now','localtime')),
+    -- domain login password (HostApi.ftpmd5 form, as ShopBag hands it to the registrar)
+    password TEXT DEFAULT ''
 );
 
 -- HostApi.ShopBag reads select * rows by position: id, username, shopname, shopid,

@@ -134,7 +134,7 @@ public class HostApi
     {
         try
         {
-        WebRequest myRequest = WebRequest.Create("http://whois.hichina.com/cgi-bin/whois?domain="+Uri.EscapeDataString(domainname)+"");
+        WebRequest myRequest = WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["WhoisUrl"]+Uri.EscapeDataString(domainname)+"");
         WebResponse myResponse = myRequest.GetResponse();
         Stream rec = myResponse.GetResponseStream();
         StreamReader readers = new StreamReader(rec, Encoding.Default);
@@ -619,7 +619,7 @@ public class HostApi
                 string productLicense = orderarr1[15];
                 string registerContact = orderarr1[16];
 
-                int GetDomainAPI = YiDomain.GetRanDomainAPI(productLicense);
+                int GetDomainAPI = YiDomain.GetRanDomainAPI(orderid3);
                 if (GetDomainAPI == 2)
                 {
                     if (YiDomain.enomreg(username, orderid2, orderid3, orderid7, orderid8, yearnum.ToString(), orderid9, productLicense, registerContact, registerPassword, orderid10, orderid11, orderid12, orderid13, registerMethod, registerUsername, orderid5, orderid6, orderid4, orderid))
