@@ -1,0 +1,16 @@
+<%@ Page Language="C#" Inherits="renvazo.manage_mysql_manage" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
+<body>
+<div id="menu"><%= sitemenu %></div>
+<form id="form1" runat="server">
+<asp:Repeater ID="Mysqllist" runat="server"><ItemTemplate><div class="row"><%# Eval("id") %></div></ItemTemplate></asp:Repeater>
+</form>
+<div id="pagenow"><%= pagenow %></div>
+<div id="pagecount"><%= pagecount %></div>
+<div id="pagelist"><%= pagelist %></div>
+<div id="totalmysql"><%= totalmysql %></div>
+<div id="copyright"><%= copyright %></div>
+</body>
+</html>

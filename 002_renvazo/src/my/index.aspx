@@ -1,0 +1,11 @@
+<%@ Page Language="C#" Inherits="renvazo.my_index" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
+<body>
+<div id="menu"><%= sitemenu %></div>
+<form id="form1" runat="server">
+</form>
+<div id="copyright"><%= copyright %></div>
+</body>
+</html>

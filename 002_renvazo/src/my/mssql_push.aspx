@@ -1,0 +1,12 @@
+<%@ Page Language="C#" Inherits="renvazo.my.mssql_push" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
+<body>
+<div id="menu"><%= sitemenu %></div>
+<form id="form1" runat="server">
+</form>
+<div id="dataname"><%= dataname %></div>
+<div id="copyright"><%= copyright %></div>
+</body>
+</html>

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" Inherits="renvazo.my_mypay" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
+<body>
+<div id="menu"><%= sitemenu %></div>
+<form id="form1" runat="server">
+<asp:Repeater ID="mypaylist" runat="server"><ItemTemplate><div class="row"><%# Eval("id") %></div></ItemTemplate></asp:Repeater>
+</form>
+<div id="pagecount"><%= pagecount %></div>
+<div id="pagenow"><%= pagenow %></div>
+<div id="pagelist"><%= pagelist %></div>
+<div id="total"><%= total %></div>
+<div id="totalpay"><%= totalpay %></div>
+<div id="copyright"><%= copyright %></div>
+</body>
+</html>

@@ -1,0 +1,16 @@
+<%@ Page Language="C#" Inherits="renvazo.news.view" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
+<body>
+<div id="menu"><%= sitemenu %></div>
+<form id="form1" runat="server">
+</form>
+<div id="userinfo"><%= userinfo %></div>
+<div id="newstitle"><%= newstitle %></div>
+<div id="newstype"><%= newstype %></div>
+<div id="newsinfo"><%= newsinfo %></div>
+<div id="addtime"><%= addtime %></div>
+<div id="copyright"><%= copyright %></div>
+</body>
+</html>

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" Inherits="renvazo.webhost_host" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
+<body>
+<div id="menu"><%= sitemenu %></div>
+<form id="form1" runat="server">
+<asp:Repeater ID="stylelist" runat="server"><ItemTemplate><div class="row"><%# Eval("id") %></div></ItemTemplate></asp:Repeater>
+<asp:Repeater ID="Serverlist" runat="server"><ItemTemplate><div class="row"><%# Eval("id") %></div></ItemTemplate></asp:Repeater>
+</form>
+<div id="userinfo"><%= userinfo %></div>
+<div id="copyright"><%= copyright %></div>
+</body>
+</html>
