@@ -1,6 +1,6 @@
 // Stand-in for the Yiran service agent that the panel commands on each hosting server.
 // Run: mono Yiran.exe <folder holding Soldenex.Lic>. Reads Soldenex.Lic, listens on its point,
-// answers one XML command per connection (rules.md), keeps its state in Yiran.State.xml,
+// answers one XML command per connection (<Yiran><PassWord/><CMD/><Add/>…</Yiran> in, <Renvazo><Code/><Info/><Message/></Renvazo> out), keeps its state in Yiran.State.xml,
 // writes its machine code to Soldenex.Code and a line per command to Soldenex.Log.
 using System;
 using System.Collections.Generic;
