@@ -26,7 +26,8 @@ if [ "$DB" != "$SRC/App_Data/soldenex.db" ]; then
   # 同一网站, 另一个数据库: 链接 src 的各项, web.config 换成指向 $DB 的副本
   ROOT=$RUN/root
   rm -rf "$ROOT" && mkdir -p "$ROOT"
-  for f in "$SRC"/*; do [ "$(basename "$f")" = web.config ] || ln -s "$f" "$ROOT/"; done
+  # xml/ (自定义主机价格, 管理员可改) 复制一份, 其余链接
+  for f in "$SRC"/*; do case $(basename "$f") in web.config) ;; xml) cp -r "$f" "$ROOT/" ;; *) ln -s "$f" "$ROOT/" ;; esac; done
   sed "s|Data Source=[^;]*;|Data Source=$(cd "$(dirname "$DB")" && pwd)/$(basename "$DB");|" "$SRC/web.config" > "$ROOT/web.config"
 fi
 sed -e "s|@RUN@|$RUN|g" -e "s|@ROOT@|$ROOT|g" -e "s|@PORT@|$PORT|g" "$HERE/nginx.conf" > "$RUN/nginx.conf"

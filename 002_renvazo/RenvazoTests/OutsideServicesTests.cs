@@ -113,4 +113,14 @@ public class OutsideServicesTests : IClassFixture<OutsideStandIn>
         string body = mail.Substring(mail.IndexOf("\r\n\r\n") + 4).Replace("\r\n", "");
         Assert.Equal("<b>您好</b>", Encoding.UTF8.GetString(Convert.FromBase64String(body)));
     }
+
+    [Fact]
+    public void WhoisAnswersForRegisteredDomain()
+    {
+        new Soldenex().SetDomAPI("2", "enomacc", "p2", "", "com");
+        Assert.True(Reg(new DomainAPI(), "enomreg", "whois-test"));
+        HostApi api = new HostApi();
+        Assert.Contains("Domain Name: whois-test.com<br>Registrar: enom", api.getwhois("whois-test.com"));
+        Assert.StartsWith("No match", api.getwhois("other-test.com"));
+    }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Web;
 using soldenex.com;
 using Xunit;
@@ -74,5 +75,99 @@ public class ResellerTests
         Assert.True(api.ChkResellerSiteID("agent", "web1", 7));
         Assert.False(api.ChkResellerAccount("member", "web1"));
         Assert.False(api.ChkResellerSiteID("agent", "web1", 8));
+    }
+}
+
+/// <summary>
+/// Two panels on loopback: the upstream (with the Yiran stand-in as its server and the reseller
+/// "agent" owning host racc) and the downstream in reseller mode, whose customer "cust" holds racc.
+/// </summary>
+public class ResellerPanels : IDisposable
+{
+    public readonly YiranStandIn Yiran = new YiranStandIn();
+    public readonly Panel Up = new Panel(), Down = new Panel();
+    public readonly Client Agent;
+    public readonly string SiteId;
+
+    public ResellerPanels()
+    {
+        HostApi api = new HostApi();
+        Up.Sql("insert into soldenex_user (username,password,usertype) values ('agent',@p,'sales')", "@p", api.md5("pass1"));
+        Client admin = Up.NewClient();
+        Assert.Equal("1000", admin.Yiran("addserver", "name", "s1", "ip", "127.0.0.1", "port", Yiran.Point, "pass", YiranStandIn.Pass, "path", "D:\\web\\", "pool", "1", "domain", "s1.test", "siteport", "80", "host", "asp"));
+        Assert.Equal("1000", admin.Yiran("set_addhost", "serverid", "1", "username", "agent", "account", "racc", "password", "pw1", "websize", "100", "domainname", "r.test",
+            "maxdomain", "5", "maxsite", "1", "maxiis", "0", "maxcpu", "0", "host", "asp,", "endtime", "2030-01-01 00:00:00"));
+        SiteId = Up.Sql("select siteid from soldenex_website where account='racc'").ToString();
+        Down.Sql("insert into soldenex_webhost (username,account,password,serverip,maxdomain) values ('cust','racc',@p,'127.0.0.1',5)", "@p", api.ftpmd5("pw1"));
+        Down.Sql("insert into soldenex_website (username,account,domainname,siteid) values ('cust','racc','r.test',@id)", "@id", SiteId);
+        Agent = Up.NewClient();
+        Assert.Equal("1000", Login(Agent, "chklogin", "username", "agent", "password", "pass1"));
+    }
+
+    // An Ajax login that asks for the captcha; read again where the reading was wrong.
+    public static string Login(Client c, string method, params object[] nameValues)
+    {
+        string r = null;
+        for (int i = 0; i < 3 && r != "1000"; i++)
+        {
+            object[] args = new object[nameValues.Length + 2];
+            nameValues.CopyTo(args, 0);
+            args[args.Length - 2] = "codenum";
+            args[args.Length - 1] = c.Captcha();
+            r = Convert.ToString(c.Yiran(method, args));
+        }
+        return r;
+    }
+
+    public void Dispose()
+    {
+        Down.Dispose();
+        Up.Dispose();
+        Yiran.Dispose();
+    }
+}
+
+// Reseller mode between two served panels: the downstream admin's setsales and testreseller,
+// the agent's own API settings (my/myreseller.aspx), a customer's host job through HostApi.
+public class ResellerPanelTests : IClassFixture<ResellerPanels>
+{
+    private readonly ResellerPanels p;
+
+    public ResellerPanelTests(ResellerPanels p)
+    {
+        this.p = p;
+    }
+
+    // The downstream's reseller settings with this API code, the agent's API on for this address.
+    private string Test(string code, string ip)
+    {
+        Client admin = p.Down.NewClient();
+        Assert.True((bool)admin.Yiran("setsales", "sales", "no", "url", p.Up.Url + "yiranapi.aspx", "code", code, "user", "agent", "pass", "pass1"));
+        p.Agent.Submit("my/myreseller.aspx", "SetApi", "Apiip", ip, "Apicode", "code1", "Apistart", "Apistart");
+        return (string)admin.Yiran("testreseller");
+    }
+
+    [Fact]
+    public void ResellerApiTestSucceeds()
+    {
+        Assert.Contains("代理API测试成功", Test("code1", "127.0.0.1"));
+    }
+
+    [Fact]
+    public void WrongCodeOrAddressIsRefused()
+    {
+        Assert.Contains("API验证码不正确", Test("code2", "127.0.0.1"));
+        Assert.Contains("请求IP 127.0.0.1 未授权", Test("code1", "127.0.0.2"));
+    }
+
+    [Fact]
+    public void CustomerBindsDomainOnUpstreamServer()
+    {
+        Test("code1", "127.0.0.1");
+        Client cust = p.Down.NewClient();
+        Assert.Equal("1000", ResellerPanels.Login(cust, "acclogin", "account", "racc", "password", "pw1", "method", "host"));
+        Assert.Equal("1000", cust.Yiran("binding", "domainname", "www.r.test", "port", "80", "siteid", p.SiteId, "method", "add"));
+        Assert.EndsWith("r.test:80|www.r.test:80", (string)cust.Yiran("getdomain", "siteid", p.SiteId));
+        Assert.NotEqual("1000", cust.Yiran("binding", "domainname", "www.r.test", "port", "80", "siteid", p.SiteId, "method", "add"));
     }
 }

@@ -53,88 +53,57 @@ public class YiranStandIn : IDisposable
 }
 
 /// <summary>
-/// The panel's client of the Yiran service, one send for all calls as HostApi keeps it;
-/// each step sends what the named HostApi method sends.
+/// HostApi commanding the Yiran service (through send) as the panel calls it, in sales mode.
 /// </summary>
 public class SendTests : IClassFixture<YiranStandIn>
 {
     readonly YiranStandIn yiran;
-    readonly send Send = new send();
+    readonly HostApi api = new HostApi();
+    readonly string ip = "127.0.0.1", point, pass = YiranStandIn.Pass;
+    string message, receiveinfo;
 
     public SendTests(YiranStandIn yiran)
     {
         this.yiran = yiran;
-    }
-
-    void CallServer(string ip, string point, string pass, string cmd, params string[] args)
-    {
-        Send.IP(ip);
-        Send.Point(point);
-        Send.PassWord(pass);
-        Send.CMD(cmd);
-        foreach (string a in args) Send.Add(a);
-        Send.Send();
-    }
-
-    void Call(string cmd, params string[] args)
-    {
-        CallServer("127.0.0.1", yiran.Point, YiranStandIn.Pass, cmd, args);
+        point = yiran.Point;
+        TestDb.Fresh();
     }
 
     [Fact]
     public void HostAddedDomainBoundMimeMapAddedAndRemoved()
     {
-        // HostApi.AddHost: account, password, webroot, websize, domainname, domainpoint, poolname, maxiis, maxcpu, host, endtime
-        Call("addhost", "sendhost", "pw", "D:\\web\\", "100", "send.example", "80", "pool1", "-1", "0", "asp", "2030-01-01 00:00:00");
-        Assert.True(Send.Code == 1000, Send.Message);
-        Assert.Contains("<Code>1000</Code>", Send.ReceiveInfo);
-        string[] item = Send.Info.Split('|');
-        Assert.Equal("sendhost", item[1]);
-        string siteid = item[12];
+        string item;
+        Assert.True(api.AddHost(ip, point, pass, "sendhost", api.ftpmd5("pw"), "D:\\web\\", "100", "send.example", "80", "pool1", "-1", "0", "asp", "2030-01-01 00:00:00", out message, out receiveinfo, out item), message);
+        Assert.Contains("<Code>1000</Code>", receiveinfo);
+        Assert.Equal("sendhost", api.getitemname(item, 1));
+        string siteid = api.getitemname(item, 12);
         Assert.True(Directory.Exists(Path.Combine(yiran.Folder, "ftp", "sendhost")));
 
-        // HostApi.ChkHostDomain: domain, domainport; then HostApi.Binding: domainname, siteport, siteid, method
-        Call("chkdomain", "www.send.example", "80");
-        Assert.Equal(1000, Send.Code);
-        Call("binding", "www.send.example", "80", siteid, "add");
-        Assert.Equal(1000, Send.Code);
-        // HostApi.GetDomain: siteid
-        Call("getdomain", siteid);
-        Assert.Equal(new[] { "send.example:80", "www.send.example:80" }, Send.Info.Split('|'));
-        Call("chkdomain", "www.send.example", "80");
-        Assert.NotEqual(1000, Send.Code);
+        Assert.True(api.ChkHostDomain(ip, point, pass, "www.send.example", "80", out message, out receiveinfo), message);
+        Assert.True(api.Binding(ip, point, pass, "www.send.example", "80", siteid, "add", "sendhost", out message, out receiveinfo), message);
+        Assert.Equal("send.example:80|www.send.example:80", api.GetDomain(ip, point, pass, "sendhost", siteid));
+        Assert.False(api.ChkHostDomain(ip, point, pass, "www.send.example", "80", out message, out receiveinfo));
 
-        // HostApi.AddMime: newExtension, newMimeType, siteid; HostApi.GetMime: siteid; HostApi.DelMime: newExtension, siteid
-        Call("addmimemap", ".apk", "application/vnd.android.package-archive", siteid);
-        Assert.Equal(1000, Send.Code);
-        Call("getmimemap", siteid);
-        Assert.Contains(".apk,application/vnd.android.package-archive", Send.Info.Split('|'));
-        Call("delmimemap", ".apk", siteid);
-        Assert.Equal(1000, Send.Code);
-        Call("getmimemap", siteid);
-        Assert.DoesNotContain(".apk", Send.Info);
-        Call("delmimemap", ".apk", siteid);
-        Assert.Equal(2000, Send.Code);
+        Assert.True(api.AddMime(ip, point, pass, ".apk", "application/vnd.android.package-archive", siteid, "sendhost", out message, out receiveinfo), message);
+        Assert.Contains(".apk,application/vnd.android.package-archive", api.GetMime(ip, point, pass, "sendhost", siteid).Split('|'));
+        Assert.True(api.DelMime(ip, point, pass, ".apk", siteid, "sendhost", out message, out receiveinfo), message);
+        Assert.DoesNotContain(".apk", api.GetMime(ip, point, pass, "sendhost", siteid));
+        Assert.False(api.DelMime(ip, point, pass, ".apk", siteid, "sendhost", out message, out receiveinfo));
     }
 
     [Fact]
     public void WrongPasswordRefused()
     {
-        // HostApi.TestServer with a wrong server password
-        CallServer("127.0.0.1", yiran.Point, "wrong", "test");
-        Assert.Equal(3000, Send.Code);
-        Assert.Contains("密码", Send.Message);
-        Assert.Equal("", Send.Info);
+        Assert.Equal("", api.TestServer(ip, point, "wrong"));
+        Assert.False(api.ChkHostDomain(ip, point, "wrong", "pw.example", "80", out message, out receiveinfo));
+        Assert.Contains("密码", message);
     }
 
     [Fact]
     public void UnreachableServerReported()
     {
-        // HostApi.TestServer against a port nothing listens on
-        CallServer("127.0.0.1", YiranStandIn.FreePort().ToString(), YiranStandIn.Pass, "test");
-        Assert.NotEqual(1000, Send.Code);
-        Assert.Contains("无法连接", Send.Message);
-        Call("test");
-        Assert.Equal(1000, Send.Code);
+        Assert.False(api.ChkHostDomain(ip, YiranStandIn.FreePort().ToString(), pass, "un.example", "80", out message, out receiveinfo));
+        Assert.Contains("无法连接", message);
+        Assert.Contains("机器码", api.TestServer(ip, point, pass));
     }
 }

@@ -49,22 +49,22 @@ public class SOLDENEX : IHttpModule
             if (currentpage == "code")
             {
                 method = "setcode";
-                response.Redirect("index.aspx?" + Api.GetNum());
+                app.Context.RewritePath("index.aspx"); // 同一请求内由 AcquireRequestState 处理
             }
             if (currentpage == "logout")
             {
                 method = "setlogout";
-                response.Redirect("index.aspx?" + Api.GetNum());
+                app.Context.RewritePath("index.aspx");
             }
             if (currentpage == "admin_logout")
             {
                 method = "setadminlogout";
-                response.Redirect("index.aspx?" + Api.GetNum());
+                app.Context.RewritePath("index.aspx");
             }
             if (currentpage == "user_logout")
             {
                 method = "setuserlogout";
-                response.Redirect("index.aspx?" + Api.GetNum());
+                app.Context.RewritePath("index.aspx");
             }
             if (currentpage == "yiranapi")
             {

@@ -42,7 +42,7 @@ namespace renvazo
             skin = Yi.GetSkin();
             userinfo = Api.GetLogin();
             Ajax.Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
-            if (Yi.chktxt(Request.Form["seltld"])!=null) 
+            if (Request.Form["seltld"]!=null) 
             { 
                 Session["tld"] = Yi.chktxt(Request.Form["seltld"] + ",");
                 Session["sld"] = Yi.chktxt(Request.Form["sld"]);

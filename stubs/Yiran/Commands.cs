@@ -144,11 +144,26 @@ namespace Yiran
             return line == null ? "" : line.Substring(line.IndexOf(':') + 1).Trim();
         }
 
+        static string Service(string name, string method)
+        {
+            string m = method.ToLower();
+            if (m != "start" && m != "stop" && m != "restart") throw new Fail("未知操作: " + method);
+            XElement s = state.Elements("service").FirstOrDefault(e => A(e, "name") == name);
+            if (s == null) state.Add(s = new XElement("service", new XAttribute("name", name)));
+            s.SetAttributeValue("status", m == "stop" ? "stopped" : "running");
+            return name + "," + A(s, "status") + "," + Set(s, "time", Now());
+        }
+
         static Dictionary<string, Func<string[], string>> Commands = new Dictionary<string, Func<string[], string>>
         {
             { "test", a => "服务器:" + Environment.MachineName + "|系统:" + Environment.OSVersion + "|运行库:" + Environment.Version + "|时间:" + Now() + "|机器码:" + machinecode },
             { "getcpuinfo", a => "CPU:" + Proc("/proc/cpuinfo", "model name") + "|核心数:" + Environment.ProcessorCount + "|负载:" + File.ReadAllText("/proc/loadavg").Trim() + "|内存:" + Proc("/proc/meminfo", "MemTotal") + "|可用内存:" + Proc("/proc/meminfo", "MemAvailable") },
             { "iisreset", a => { state.SetAttributeValue("iis", a[0]); return a[0] + "," + Set(state, "iistime", Now()); } },
+            // reset_services: 小写服务名为命令, method start/stop/restart
+            { "mssqlserver", a => Service("mssqlserver", a[0]) },
+            { "mysql", a => Service("mysql", a[0]) },
+            { "msftpsvc", a => Service("msftpsvc", a[0]) },
+            { "smtpsvc", a => Service("smtpsvc", a[0]) },
             // account, password, webroot, websize, domainname, domainpoint, poolname, maxiis, maxcpu, host, endtime
             { "addhost", a => {
                 if (state.Elements("host").Any(e => A(e, "account") == a[0])) throw new Fail("主机已存在: " + a[0]);

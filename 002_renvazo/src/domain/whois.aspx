@@ -3,10 +3,21 @@
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
-<div id="menu"><%= sitemenu %></div>
-<form id="form1" runat="server">
-</form>
+<p><a href="../index.aspx">首页</a> | <a href="../login.aspx">登录</a> | <a href="../my/register.aspx">注册</a> | <a href="../shopbag.aspx">购物篮</a> | <a href="../domain/index.aspx">域名</a> | <a href="../domain/whois.aspx">whois</a> | <a href="../webhost/index.aspx">自定义主机</a> | <a href="../webhost/hoststyle.aspx">主机套餐</a> | <a href="../webhost/database.aspx">数据库</a> | <a href="../webhost/host.aspx">服务器</a> | <a href="../webmail/index.aspx">邮局</a> | <a href="../news/index.aspx">新闻</a> | <a href="../service/index.aspx">客户服务</a> | <a href="../reseller/index.aspx">代理</a> | <a href="../pay/index.aspx">充值</a> | <a href="../logout.aspx">退出</a></p>
+<ul id="menu"><%= sitemenu %></ul>
 <div id="userinfo"><%= userinfo %></div>
-<div id="copyright"><%= copyright %></div>
+<form id="form1" runat="server">
+<p>域名: <input id="domainname" type="text" value="<%= Server.HtmlEncode(Request["domain"] ?? "") %>" /> <input type="button" value="whois" onclick="whois();" /></p>
+</form>
+<div id="whois"></div>
+<ul id="copyright"><%= copyright %></ul>
+<script type="text/javascript">
+function gourl(u) { location.href = u; }
+function whois() {
+  var r = soldenex.com.yiranajax.getwhois(document.getElementById('domainname').value);
+  document.getElementById('whois').innerHTML = r.value || '没有查到注册信息';
+}
+if (document.getElementById('domainname').value != '') whois();
+</script>
 </body>
 </html>

@@ -3,11 +3,13 @@
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<!-- #include virtual="~/manage/links2.inc" -->
 <div id="menu"><%= sitemenu %></div>
+<p>邮局账户: <span id="account"><%= account %></span></p>
 <form id="form1" runat="server">
-<p>pushuser: <asp:DropDownList ID="pushuser" runat="server" /></p>
+<p>转移给: <asp:DropDownList ID="pushuser" runat="server" /></p>
+<p>验证码 <input id="codenum" size="5" /> <img src="../code.aspx" alt="" /> <button type="button" onclick="show(A().pushmail('<%= account %>', v('pushuser'), v('codenum')))">转移</button></p>
 </form>
-<div id="account"><%= account %></div>
 <div id="copyright"><%= copyright %></div>
 </body>
 </html>

@@ -1,9 +1,12 @@
 <%@ Page Language="C#" Inherits="renvazo.manage_manage_login" %>
+<%@ Register Src="links_settings.ascx" TagName="links" TagPrefix="m" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<m:links runat="server" />
 <div id="menu"><%= sitemenu %></div>
+<p><a href="admin_login.aspx">admin_login.aspx</a></p>
 <form id="form1" runat="server">
 </form>
 <div id="copyright"><%= copyright %></div>

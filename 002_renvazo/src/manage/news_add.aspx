@@ -3,12 +3,13 @@
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<!-- #include virtual="~/manage/links2.inc" -->
 <div id="menu"><%= sitemenu %></div>
 <form id="form1" runat="server">
-<p>Newstitle: <asp:TextBox ID="Newstitle" runat="server" /></p>
-<p>Newstype: <asp:DropDownList ID="Newstype" runat="server" /></p>
-<p>Newsinfo: <asp:TextBox ID="Newsinfo" runat="server" /></p>
-<asp:Button ID="Savenews" runat="server" Text="Savenews" OnClick="Savenews_Click" />
+<p>标题: <asp:TextBox ID="Newstitle" runat="server" /></p>
+<p>类别: <asp:DropDownList ID="Newstype" runat="server" /></p>
+<p>内容: <asp:TextBox ID="Newsinfo" runat="server" TextMode="MultiLine" Rows="10" Columns="60" /></p>
+<asp:Button ID="Savenews" runat="server" Text="添加" OnClick="Savenews_Click" />
 </form>
 <div id="copyright"><%= copyright %></div>
 </body>

@@ -3,13 +3,14 @@
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<!-- #include virtual="~/manage/links2.inc" -->
 <div id="menu"><%= sitemenu %></div>
 <form id="form1" runat="server">
-<p>Newstitle: <asp:TextBox ID="Newstitle" runat="server" /></p>
-<p>Newstype: <asp:DropDownList ID="Newstype" runat="server" /></p>
-<p>Newsinfo: <asp:TextBox ID="Newsinfo" runat="server" /></p>
+<p>标题: <asp:TextBox ID="Newstitle" runat="server" /></p>
+<p>类别: <asp:DropDownList ID="Newstype" runat="server" /></p>
+<p>内容: <asp:TextBox ID="Newsinfo" runat="server" TextMode="MultiLine" Rows="10" Columns="60" /></p>
+<p><button type="button" onclick="show(renvazo.manage.news_edit.editnews(v('Newstitle'), v('Newstype'), v('Newsinfo'), '<%= id %>'))">保存</button></p>
 </form>
-<div id="id"><%= id %></div>
 <div id="copyright"><%= copyright %></div>
 </body>
 </html>

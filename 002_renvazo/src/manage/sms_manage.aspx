@@ -3,18 +3,20 @@
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<!-- #include virtual="~/manage/links2.inc" -->
 <div id="menu"><%= sitemenu %></div>
 <form id="form1" runat="server">
-<asp:Repeater ID="Smslist" runat="server"><ItemTemplate><div class="row"><%# Eval("id") %></div></ItemTemplate></asp:Repeater>
-<p>Smsto: <asp:TextBox ID="Smsto" runat="server" /></p>
-<p>Smstitle: <asp:TextBox ID="Smstitle" runat="server" /></p>
-<p>Smsinfo: <asp:TextBox ID="Smsinfo" runat="server" /></p>
-<asp:Button ID="Sendsms" runat="server" Text="Sendsms" OnClick="Sendsms_Click" />
+<table>
+<tr><th></th><th>发送人</th><th>收件人</th><th>标题</th><th>内容</th><th>已读</th><th>时间</th></tr>
+<asp:Repeater ID="Smslist" runat="server"><ItemTemplate><tr class="row"><td><input type="checkbox" name="s" value="<%# Eval("id") %>" /></td><td><%# Eval("username") %></td><td><%# Eval("touser") %></td><td><%# Eval("smstitle") %></td><td><%# Eval("smsinfo") %></td><td><%# Eval("smsread") %></td><td><%# Eval("addtime") %></td></tr></ItemTemplate></asp:Repeater>
+</table>
+<p>共 <span id="totalsms"><%= totalsms %></span> 条, 第 <span id="pagenow"><%= pagenow %></span> 页 <span id="pagelist"><%= pagelist %></span></p>
+<p><button type="button" onclick="show(A().manage_delsms(sel('s')))">删除选中</button></p>
+<p>收件人 (用户名, 逗号分隔; system 为全部会员): <asp:TextBox ID="Smsto" runat="server" /></p>
+<p>标题: <asp:TextBox ID="Smstitle" runat="server" /></p>
+<p>内容: <asp:TextBox ID="Smsinfo" runat="server" TextMode="MultiLine" Rows="5" Columns="60" /></p>
+<asp:Button ID="Sendsms" runat="server" Text="发送" OnClick="Sendsms_Click" />
 </form>
-<div id="pagenow"><%= pagenow %></div>
-<div id="pagecount"><%= pagecount %></div>
-<div id="pagelist"><%= pagelist %></div>
-<div id="totalsms"><%= totalsms %></div>
 <div id="copyright"><%= copyright %></div>
 </body>
 </html>

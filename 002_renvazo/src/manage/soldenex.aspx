@@ -1,8 +1,10 @@
 <%@ Page Language="C#" Inherits="renvazo.manage.soldenex" %>
+<%@ Register Src="links_settings.ascx" TagName="links" TagPrefix="m" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<m:links runat="server" />
 <div id="menu"><%= sitemenu %></div>
 <form id="form1" runat="server">
 </form>

@@ -3,14 +3,15 @@
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<!-- #include virtual="~/my/nav.inc" -->
 <div id="menu"><%= sitemenu %></div>
 <form id="form1" runat="server">
-<asp:Repeater ID="Maillist" runat="server"><ItemTemplate><div class="row"><%# Eval("id") %></div></ItemTemplate></asp:Repeater>
+<table>
+<asp:Repeater ID="Maillist" runat="server"><ItemTemplate><tr><td><%# Eval("account") %></td><td><%# Eval("maildomain") %></td><td><%# Eval("serverip") %></td><td><%# Eval("mailsize") %>M</td><td><%# Eval("maxmail") %></td><td><%# Eval("starttime") %></td><td><%# Eval("endtime") %></td><td><a href="mail_push.aspx?id=<%# Eval("id") %>">转移</a></td></tr></ItemTemplate></asp:Repeater>
+</table>
 </form>
-<div id="pagecount"><%= pagecount %></div>
-<div id="pagenow"><%= pagenow %></div>
+<p>共 <span id="totalmail"><%= totalmail %></span> 个邮局</p>
 <div id="pagelist"><%= pagelist %></div>
-<div id="totalmail"><%= totalmail %></div>
 <div id="copyright"><%= copyright %></div>
 </body>
 </html>

@@ -3,15 +3,15 @@
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<!-- #include virtual="~/my/nav.inc" -->
 <div id="menu"><%= sitemenu %></div>
 <form id="form1" runat="server">
-<asp:Repeater ID="myorderlist" runat="server"><ItemTemplate><div class="row"><%# Eval("id") %></div></ItemTemplate></asp:Repeater>
+<table>
+<asp:Repeater ID="myorderlist" runat="server"><ItemTemplate><tr><td><%# Eval("ordernum") %></td><td><%# Eval("shopclass") %></td><td><%# Eval("shopname") %></td><td><%# Eval("shopyear") %></td><td><%# Eval("shoppay") %></td><td><%# Eval("orderinfo") %></td><td><%# Eval("addtime") %></td><td><a href="myorderno.aspx?del=yes&amp;orderid=<%# Eval("ordernum") %>">删除</a></td></tr></ItemTemplate></asp:Repeater>
+</table>
 </form>
-<div id="pagecount"><%= pagecount %></div>
-<div id="pagenow"><%= pagenow %></div>
+<p>共 <span id="total"><%= total %></span> 笔未付, 合计 <span id="totalpay"><%= totalpay %></span> 元</p>
 <div id="pagelist"><%= pagelist %></div>
-<div id="total"><%= total %></div>
-<div id="totalpay"><%= totalpay %></div>
 <div id="copyright"><%= copyright %></div>
 </body>
 </html>

@@ -3,15 +3,15 @@
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<!-- #include virtual="~/my/nav.inc" -->
 <div id="menu"><%= sitemenu %></div>
 <form id="form1" runat="server">
-<asp:Repeater ID="mypaylist" runat="server"><ItemTemplate><div class="row"><%# Eval("id") %></div></ItemTemplate></asp:Repeater>
+<table>
+<asp:Repeater ID="mypaylist" runat="server"><ItemTemplate><tr><td><%# Eval("payid") %></td><td><%# Eval("payname") %></td><td><%# Eval("pay") %></td><td><%# Eval("payinfo") %></td><td><%# Eval("addtime") %></td></tr></ItemTemplate></asp:Repeater>
+</table>
 </form>
-<div id="pagecount"><%= pagecount %></div>
-<div id="pagenow"><%= pagenow %></div>
+<p>共 <span id="total"><%= total %></span> 笔, 合计 <span id="totalpay"><%= totalpay %></span> 元</p>
 <div id="pagelist"><%= pagelist %></div>
-<div id="total"><%= total %></div>
-<div id="totalpay"><%= totalpay %></div>
 <div id="copyright"><%= copyright %></div>
 </body>
 </html>

@@ -1,9 +1,1 @@
 <%@ Page Language="C#" Inherits="renvazo.pay_ipspay" %>
-<!DOCTYPE html>
-<html>
-<head><meta charset="utf-8" /><title>pay/ipspay.aspx</title></head>
-<body>
-<form id="form1" runat="server">
-</form>
-</body>
-</html>

@@ -1,9 +1,19 @@
 <%@ Page Language="C#" Inherits="renvazo.reseller.index" %>
 <!DOCTYPE html>
 <html>
-<head><meta charset="utf-8" /><title>reseller/index.aspx</title></head>
+<head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<p><a href="../index.aspx">首页</a> | <a href="../login.aspx">登录</a> | <a href="../my/register.aspx">注册</a> | <a href="../shopbag.aspx">购物篮</a> | <a href="../domain/index.aspx">域名</a> | <a href="../domain/whois.aspx">whois</a> | <a href="../webhost/index.aspx">自定义主机</a> | <a href="../webhost/hoststyle.aspx">主机套餐</a> | <a href="../webhost/database.aspx">数据库</a> | <a href="../webhost/host.aspx">服务器</a> | <a href="../webmail/index.aspx">邮局</a> | <a href="../news/index.aspx">新闻</a> | <a href="../service/index.aspx">客户服务</a> | <a href="../reseller/index.aspx">代理</a> | <a href="../pay/index.aspx">充值</a> | <a href="../logout.aspx">退出</a></p>
+<ul id="menu"><%= sitemenu %></ul>
+<div id="userinfo"><%= userinfo %></div>
 <form id="form1" runat="server">
+<h3>代理中心</h3>
+<p>代理分为普通代理、高级代理、金牌代理三级, 各级按不同折扣购买本站的域名、主机、数据库与邮局。</p>
+<p><a href="../my/register.aspx">注册会员</a> 后, 在 <a href="../my/myreseller.aspx">我的账户 - 代理</a> 申请成为代理。</p>
 </form>
+<ul id="copyright"><%= copyright %></ul>
+<script type="text/javascript">
+function gourl(u) { location.href = u; }
+</script>
 </body>
 </html>

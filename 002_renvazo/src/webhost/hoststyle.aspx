@@ -3,11 +3,18 @@
 <html>
 <head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
-<div id="menu"><%= sitemenu %></div>
-<form id="form1" runat="server">
-<asp:Repeater ID="stylelist" runat="server"><ItemTemplate><div class="row"><%# Eval("id") %></div></ItemTemplate></asp:Repeater>
-</form>
+<p><a href="../index.aspx">首页</a> | <a href="../login.aspx">登录</a> | <a href="../my/register.aspx">注册</a> | <a href="../shopbag.aspx">购物篮</a> | <a href="../domain/index.aspx">域名</a> | <a href="../domain/whois.aspx">whois</a> | <a href="../webhost/index.aspx">自定义主机</a> | <a href="../webhost/hoststyle.aspx">主机套餐</a> | <a href="../webhost/database.aspx">数据库</a> | <a href="../webhost/host.aspx">服务器</a> | <a href="../webmail/index.aspx">邮局</a> | <a href="../news/index.aspx">新闻</a> | <a href="../service/index.aspx">客户服务</a> | <a href="../reseller/index.aspx">代理</a> | <a href="../pay/index.aspx">充值</a> | <a href="../logout.aspx">退出</a></p>
+<ul id="menu"><%= sitemenu %></ul>
 <div id="userinfo"><%= userinfo %></div>
-<div id="copyright"><%= copyright %></div>
+<form id="form1" runat="server">
+<table border="1">
+<tr><th>套餐</th><th>配置 (类型|空间M|域名|目录|IIS|CPU%|MSSQL|MYSQL|邮箱M|邮箱数)</th><th>说明</th><th>价格</th><th>期限(月)</th><th></th></tr>
+<asp:Repeater ID="stylelist" runat="server"><ItemTemplate><tr class="row"><td><%# Eval("shopname") %></td><td><%# Eval("shopitem") %></td><td><%# getinfo(Eval("shopinfo").ToString()) %></td><td><%# Eval("price") %> 元</td><td><%# Eval("shopyear") %></td><td><a href="set_hostaccount.aspx?shopid=<%# Eval("shopid") %>">购买</a></td></tr></ItemTemplate></asp:Repeater>
+</table>
+</form>
+<ul id="copyright"><%= copyright %></ul>
+<script type="text/javascript">
+function gourl(u) { location.href = u; }
+</script>
 </body>
 </html>

@@ -1,9 +1,31 @@
 <%@ Page Language="C#" Inherits="renvazo.webmail_index" %>
 <!DOCTYPE html>
 <html>
-<head><meta charset="utf-8" /><title>webmail/index.aspx</title></head>
+<head><meta charset="utf-8" /><title><%= sitetitle %></title></head>
 <body>
+<p><a href="../index.aspx">首页</a> | <a href="../login.aspx">登录</a> | <a href="../my/register.aspx">注册</a> | <a href="../shopbag.aspx">购物篮</a> | <a href="../domain/index.aspx">域名</a> | <a href="../domain/whois.aspx">whois</a> | <a href="../webhost/index.aspx">自定义主机</a> | <a href="../webhost/hoststyle.aspx">主机套餐</a> | <a href="../webhost/database.aspx">数据库</a> | <a href="../webhost/host.aspx">服务器</a> | <a href="../webmail/index.aspx">邮局</a> | <a href="../news/index.aspx">新闻</a> | <a href="../service/index.aspx">客户服务</a> | <a href="../reseller/index.aspx">代理</a> | <a href="../pay/index.aspx">充值</a> | <a href="../logout.aspx">退出</a></p>
+<ul id="menu"><%= sitemenu %></ul>
+<div id="userinfo"><%= userinfo %></div>
 <form id="form1" runat="server">
+<table border="1">
+<tr><th>邮局</th><th>邮局大小(M)|邮箱数</th><th>说明</th><th>价格</th><th>期限(月)</th></tr>
+<asp:Repeater ID="Maillist" runat="server"><ItemTemplate><tr class="row"><td><%# Eval("shopname") %></td><td><%# Eval("shopitem") %></td><td><%# getinfo(Eval("shopinfo").ToString()) %></td><td><%# Eval("price") %> 元</td><td><%# Eval("shopyear") %></td></tr></ItemTemplate></asp:Repeater>
+</table>
+<p>邮局: <asp:DropDownList ID="Shoplist" runat="server" /></p>
+<p>邮局账户: <asp:TextBox ID="Mailaccount" runat="server" /></p>
+<p>密码: <asp:TextBox ID="Password" runat="server" TextMode="Password" /></p>
+<p>确认密码: <asp:TextBox ID="Repassword" runat="server" TextMode="Password" /></p>
+<p>邮局域名: <asp:TextBox ID="Maildomain" runat="server" /></p>
+<asp:Button ID="addwebmail" runat="server" Text="放入购物篮" OnClick="addwebmail_Click" OnClientClick="return chkform();" />
 </form>
+<ul id="copyright"><%= copyright %></ul>
+<script type="text/javascript">
+function gourl(u) { location.href = u; }
+function chkform() {
+  var p = document.getElementById('Password').value;
+  if (p == '' || p != document.getElementById('Repassword').value) { alert('两次密码不一致'); return false; }
+  return true;
+}
+</script>
 </body>
 </html>
