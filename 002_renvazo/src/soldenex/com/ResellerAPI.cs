@@ -129,8 +129,8 @@ namespace soldenex.com
 
         public string SendAutoHost(string serverid, string shopid, string account, string password, string domainname, string host, string websize, string yearnum, string maxdomain, string maxsite, string maxiis, string maxcpu, string mssql, string mysql, string mailsize, string maxmail)
         {
-            return Post("autohost", "serverid", serverid, "shopid", shopid, "account", account, "accpass", password, "domain", domainname, "host", host, "websize", websize, "yearnum", yearnum,
-                "maxdomain", maxdomain, "maxsite", maxsite, "maxiis", maxiis, "maxcpu", maxcpu, "mssql", mssql, "mysql", mysql, "mailsize", mailsize, "webmail", maxmail);
+            return Post("autohost", "mysql", serverid, "shopid", shopid, "account", account, "accpass", password, "domain", domainname, "host", host, "websize", websize, "yearnum", yearnum,
+                "maxdomain", maxdomain, "maxsite", maxsite, "maxiis", maxiis, "maxcpu", maxcpu, "mssql", mssql, "mysqlsize", mysql, "mailsize", mailsize, "webmail", maxmail);
         }
 
         public string SendAutoMssql(string shopid, string dataname, string datapass, string mssql)

@@ -2831,7 +2831,6 @@ public class HostApi
         else
         {
         receiveinfo = API.SendRAR(account, path, method);
-        receiveinfo="";
                 message = API.GetMessage(receiveinfo);
                 if (API.GetCode(receiveinfo) == "1000")
                 {
@@ -3584,7 +3583,7 @@ Getdata.AddParameter("@account", account, System.Data.DbType.String, 50, Paramet
         }
         else
         {
-        return API.GetMessage(API.SendGetMailInfo(account));
+        return API.GetInfo(API.SendGetMailInfo(account));
         }
     }
 

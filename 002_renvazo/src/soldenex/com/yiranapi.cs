@@ -28,8 +28,8 @@ namespace soldenex.com
             string serverpass = Yi.GetServerPass(serverip);
             string mysql = Yi.chktxt(HttpContext.Current.Request["mysql"]);
             string mime = string.Empty;
-            string scriptext = string.Empty;
-            string scriptpath = string.Empty;
+            string scriptext = Yi.chktxt(HttpContext.Current.Request["scriptext"]);
+            string scriptpath = Yi.chktxt(HttpContext.Current.Request["scriptpath"]);
             string username = Yi.chktxt(HttpContext.Current.Request["username"]);
             string sign = Yi.chktxt(HttpContext.Current.Request["sign"]);
             string requestip = Yi.chktxt(HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"].ToString());
@@ -61,14 +61,14 @@ namespace soldenex.com
             string siteid = Yi.chktxt(HttpContext.Current.Request["siteid"]);
             string mssql = Yi.chktxt(HttpContext.Current.Request["mssql"]);
 
-            string mysqlsize = Yi.chktxt(HttpContext.Current.Request["mysql"]);
+            string mysqlsize = Yi.chktxt(HttpContext.Current.Request["mysqlsize"]);
 
             string mailuser = Yi.chktxt(HttpContext.Current.Request["mailuser"]);
             string mailpass = Yi.chktxt(HttpContext.Current.Request["mailpass"]);
             string maildomain = Yi.chktxt(HttpContext.Current.Request["maildomain"]);
             string mailsize = Yi.chktxt(HttpContext.Current.Request["mailsize"]);
 
-            string webmail = Yi.chktxt(HttpContext.Current.Request["mailsize"]);
+            string webmail = Yi.chktxt(HttpContext.Current.Request["webmail"]);
 
 
             //检查是否通过了代理商模式的验证
@@ -128,7 +128,7 @@ namespace soldenex.com
                         if (API.ChkResellerSiteID(username, account, Yi.chknum(siteid)))
                         {
                             string P_path = string.Empty;
-                            Host.EditSitePath(serverip, serverport, serverpass, "path", siteid, account, out Message, out ReceiveInfo, out P_path);
+                            Host.EditSitePath(serverip, serverport, serverpass, mypath, siteid, account, out Message, out ReceiveInfo, out P_path);
                         }
                         else
                         {
