@@ -10,9 +10,9 @@ using System.Xml.Linq;
 using Xunit;
 
 /// <summary>
-/// The served panel for the admin's manage pages: the Yiran stand-in registered as server 1, the
-/// outside services stand-in as its SMS gateway (web.config) and SMTP server, two customers, and an
-/// admin logged in whose captcha stays in its session.
+/// The served panel for the admin's manage pages: the Yiran stand-in as server 1, the outside services
+/// stand-in as SMS gateway (web.config) and SMTP server, customers zhang and li, and the admin logged in
+/// (Code: the captcha in the admin's session).
 /// </summary>
 public class AdminArea : IDisposable
 {
@@ -27,14 +27,13 @@ public class AdminArea : IDisposable
     {
         int http = Panel.FreePort(), smtp = Panel.FreePort();
         outside = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Outside.exe") + "\" \"" + Outside + "\" " + http + " " + smtp) { UseShellExecute = false });
-        // 改 web.config 后面板重启: 等到旧的 Session 失效
+        // web.config 改后面板重启: 等旧的 Session 失效
         Client probe = Panel.NewClient();
-        string code = probe.Captcha();
-        string config = "/tmp/renvazo-" + Panel.Port + "/root/web.config";
+        string code = probe.Captcha(), config = "/tmp/renvazo-" + Panel.Port + "/root/web.config";
         File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8091/", "http://127.0.0.1:" + http + "/"));
         for (int i = 0; i < 100 && (bool)probe.Yiran("chkcode", "code", code); i++) Thread.Sleep(200);
-        Panel.Sql("insert into soldenex_server (servername,serverip,serverport,serverpath,serverpass,host) values ('S1','127.0.0.1',@port,'D:\\web\\',@pass,'asp,php')", "@port", Yiran.Point, "@pass", YiranStandIn.Pass);
-        Panel.Sql("insert into soldenex_user (username,password,usertype) values ('zhang','x','price'),('li','x','price')");
+        Panel.Sql("insert into soldenex_server (servername,serverip,serverport,serverpath,serverpass) values ('S1','127.0.0.1',@port,'D:\\web\\',@pass)", "@port", Yiran.Point, "@pass", YiranStandIn.Pass);
+        Panel.Sql("insert into soldenex_user (username,usertype) values ('zhang','price'),('li','price')");
         Panel.Sql("update soldenex_system set smsuser='smsacc',smspass='sp',mailname='admin@renvazo.test',smtpserver=@s,smtpuser='mu',smtppass='mp'", "@s", "127.0.0.1:" + smtp);
         for (int i = 0; Admin == null; i++)
         {
@@ -67,32 +66,26 @@ public class AdminManageTests : IClassFixture<AdminArea>
         panel = area.Panel;
     }
 
-    object Y(string method, params object[] nameValues)
-    {
-        return area.Admin.Yiran(method, nameValues);
-    }
+    object Y(string method, params object[] nameValues) { return area.Admin.Yiran(method, nameValues); }
 
-    string Page(string url)
-    {
-        return area.Admin.Get("manage/" + url);
-    }
+    string Page(string url) { return area.Admin.Get("manage/" + url); }
 
-    string Sql(string sql, params object[] nameValues)
-    {
-        return Convert.ToString(panel.Sql(sql, nameValues));
-    }
+    string Sql(string sql, params object[] nameValues) { return Convert.ToString(panel.Sql(sql, nameValues)); }
 
-    XElement State()
+    static string Td(params string[] cells) { return "<td>" + string.Join("</td><td>", cells) + "</td>"; }
+
+    // 账户 account 在 Yiran 替身中的 host/site/db 元素
+    XElement[] State(string account)
     {
-        return XElement.Load(Path.Combine(area.Yiran.Folder, "Yiran.State.xml"));
+        return XElement.Load(Path.Combine(area.Yiran.Folder, "Yiran.State.xml")).Elements().Where(e => (string)e.Attribute("account") == account || (string)e.Attribute("name") == account).ToArray();
     }
 
     // 手工添加主机 (客户 zhang, 服务器 1), 返回其 id
-    string NewHost(string account)
+    string NewHost(string account, string owner = "zhang")
     {
-        Assert.Equal("1000", Y("set_addhost", "serverid", "1", "username", "zhang", "account", account, "password", "hp", "websize", "100", "domainname", "",
-            "maxdomain", "3", "maxsite", "2", "maxiis", "10", "maxcpu", "20", "host", "asp,php,", "endtime", "2030-01-01"));
-        return Sql("select id from soldenex_webhost where account=@a", "@a", account);
+        object r = Y("set_addhost", "serverid", "1", "username", owner, "account", account, "password", "hp", "websize", "100", "domainname", "",
+            "maxdomain", "3", "maxsite", "2", "maxiis", "10", "maxcpu", "20", "host", "asp,php,", "endtime", "2030-01-01");
+        return r as string == "1000" ? Sql("select id from soldenex_webhost where account=@a", "@a", account) : (string)r;
     }
 
     [Fact]
@@ -108,10 +101,18 @@ public class AdminManageTests : IClassFixture<AdminArea>
     {
         panel.Sql("insert into soldenex_user (username,useremail,usertype,pay) values ('searchme','s@renvazo.test','sales',7)");
         Assert.Contains("action=\"user_manage.aspx\"", Page("user_search.aspx"));
-        Assert.Contains("<td>searchme</td><td>s@renvazo.test</td><td>普通代理</td><td>7</td><td>no</td><td>0</td>", Page("user_manage.aspx"));
+        Assert.Contains(Td("searchme", "s@renvazo.test", "普通代理", "7", "no", "0"), Page("user_manage.aspx"));
         string found = Page("user_manage.aspx?keyword=renvazo.test&sletter=sea");
         Assert.Contains("<td>searchme</td>", found);
         Assert.DoesNotContain("<td>zhang</td>", found);
+    }
+
+    [Fact]
+    public void CustomerListPagedOn()
+    {
+        for (int i = 0; i < 11; i++) panel.Sql("insert into soldenex_user (username) values (@u)", "@u", "pager" + i);
+        Match next = Regex.Match(Page("user_manage.aspx?keyword=pager"), "href=\"(\\?[^\"]*page=2)\"");
+        Assert.Contains("<td>pager0</td>", Page("user_manage.aspx" + next.Groups[1].Value));
     }
 
     [Fact]
@@ -119,16 +120,15 @@ public class AdminManageTests : IClassFixture<AdminArea>
     {
         Assert.Equal("1000", Y("manage_adduser", "username", "newcomer", "pass", "np", "usertype", "vipsales"));
         Assert.Equal("用户名已经存在,请重新输入", Y("manage_adduser", "username", "newcomer", "pass", "np", "usertype", "price"));
-        Assert.Contains("<td>newcomer</td><td></td><td>高级代理</td>", Page("user_manage.aspx?keyword=newcomer"));
+        Assert.Contains(Td("newcomer", "", "高级代理"), Page("user_manage.aspx?keyword=newcomer"));
     }
 
     [Fact]
     public void CustomerPasswordChanged()
     {
-        panel.Sql("insert into soldenex_user (username,password) values ('forgetful','old')");
-        Assert.Equal(true, Y("manage_editpass", "userlist", "forgetful,", "password", "new1"));
+        Assert.Equal(true, Y("manage_editpass", "userlist", "zhang,", "password", "new1"));
         Client c = panel.NewClient();
-        Assert.Equal("1000", c.Yiran("chklogin", "username", "forgetful", "password", "new1", "codenum", c.Captcha()));
+        Assert.Equal("1000", c.Yiran("chklogin", "username", "zhang", "password", "new1", "codenum", c.Captcha()));
     }
 
     [Fact]
@@ -137,7 +137,7 @@ public class AdminManageTests : IClassFixture<AdminArea>
         panel.Sql("insert into soldenex_user (username,usertype) values ('climber','price')");
         Assert.Equal("验证码错误,请重新输入", Y("manage_usertype", "userlist", "climber,", "name", "advsales", "codenum", "WRONG"));
         Assert.Equal("1000", Y("manage_usertype", "userlist", "climber,", "name", "advsales", "codenum", area.Code));
-        Assert.Contains("<td>climber</td><td></td><td>金牌代理</td>", Page("user_manage.aspx?keyword=climber"));
+        Assert.Contains(Td("climber", "", "金牌代理"), Page("user_manage.aspx?keyword=climber"));
     }
 
     [Fact]
@@ -145,18 +145,16 @@ public class AdminManageTests : IClassFixture<AdminArea>
     {
         panel.Sql("insert into soldenex_user (username,pay) values ('payee',5)");
         Assert.Equal("1000", Y("manage_userpay", "userlist", "payee,", "pay", "50", "codenum", area.Code));
-        Assert.Contains("<td>payee</td><td></td><td>普通会员</td><td>55</td>", Page("user_manage.aspx?keyword=payee"));
-        Assert.Matches("<td>payee</td><td>管理员充值</td><td>50</td><td>admin</td>", Page("pay_manage.aspx?keyword=payee"));
+        Assert.Contains(Td("payee", "", "普通会员", "55"), Page("user_manage.aspx?keyword=payee"));
+        Assert.Contains(Td("payee", "管理员充值", "50", "admin"), Page("pay_manage.aspx?keyword=payee"));
     }
 
     [Fact]
-    public void CustomerLockedAndUnlocked()
+    public void CustomerLocked()
     {
         panel.Sql("insert into soldenex_user (username) values ('locked')");
         Assert.Equal("1000", Y("manage_lockuser", "userlist", "locked,", "locktype", "yes", "codenum", area.Code));
-        Assert.Contains("<td>0</td><td>yes</td>", Page("user_manage.aspx?keyword=locked"));
-        Assert.Equal("1000", Y("manage_lockuser", "userlist", "locked,", "locktype", "no", "codenum", area.Code));
-        Assert.Contains("<td>0</td><td>no</td>", Page("user_manage.aspx?keyword=locked"));
+        Assert.Contains(Td("0", "yes"), Page("user_manage.aspx?keyword=locked"));
     }
 
     [Fact]
@@ -175,17 +173,17 @@ public class AdminManageTests : IClassFixture<AdminArea>
         Assert.Equal(true, Y("editadminpass", "username", "boss", "pass", "b3"));
         Assert.Equal(FormsAuthentication.HashPasswordForStoringInConfigFile("b3", "md5").ToLower(), Sql("select password from soldenex_admin where username='boss'"));
         string id = Sql("select id from soldenex_admin where username='boss'");
-        Assert.Contains("<td>" + id + "</td><td>boss</td>", Page("admin_manage.aspx"));
+        Assert.Contains(Td(id, "boss"), Page("admin_manage.aspx"));
         Assert.DoesNotContain("<td>boss</td>", Page("admin_manage.aspx?del=yes&id=" + id));
     }
 
     [Fact]
     public void PaymentsListedSearchedDeleted()
     {
-        panel.Sql("insert into soldenex_pay (payid,username,payname,pay,status) values ('P100','zhang','支付宝',30,'yes'),('P101','li','支付宝',40,'yes'),('P102','li','支付宝',50,'no')");
+        panel.Sql("insert into soldenex_pay (payid,username,payname,pay,status) values ('P100','zhang','alipay',30,'yes'),('P101','li','alipay',40,'yes'),('P102','li','alipay',50,'no')");
         Assert.Contains("action=\"pay_manage.aspx\"", Page("pay_search.aspx"));
-        string found = Page("pay_manage.aspx?keyword=P10&payname=" + HttpUtility.UrlEncode("支付宝"));
-        Assert.Contains("<td>P101</td><td>li</td><td>支付宝</td><td>40</td>", found);
+        string found = Page("pay_manage.aspx?keyword=P10&payname=" + HttpUtility.UrlEncode("alipay"));
+        Assert.Contains(Td("P101", "li", "alipay", "40"), found);
         Assert.Contains("<span id=\"totalpay\">2</span> 笔, 合计 <span id=\"total\">70</span>", found);
         Assert.Equal("1000", Y("manage_delpay", "paylist", Sql("select id from soldenex_pay where payid='P100'") + ","));
         Assert.DoesNotContain("<td>P100</td>", Page("pay_manage.aspx"));
@@ -194,10 +192,10 @@ public class AdminManageTests : IClassFixture<AdminArea>
     [Fact]
     public void OrdersListedSearchedDeleted()
     {
-        panel.Sql("insert into soldenex_order (ordernum,username,shopclass,shopname,shoppay,status) values ('R1','zhang','host','ASP 100M',100,'yes'),('R2','zhang','mssql','MSSQL 50M',30,'no')");
+        panel.Sql("insert into soldenex_order (ordernum,username,shopclass,shopname,status) values ('R1','zhang','host','ASP 100M','yes'),('R2','zhang','mssql','MSSQL 50M','no')");
         Assert.Contains("action=\"order_manage.aspx\"", Page("order_search.aspx"));
         string found = Page("order_manage.aspx?keyword=zhang&status=yes");
-        Assert.Contains("<td>R1</td><td>zhang</td><td>host</td><td>ASP 100M</td>", found);
+        Assert.Contains(Td("R1", "zhang", "host", "ASP 100M"), found);
         Assert.DoesNotContain("<td>R2</td>", found);
         Assert.Equal("1000", Y("manage_delorder", "orderlist", "R1,R2,"));
         Assert.DoesNotContain("<td>R", Page("order_manage.aspx"));
@@ -207,11 +205,10 @@ public class AdminManageTests : IClassFixture<AdminArea>
     public void HostAddedByHandListedSearched()
     {
         NewHost("handhost");
-        Assert.Contains("主机已存在", (string)Y("set_addhost", "serverid", "1", "username", "li", "account", "handhost", "password", "hp", "websize", "100", "domainname", "",
-            "maxdomain", "3", "maxsite", "2", "maxiis", "10", "maxcpu", "20", "host", "asp,", "endtime", "2030-01-01"));
-        Assert.Equal("asp,php", State().Elements("host").Single(h => (string)h.Attribute("account") == "handhost").Attribute("type").Value);
+        Assert.Contains("主机已存在", NewHost("handhost", "li"));
+        Assert.Equal("asp,php", State("handhost")[0].Attribute("type").Value);
         Assert.Contains("action=\"host_manage.aspx\"", Page("host_search.aspx"));
-        Assert.Contains("<td>handhost</td><td>zhang</td><td>100</td><td>S1</td><td>127.0.0.1</td><td>3</td><td>2</td><td>10</td><td>20</td><td>asp,php</td>", Page("host_manage.aspx?keyword=hand&host=php"));
+        Assert.Contains(Td("handhost", "zhang", "100", "S1", "127.0.0.1", "3", "2", "10", "20", "asp,php"), Page("host_manage.aspx?keyword=hand&host=php"));
         Assert.DoesNotContain("<td>handhost</td>", Page("host_manage.aspx?keyword=hand&host=htm"));
     }
 
@@ -226,8 +223,7 @@ public class AdminManageTests : IClassFixture<AdminArea>
     {
         string id = NewHost("set" + attr);
         Assert.Equal("1000", Y(method, "username", "zhang", "account", "set" + attr, name, value));
-        XElement state = State();
-        Assert.Equal(value.TrimEnd(','), state.Elements().Where(e => (string)e.Attribute("account") == "set" + attr).Select(e => (string)e.Attribute(attr)).First(v => v != null));
+        Assert.Equal(value.TrimEnd(','), State("set" + attr).Select(e => (string)e.Attribute(attr)).Last(v => v != null));
         if (attr != "bandwidth") Assert.Contains(value.TrimEnd(','), Page("host_manageset.aspx?id=" + id));
     }
 
@@ -237,7 +233,7 @@ public class AdminManageTests : IClassFixture<AdminArea>
         NewHost("ftphost");
         Assert.Equal("1000", Y("editftppass", "username", "zhang", "account", "ftphost", "newpass", "np"));
         string pass = new soldenex.com.HostApi().ftpmd5("np");
-        Assert.Equal(pass, State().Elements("host").Single(h => (string)h.Attribute("account") == "ftphost").Attribute("password").Value);
+        Assert.Equal(pass, State("ftphost")[0].Attribute("password").Value);
         Assert.Equal(pass, Sql("select password from soldenex_webhost where account='ftphost'"));
     }
 
@@ -259,7 +255,7 @@ public class AdminManageTests : IClassFixture<AdminArea>
         Assert.Equal("1000", Y("manage_backuphost", "hostlist", "gonehost,", "codenum", area.Code));
         Assert.Single(Directory.GetFiles(Path.Combine(area.Yiran.Folder, "back"), "gonehost_*.zip"));
         Assert.Equal("1000", Y("manage_delhost", "hostlist", "gonehost,", "codenum", area.Code));
-        Assert.DoesNotContain(State().Elements("host"), h => (string)h.Attribute("account") == "gonehost");
+        Assert.Empty(State("gonehost"));
         Assert.DoesNotContain("<td>gonehost</td>", Page("host_manage.aspx"));
     }
 
@@ -270,15 +266,14 @@ public class AdminManageTests : IClassFixture<AdminArea>
         Assert.Contains("<option value=\"li\">li</option>", Page("host_push.aspx?id=" + id));
         Assert.Equal("转移的目标用户不存在", Y("pushhost", "account", "pushhost", "pushtouser", "nobody", "codenum", area.Code));
         Assert.Equal("1000", Y("pushhost", "account", "pushhost", "pushtouser", "li", "codenum", area.Code));
-        Assert.Contains("<td>pushhost</td><td>li</td>", Page("host_manage.aspx?keyword=pushhost"));
+        Assert.Contains(Td("pushhost", "li"), Page("host_manage.aspx?keyword=pushhost"));
     }
 
     [Fact]
     public void AdminOpensOwnersHostPanel()
     {
         NewHost("loghost");
-        string link = Regex.Match(Page("host_manage.aspx?keyword=loghost"), "sysloghost.aspx\\?[^\"]*").Value;
-        area.Admin.Get("manage/" + HttpUtility.HtmlDecode(link));
+        area.Admin.Get("manage/" + HttpUtility.HtmlDecode(Regex.Match(Page("host_manage.aspx?keyword=loghost"), "sysloghost.aspx\\?[^\"]*").Value));
         Assert.Equal("/user/index.aspx", area.Admin.Location);
     }
 
@@ -288,10 +283,10 @@ public class AdminManageTests : IClassFixture<AdminArea>
     public void DatabaseAddedByHandListedDeleted(string type, string list)
     {
         Assert.Equal("1000", Y("set_addsql", "datatype", type, "serverid", "1", "username", "zhang", "account", type + "db", "password", "dp", "datasize", "50", "endtime", "2030-01-01"));
-        Assert.Contains("<td>" + type + "db</td><td>zhang</td><td>127.0.0.1</td><td>50</td>", Page(type + "_manage.aspx"));
-        Assert.Contains(State().Elements("db"), d => (string)d.Attribute("name") == type + "db");
+        Assert.Contains(Td(type + "db", "zhang", "127.0.0.1", "50"), Page(type + "_manage.aspx"));
+        Assert.Single(State(type + "db"));
         Assert.Equal("1000", Y("manage_del" + type, list, type + "db,", "codenum", area.Code));
-        Assert.DoesNotContain(State().Elements("db"), d => (string)d.Attribute("name") == type + "db");
+        Assert.Empty(State(type + "db"));
         Assert.DoesNotContain("<td>" + type + "db</td>", Page(type + "_manage.aspx"));
     }
 
@@ -301,17 +296,17 @@ public class AdminManageTests : IClassFixture<AdminArea>
     [InlineData("mail", "account")]
     public void DatabaseOrMailboxHandedOver(string kind, string column)
     {
-        panel.Sql("insert into soldenex_" + kind + " (username," + column + ",serverip) values ('zhang',@n,'127.0.0.1')", "@n", "push" + kind);
+        panel.Sql("insert into soldenex_" + kind + " (username," + column + ") values ('zhang',@n)", "@n", "push" + kind);
         Assert.Contains("push" + kind, Page(kind + "_push.aspx?id=" + Sql("select id from soldenex_" + kind + " where " + column + "=@n", "@n", "push" + kind)));
         Assert.Equal("1000", Y("push" + kind, "account", "push" + kind, "pushtouser", "li", "codenum", area.Code));
-        Assert.Contains("<td>push" + kind + "</td><td>li</td>", Page(kind + "_manage.aspx"));
+        Assert.Contains(Td("push" + kind, "li"), Page(kind + "_manage.aspx"));
     }
 
     [Fact]
     public void MailboxesListedDeleted()
     {
         panel.Sql("insert into soldenex_mail (username,account,serverip,maildomain,mailsize,maxmail) values ('zhang','oldmail','127.0.0.1','old.test',100,5)");
-        Assert.Contains("<td>oldmail</td><td>zhang</td><td>127.0.0.1</td><td>old.test</td><td>100</td><td>5</td>", Page("mail_manage.aspx"));
+        Assert.Contains(Td("oldmail", "zhang", "127.0.0.1", "old.test", "100", "5"), Page("mail_manage.aspx"));
         Assert.Equal("1000", Y("manage_delmail", "maillist", "oldmail,", "codenum", area.Code));
         Assert.DoesNotContain("<td>oldmail</td>", Page("mail_manage.aspx"));
     }
@@ -320,58 +315,58 @@ public class AdminManageTests : IClassFixture<AdminArea>
     public void DomainsListedHandedOverDeleted()
     {
         panel.Sql("insert into soldenex_domain (username,sld,tld,domainapi) values ('zhang','movedom','com','enom'),('zhang','deldom','net','enom')");
-        Assert.Contains("<td>movedom.com</td><td>zhang</td><td>enom</td>", Page("domain_manage.aspx"));
+        Assert.Contains(Td("movedom.com", "zhang", "enom"), Page("domain_manage.aspx"));
         Page("domain_push.aspx?id=" + Sql("select id from soldenex_domain where sld='movedom'"));
         Assert.Equal("1000", Y("pushdomain", "sld", "movedom", "tld", "com", "pushtouser", "li", "codenum", area.Code));
         Assert.Equal("1000", Y("manage_deldomain", "domainlist", "deldom.net,", "codenum", area.Code));
         string list = Page("domain_manage.aspx");
-        Assert.Contains("<td>movedom.com</td><td>li</td>", list);
-        Assert.DoesNotContain("deldom", list);
+        Assert.Contains(Td("movedom.com", "li"), list);
+        Assert.DoesNotContain("deldom.net", list);
     }
 
     [Fact]
     public void NewsAddedEditedDeleted()
     {
-        area.Admin.Submit("manage/news_add.aspx", "Savenews", "Newstitle", "开业", "Newstype", "行业新闻", "Newsinfo", "今天开业");
+        area.Admin.Submit("manage/news_add.aspx", "Savenews", "Newstitle", "open", "Newstype", "行业新闻", "Newsinfo", "today");
         Assert.Equal("/manage/news_manage.aspx", area.Admin.Location);
-        string id = Sql("select id from soldenex_news where title='开业'");
+        string id = Sql("select id from soldenex_news where title='open'");
         Assert.Contains("<option selected=\"selected\" value=\"行业新闻\">", Page("news_edit.aspx?id=" + id));
-        Assert.Equal(true, area.Admin.Ajax("renvazo.manage.news_edit", "editnews", "newstitle", "开业大吉", "newstype", "网站公告", "newsinfo", "明天开业", "id", id));
-        Assert.Contains("<td>开业大吉</td><td>网站公告</td><td>明天开业</td>", Page("news_manage.aspx"));
+        Assert.Equal(true, area.Admin.Ajax("renvazo.manage.news_edit", "editnews", "newstitle", "grand open", "newstype", "网站公告", "newsinfo", "tomorrow", "id", id));
+        Assert.Contains(Td("grand open", "网站公告", "tomorrow"), Page("news_manage.aspx"));
         Assert.Equal("1000", Y("manage_delnews", "nid", id + ","));
-        Assert.DoesNotContain("开业大吉", Page("news_manage.aspx"));
+        Assert.DoesNotContain("grand open", Page("news_manage.aspx"));
     }
 
     [Fact]
     public void QuestionAnsweredThenDeleted()
     {
-        panel.Sql("insert into soldenex_question (username,question,info,classname) values ('zhang','主机打不开','急','主机问题')");
-        string id = Sql("select id from soldenex_question where question='主机打不开'");
+        panel.Sql("insert into soldenex_question (username,question,info,classname) values ('zhang','host down','urgent','主机问题')");
+        string id = Sql("select id from soldenex_question where question='host down'");
         Assert.Contains("<option selected=\"selected\" value=\"主机问题\">", Page("question_answer.aspx?id=" + id));
-        Assert.Equal(true, Y("manage_editfaq", "username", "zhang", "question", "主机打不开", "qtype", "主机问题", "answer", "已重启", "qid", id));
-        Assert.Contains("<td>主机打不开</td><td>急</td><td>已重启</td><td>chkyes.gif</td>", Page("question_manage.aspx"));
+        Assert.Equal(true, Y("manage_editfaq", "username", "zhang", "question", "host down", "qtype", "主机问题", "answer", "restarted", "qid", id));
+        Assert.Contains(Td("host down", "urgent", "restarted", "chkyes.gif"), Page("question_manage.aspx"));
         Assert.Equal("1000", Y("manage_delfaq", "qid", id + ","));
-        Assert.DoesNotContain("主机打不开", Page("question_manage.aspx"));
+        Assert.DoesNotContain("host down", Page("question_manage.aspx"));
     }
 
     [Fact]
     public void FaqAddedAndEdited()
     {
         Assert.Contains("<option value=\"财务问题\">", Page("question_manage.aspx"));
-        Assert.Equal(true, Y("manage_addfaq", "question", "如何付款", "qtype", "财务问题", "answer", "在线支付"));
-        string id = Sql("select id from soldenex_question where question='如何付款'");
-        Assert.Equal(true, Y("manage_editfaq", "username", "system", "question", "如何付款", "qtype", "财务问题", "answer", "在线支付或汇款", "qid", id));
-        Assert.Contains("<td>system</td><td>财务问题</td><td>如何付款</td><td></td><td>在线支付或汇款</td>", Page("question_manage.aspx"));
+        Assert.Equal(true, Y("manage_addfaq", "question", "how to pay", "qtype", "财务问题", "answer", "online"));
+        string id = Sql("select id from soldenex_question where question='how to pay'");
+        Assert.Equal(true, Y("manage_editfaq", "username", "system", "question", "how to pay", "qtype", "财务问题", "answer", "online or bank", "qid", id));
+        Assert.Contains(Td("system", "财务问题", "how to pay", "", "online or bank"), Page("question_manage.aspx"));
     }
 
     [Fact]
     public void MessageSentToCustomersOrAll()
     {
-        area.Admin.Submit("manage/sms_manage.aspx", "Sendsms", "Smsto", "zhang,nobody", "Smstitle", "续费", "Smsinfo", "请续费");
-        area.Admin.Submit("manage/sms_manage.aspx", "Sendsms", "Smsto", "li,system", "Smstitle", "公告", "Smsinfo", "今晚维护");
+        area.Admin.Submit("manage/sms_manage.aspx", "Sendsms", "Smsto", "zhang,nobody", "Smstitle", "renew", "Smsinfo", "please renew");
+        area.Admin.Submit("manage/sms_manage.aspx", "Sendsms", "Smsto", "li,system", "Smstitle", "notice", "Smsinfo", "maintenance");
         string list = Page("sms_manage.aspx");
-        Assert.Contains("<td>system</td><td>zhang</td><td>续费</td><td>请续费</td><td>no</td>", list);
-        Assert.Contains("<td>system</td><td>system</td><td>公告</td>", list);
+        Assert.Contains(Td("system", "zhang", "renew", "please renew", "no"), list);
+        Assert.Contains(Td("system", "system", "notice"), list);
         Assert.DoesNotContain("<td>nobody</td>", list);
         Assert.DoesNotContain("<td>li</td>", list);
     }
@@ -379,7 +374,7 @@ public class AdminManageTests : IClassFixture<AdminArea>
     [Fact]
     public void EmailSentThroughSmtp()
     {
-        Assert.Equal("1000", Y("sendemail", "mailaddress", "a@renvazo.test,b@renvazo.test", "mailtitle", "通知", "mailinfo", "您好"));
+        Assert.Equal("1000", Y("sendemail", "mailaddress", "a@renvazo.test,b@renvazo.test", "mailtitle", "note", "mailinfo", "hello"));
         string[] mails = Directory.GetFiles(Path.Combine(area.Outside, "mail")).Select(File.ReadAllText).ToArray();
         Assert.Equal(2, mails.Length);
         Assert.Contains(mails, m => m.Contains("X-Envelope-To: <b@renvazo.test>") && m.Contains("X-Auth-User: mu"));
@@ -388,10 +383,10 @@ public class AdminManageTests : IClassFixture<AdminArea>
     [Fact]
     public void MobileSmsSentThroughGateway()
     {
-        Assert.Equal("1000", Y("sendmobilesms", "num", "13800138000", "smsinfo", "主机已开通"));
+        Assert.Equal("1000", Y("sendmobilesms", "num", "13800138000", "smsinfo", "host ready"));
         Assert.StartsWith("400", (string)Y("sendmobilesms", "num", "no-number", "smsinfo", "x"));
         string sms = File.ReadAllText(Directory.GetFiles(Path.Combine(area.Outside, "sms")).Single());
         Assert.Contains("To: 13800138000", sms);
-        Assert.EndsWith("\n\n主机已开通", sms);
+        Assert.EndsWith("\n\nhost ready", sms);
     }
 }

@@ -33,7 +33,7 @@ namespace soldenex.com
             }
             else if (type == DbType.DateTime)
             {
-                par.Value = Convert.ToDateTime(value, CultureInfo.CurrentCulture).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                par.Value = ToDate(value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
             else if (type == DbType.Int16 || type == DbType.Int32 || type == DbType.Int64)
             {
@@ -46,6 +46,14 @@ namespace soldenex.com
                 par.Value = size > 0 && text.Length > size ? text.Substring(0, size) : text;
             }
             parameters.Add(par);
+        }
+
+        // 日期; 也读 DateTime.ToString() 去掉空格的形式 (列表页的分页链接带着日期, HostApi.chktxt 去掉其中的空格)
+        private static DateTime ToDate(object value)
+        {
+            DateTimeFormatInfo f = CultureInfo.CurrentCulture.DateTimeFormat;
+            DateTime d;
+            return DateTime.TryParseExact(Convert.ToString(value, CultureInfo.CurrentCulture), f.ShortDatePattern + f.LongTimePattern, f, DateTimeStyles.None, out d) ? d : Convert.ToDateTime(value, CultureInfo.CurrentCulture);
         }
 
         /// <summary>
