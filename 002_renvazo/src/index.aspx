@@ -11,7 +11,7 @@
 <div id="loginbox">
 <p>用户名: <input id="username" type="text" /></p>
 <p>密码: <input id="password" type="password" /></p>
-<p>验证码: <input id="codenum" type="text" size="6" /> <img id="codeimg" src="code.aspx" alt="code" onclick="this.src='code.aspx?'+Math.random();" /></p>
+<p>验证码: <input id="codenum" type="text" size="6" /> <img id="codeimg" src="code.aspx" alt="code" onclick="this.src='code.aspx?'+new Date().getTime();" /></p>
 <input type="button" value="登录" onclick="login();" />
 </div>
 <% } %>

@@ -9,7 +9,7 @@
 </form>
 <p>域名: <span id="sld"><%= sld %></span>.<span id="tld"><%= tld %></span></p>
 <p>转移给用户: <input id="pushtouser" /></p>
-<p>验证码: <input id="codenum" /> <img src="../code.aspx" alt="验证码" onclick="this.src = '../code.aspx?' + Math.random()" /></p>
+<p>验证码: <input id="codenum" /> <img src="../code.aspx" alt="验证码" onclick="this.src = '../code.aspx?' + new Date().getTime()" /></p>
 <input type="button" value="转移" onclick="push()" />
 <div id="result"></div>
 <script>

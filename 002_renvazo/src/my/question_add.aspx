@@ -9,7 +9,7 @@
 <p>问题类别: <asp:DropDownList ID="Qtype" runat="server" /></p>
 <p>问题: <asp:TextBox ID="Question" runat="server" /></p>
 <p>详细说明: <asp:TextBox ID="Questinfo" TextMode="MultiLine" runat="server" /></p>
-<p>验证码: <input id="codenum" /> <img src="../code.aspx" alt="验证码" onclick="this.src = '../code.aspx?' + Math.random()" /></p>
+<p>验证码: <input id="codenum" /> <img src="../code.aspx" alt="验证码" onclick="this.src = '../code.aspx?' + new Date().getTime()" /></p>
 <input type="button" value="提交" onclick="ask()" />
 </form>
 <div id="result"></div>

@@ -16,7 +16,7 @@
 <p>地址: <asp:TextBox ID="Address" runat="server" /></p>
 <p>电话: <asp:TextBox ID="Tel" runat="server" /></p>
 <p>QQ: <asp:TextBox ID="QQ" runat="server" /></p>
-<p>验证码: <asp:TextBox ID="Codenum" runat="server" /> <img src="../code.aspx" alt="code" onclick="this.src='../code.aspx?'+Math.random();" /></p>
+<p>验证码: <asp:TextBox ID="Codenum" runat="server" /> <img src="../code.aspx" alt="code" onclick="this.src='../code.aspx?'+new Date().getTime();" /></p>
 <asp:Button ID="reg" runat="server" Text="注册" OnClick="reg_Click" OnClientClick="return chkform();" />
 </form>
 <ul id="copyright"><%= copyright %></ul>
