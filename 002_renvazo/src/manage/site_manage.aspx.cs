@@ -70,7 +70,7 @@ namespace renvazo.manage
             Getdata.AddParameter("@keyword", "%" + keyword + "%", DbType.String, 0, ParameterDirection.Input);
             Getdata.AddParameter("@serverip", "%" + serverip + "%", DbType.String, 0, ParameterDirection.Input);
             string sqlstr = "select * from [soldenex_website] where poolname like @keyword and serverip like @serverip order by id asc";
-            string sqlcount = "select count(*) from [soldenex_sitepool] where poolname like @keyword and serverip like @serverip";
+            string sqlcount = "select count(*) from [soldenex_website] where poolname like @keyword and serverip like @serverip";
             int i_count = Api.GetPageCount(Getdata.getnum(sqlcount), pagesize);
             totalpool = Getdata.getnum(sqlcount).ToString();
             if (pagenow < 1 || pagenow > i_count)
