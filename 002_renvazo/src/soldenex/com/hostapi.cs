@@ -1210,7 +1210,7 @@ public class HostApi
         {
         receiveinfo = serverip + '|' + account + '|' + password + '|' + maildomain + '|' + maxmail + '|' + mailsize + '|' + endtime;
         message=null;
-        if (Yi.AddMail(username, account, password, serverip, maildomain, Yi.chknum(mailsize), Yi.chknum(maxmail), orderid, endtime))
+        if (Yi.AddMail(username, account, password, serverip, maildomain, Yi.chknum(maxmail), Yi.chknum(mailsize), orderid, endtime))
                     {
 
                         //写入数据库
@@ -1238,7 +1238,7 @@ public class HostApi
                     endtime = getitemname(r_info, 6);
 
                     //写入数据库
-                    Yi.AddMail(username, account, password, serverip, maildomain, Yi.chknum(mailsize), Yi.chknum(maxmail), orderid, endtime);
+                    Yi.AddMail(username, account, password, serverip, maildomain, Yi.chknum(maxmail), Yi.chknum(mailsize), orderid, endtime);
                     
                     return true;
                 }
