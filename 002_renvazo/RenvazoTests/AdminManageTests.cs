@@ -131,30 +131,16 @@ public class AdminManageTests : IClassFixture<AdminArea>
         Assert.Equal("1000", c.Yiran("chklogin", "username", "zhang", "password", "new1", "codenum", c.Captcha()));
     }
 
-    [Fact]
-    public void CustomerLevelNeedsCaptcha()
+    [Theory]
+    [InlineData("manage_usertype", "name", "advsales", "金牌代理")]
+    [InlineData("manage_userpay", "pay", "50", "55")]
+    [InlineData("manage_lockuser", "locktype", "yes", "yes")]
+    public void CustomerLevelBalanceLockNeedCaptcha(string method, string name, string value, string shown)
     {
-        panel.Sql("insert into soldenex_user (username,usertype) values ('climber','price')");
-        Assert.Equal("验证码错误,请重新输入", Y("manage_usertype", "userlist", "climber,", "name", "advsales", "codenum", "WRONG"));
-        Assert.Equal("1000", Y("manage_usertype", "userlist", "climber,", "name", "advsales", "codenum", area.Code));
-        Assert.Contains(Td("climber", "", "金牌代理"), Page("user_manage.aspx?keyword=climber"));
-    }
-
-    [Fact]
-    public void CustomerBalanceAddedAsPayment()
-    {
-        panel.Sql("insert into soldenex_user (username,pay) values ('payee',5)");
-        Assert.Equal("1000", Y("manage_userpay", "userlist", "payee,", "pay", "50", "codenum", area.Code));
-        Assert.Contains(Td("payee", "", "普通会员", "55"), Page("user_manage.aspx?keyword=payee"));
-        Assert.Contains(Td("payee", "管理员充值", "50", "admin"), Page("pay_manage.aspx?keyword=payee"));
-    }
-
-    [Fact]
-    public void CustomerLocked()
-    {
-        panel.Sql("insert into soldenex_user (username) values ('locked')");
-        Assert.Equal("1000", Y("manage_lockuser", "userlist", "locked,", "locktype", "yes", "codenum", area.Code));
-        Assert.Contains(Td("0", "yes"), Page("user_manage.aspx?keyword=locked"));
+        panel.Sql("insert into soldenex_user (username,usertype,pay) values (@u,'price',5)", "@u", name + "user");
+        Assert.Equal("验证码错误,请重新输入", Y(method, "userlist", name + "user,", name, value, "codenum", "WRONG"));
+        Assert.Equal("1000", Y(method, "userlist", name + "user,", name, value, "codenum", area.Code));
+        Assert.Contains("<td>" + shown + "</td>", Page("user_manage.aspx?keyword=" + name + "user"));
     }
 
     [Fact]

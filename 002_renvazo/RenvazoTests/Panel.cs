@@ -22,6 +22,12 @@ public class Panel : IDisposable
     public readonly string Db;
     public string Url { get { return "http://127.0.0.1:" + Port + "/"; } }
 
+    // TestDb first: the test folder must stand as the web application's root before any page class starts System.Web.
+    static Panel()
+    {
+        TestDb.FilePath.ToString();
+    }
+
     public Panel()
     {
         Db = Path.Combine(Path.GetTempPath(), "renvazo-" + Port + ".db");
