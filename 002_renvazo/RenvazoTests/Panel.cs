@@ -192,33 +192,41 @@ public class Client
     /// </summary>
     public string Captcha()
     {
-        Bitmap pic = new Bitmap(new MemoryStream(Read(Request("code.aspx"))));
+        return ReadCode(new Bitmap(new MemoryStream(Read(Request("code.aspx")))));
+    }
+
+    static string ReadCode(Bitmap pic)
+    {
         const string chars = "123456789ABCDEFGHJKLMNPQRSTUVWXYZ";
-        string text = "";
+        List<string> beam = new List<string> { "" };
         using (Font font = new Font("Verdana", 9, FontStyle.Bold))
         {
             for (int k = 0; k < 5; k++)
             {
-                string best = null;
-                long bestDiff = long.MaxValue;
-                foreach (char c in chars)
-                {
-                    using (Bitmap b = new Bitmap(58, 20))
-                    using (Graphics g = Graphics.FromImage(b))
-                    {
-                        g.DrawString(text + c, font, Brushes.White, 3, 3);
-                        int right = (int)Math.Min(58, 3 + g.MeasureString(text + c, font).Width);
-                        long diff = 0;
-                        for (int x = 0; x < right; x++)
-                            for (int y = 0; y < 20; y++)
-                                diff += Math.Abs(b.GetPixel(x, y).G - pic.GetPixel(x, y).G);
-                        diff = diff * 58 / Math.Max(1, right);
-                        if (diff < bestDiff) { bestDiff = diff; best = text + c; }
-                    }
-                }
-                text = best;
+                List<KeyValuePair<long, string>> next = new List<KeyValuePair<long, string>>();
+                foreach (string text in beam)
+                    foreach (char c in chars)
+                        next.Add(new KeyValuePair<long, string>(Diff(pic, font, text + c, k == 4), text + c));
+                next.Sort((a, b) => a.Key.CompareTo(b.Key));
+                beam = next.GetRange(0, k == 4 ? 1 : 4).ConvertAll(p => p.Value);
             }
         }
-        return text;
+        return beam[0];
+    }
+
+    // How far the drawing of text differs from the picture, over the width the text takes (or the whole picture).
+    static long Diff(Bitmap pic, Font font, string text, bool whole)
+    {
+        using (Bitmap b = new Bitmap(58, 20))
+        using (Graphics g = Graphics.FromImage(b))
+        {
+            g.DrawString(text, font, Brushes.White, 3, 3);
+            int right = whole ? 58 : (int)Math.Min(58, 3 + g.MeasureString(text, font).Width);
+            long diff = 0;
+            for (int x = 0; x < right; x++)
+                for (int y = 0; y < 20; y++)
+                    diff += Math.Abs(b.GetPixel(x, y).G - pic.GetPixel(x, y).G);
+            return diff * 58 / Math.Max(1, right);
+        }
     }
 }
