@@ -167,7 +167,7 @@ public class ResellerPanelTests : IClassFixture<ResellerPanels>
         Client cust = p.Down.NewClient();
         Assert.Equal("1000", ResellerPanels.Login(cust, "acclogin", "account", "racc", "password", "pw1", "method", "host"));
         Assert.Equal("1000", cust.Yiran("binding", "domainname", "www.r.test", "port", "80", "siteid", p.SiteId, "method", "add"));
-        Assert.EndsWith("r.test:80|www.r.test:80", (string)cust.Yiran("getdomain", "siteid", p.SiteId));
+        Assert.Equal("r.test:80|www.r.test:80", (string)cust.Yiran("getdomain", "siteid", p.SiteId));
         Assert.NotEqual("1000", cust.Yiran("binding", "domainname", "www.r.test", "port", "80", "siteid", p.SiteId, "method", "add"));
     }
 }

@@ -40,7 +40,13 @@ namespace soldenex.com
                 form["sign"] = Sign(user, yirancmd, dt.Rows[0][1].ToString().Trim());
                 using (WebClient client = new WebClient())
                 {
-                    return Encoding.UTF8.GetString(client.UploadValues(dt.Rows[0][2].ToString().Trim(), "POST", form));
+                    string answer = Encoding.UTF8.GetString(client.UploadValues(dt.Rows[0][2].ToString().Trim(), "POST", form));
+                    // 上级未授权时, SOLDENEX 模块在回答前写入横幅 (<div>…</div>): 去掉
+                    while (answer.StartsWith("<div") && answer.IndexOf("</div>") > -1)
+                    {
+                        answer = answer.Substring(answer.IndexOf("</div>") + 6);
+                    }
+                    return answer;
                 }
             }
             catch (Exception)
