@@ -194,13 +194,14 @@ public class HostPanelTests : IClassFixture<HostPanel>
     }
 
     [Fact]
-    public void Mail_users_add_within_limits_delete_and_change_domain()
+    public void Mail_users_add_within_limits_edit_delete_and_change_domain()
     {
         env.Panel.Sql("insert into soldenex_mail (username,account,password,serverip,maildomain,mailsize,maxmail,endtime) values ('demo','mail1','mpw','127.0.0.1','m1.test',100,2,'2030-01-01 00:00:00')");
         Assert.Equal("1000", Login("mail1", "mpw", "mail"));
         Assert.Contains("addmailuser(", c.Get("user/mymail_add.aspx"));
         Func<string, string, object> add = (u, size) => c.Yiran("addmailuser", "mailuser", u, "mailpass", "p", "mailsize", size, "codenum", c.Captcha());
-        Assert.Equal("1000", add("u1", "50"));
+        Assert.Equal("1000", add("u1", "40"));
+        Assert.Equal("1000", c.Yiran("editmailuser", "mailuser", "u1", "mailpass", "p", "mailsize", "50", "codenum", c.Captcha()));
         Assert.Equal("邮箱空间错误", add("u2", "101"));
         Assert.Equal("1000", add("u2", "50"));
         Assert.Equal("邮箱数量已满", add("u3", "10"));

@@ -12,6 +12,7 @@
 <p>开通: <span id="starttime"><%= starttime %></span> 到期: <span id="endtime"><%= endtime %></span></p>
 <h3>邮箱 <a href="mymail_add.aspx">添加</a></h3>
 <ul id="mails"></ul>
+<p>修改邮箱: 新密码 <input id="mailpass" /> 空间 <input id="newsize" />M (填好后点邮箱后的"修改", 验证码见下)</p>
 <h3>修改邮局域名</h3>
 <p>新域名: <input id="newdomain" /> 验证码: <input id="codenum" /> <img src="../code.aspx" alt="code" onclick="this.src='../code.aspx?'+new Date().getTime()" />
 <input type="button" value="修改" onclick="editdomain()" /></p>
@@ -24,11 +25,15 @@ function list() {
   var r = Y.getmailinfo(), h = '';
   if (r.value) r.value.split('|').forEach(function (s) {
     var f = s.split(',');
-    if (s) h += '<li>' + f[0] + '@' + $('maildomain').innerHTML + ' ' + f[2] + 'M <input type="button" value="删除" onclick="del(\'' + f[0] + '\')" /></li>';
+    if (s) h += '<li>' + f[0] + '@' + $('maildomain').innerHTML + ' ' + f[2] + 'M <input type="button" value="删除" onclick="del(\'' + f[0] + '\')" /> <input type="button" value="修改" onclick="edit(\'' + f[0] + '\')" /></li>';
   });
   $('mails').innerHTML = h || r.error || '';
 }
 function del(u) { var r = Y.delmailuser(u); $('result').innerHTML = r.value ? '1000' : r.error || '删除失败'; list(); }
+function edit(u) {
+  var r = Y.editmailuser(u, $('mailpass').value, $('newsize').value, $('codenum').value);
+  $('result').innerHTML = r.value || r.error; list();
+}
 function editdomain() {
   var r = Y.editmaildomain($('newdomain').value, $('codenum').value);
   if (r.value == '1000') $('maildomain').innerHTML = $('newdomain').value;

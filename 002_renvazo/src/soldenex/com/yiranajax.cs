@@ -977,6 +977,24 @@ namespace soldenex.com
 			}
 		}
 
+		//修改邮箱账户
+		[AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
+        public string editmailuser(string mailuser, string mailpass, string mailsize, string codenum)
+        {
+			if(chkcode(codenum))
+			{
+                string mailaccount = HttpContext.Current.Session["yiranmail"].ToString();
+                string username = HttpContext.Current.Session["yiranuser"].ToString();
+                string serverip = Yi.GetMailIp(Yi.chktxt(mailaccount));
+                if (API.EditMailUser(serverip, Yi.GetServerPort(serverip), Yi.GetServerPass(serverip), username, mailaccount, mailuser, mailpass, mailsize, out mes, out servermes) == true)
+                    return "1000";
+                if (Yi.Mes())
+                    return API.Reinfo(servermes);
+                return mes;
+			}
+			return "验证码错误,看不清请点击图片刷新";
+		}
+
 		//删除邮箱账户
 		[AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
         public bool delmailuser(string mailuser)
