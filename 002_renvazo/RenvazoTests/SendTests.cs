@@ -20,7 +20,7 @@ public class YiranStandIn : IDisposable
 
     public YiranStandIn()
     {
-        Point = FreePort().ToString();
+        Point = Panel.FreePort().ToString();
         Directory.CreateDirectory(Folder);
         File.WriteAllText(Path.Combine(Folder, "Soldenex.Lic"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Soldenex><ftpip>127.0.0.1</ftpip><ftppath>"
             + Path.Combine(Folder, "ftp") + "</ftppath><backpath>" + Path.Combine(Folder, "back") + "</backpath><rarpath/><mssqlpath/><mysqlpath/><mysqlpassword/><mailapi/><point>"
@@ -33,15 +33,6 @@ public class YiranStandIn : IDisposable
             try { new TcpClient("127.0.0.1", int.Parse(Point)).Close(); return; }
             catch (SocketException) { Thread.Sleep(100); }
         }
-    }
-
-    public static int FreePort()
-    {
-        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
-        return port;
     }
 
     public void Dispose()
@@ -102,7 +93,7 @@ public class SendTests : IClassFixture<YiranStandIn>
     [Fact]
     public void UnreachableServerReported()
     {
-        Assert.False(api.ChkHostDomain(ip, YiranStandIn.FreePort().ToString(), pass, "un.example", "80", out message, out receiveinfo));
+        Assert.False(api.ChkHostDomain(ip, Panel.FreePort().ToString(), pass, "un.example", "80", out message, out receiveinfo));
         Assert.Contains("无法连接", message);
         Assert.Contains("机器码", api.TestServer(ip, point, pass));
     }
