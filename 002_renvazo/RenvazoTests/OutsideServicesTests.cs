@@ -70,7 +70,7 @@ public class OutsideServicesTests : IClassFixture<OutsideStandIn>
         DomainAPI api = new DomainAPI();
         Assert.Equal(2, api.GetRanDomainAPI("com"));
         Assert.True(Reg(api, "enomreg", "renvazo-test"));
-        Assert.Equal("zhang|enom", new SoldenexData().getname("select username || '|' || domainapi from soldenex_domain where sld='renvazo-test' and tld='com'"));
+        Assert.Equal("zhang|enom|e10adc3949ba59abbe56e057f20f883e", new SoldenexData().getname("select username || '|' || domainapi || '|' || password from soldenex_domain where sld='renvazo-test' and tld='com'"));
         Assert.False(Reg(api, "xinreg", "renvazo-test"));
         Assert.Equal(1, new SoldenexData().getnum("select count(*) from soldenex_domain"));
     }

@@ -116,7 +116,8 @@ namespace soldenex.com
                 data.AddParameter("@domainapi", registrar, DbType.String, 50, ParameterDirection.Input);
                 data.AddParameter("@regtime", DateTime.Now, DbType.DateTime, 0, ParameterDirection.Input);
                 data.AddParameter("@endtime", DateTime.Now.AddYears(Convert.ToInt32(years)), DbType.DateTime, 0, ParameterDirection.Input);
-                data.getnum("insert into [soldenex_domain] (username,sld,tld,domainapi,regtime,endtime) values (@username,@sld,@tld,@domainapi,@regtime,@endtime)");
+                data.AddParameter("@password", password, DbType.String, 50, ParameterDirection.Input);
+                data.getnum("insert into [soldenex_domain] (username,sld,tld,domainapi,regtime,endtime,password) values (@username,@sld,@tld,@domainapi,@regtime,@endtime,@password)");
                 return true;
             }
             catch (Exception)
