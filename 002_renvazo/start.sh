@@ -3,6 +3,7 @@
 #   PORT=8080 002_renvazo/start.sh        start (App_Data/soldenex.db is made from App_Data/schema.sql when absent)
 #   PORT=8080 002_renvazo/start.sh stop   stop
 #   DB=/path/x.db                         another database: served from a web root of links under the run dir
+#   OUTSIDE=127.0.0.1:9091                with DB: the outside services' stand-in at that address (web.config: 8091)
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
 SRC=$HERE/src
@@ -29,6 +30,7 @@ if [ "$DB" != "$SRC/App_Data/soldenex.db" ]; then
   # xml/ (自定义主机价格, 管理员可改) 复制一份, 其余链接
   for f in "$SRC"/*; do case $(basename "$f") in web.config) ;; xml) cp -r "$f" "$ROOT/" ;; *) ln -s "$f" "$ROOT/" ;; esac; done
   sed "s|Data Source=[^;]*;|Data Source=$(cd "$(dirname "$DB")" && pwd)/$(basename "$DB");|" "$SRC/web.config" > "$ROOT/web.config"
+  [ -z "$OUTSIDE" ] || sed -i "s|127.0.0.1:8091|$OUTSIDE|g" "$ROOT/web.config"
 fi
 sed -e "s|@RUN@|$RUN|g" -e "s|@ROOT@|$ROOT|g" -e "s|@PORT@|$PORT|g" "$HERE/nginx.conf" > "$RUN/nginx.conf"
 rm -f "$RUN/fcgi.sock"

@@ -25,13 +25,9 @@ public class AdminArea : IDisposable
 
     public AdminArea()
     {
-        int http = Panel.FreePort(), smtp = Panel.FreePort();
+        int http = Panel.OutsidePort, smtp = Panel.FreePort();
         outside = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Outside.exe") + "\" \"" + Outside + "\" " + http + " " + smtp) { UseShellExecute = false });
-        // web.config 改后面板重启: 等旧的 Session 失效
-        Client probe = Panel.NewClient();
-        string code = probe.Captcha(), config = "/tmp/renvazo-" + Panel.Port + "/root/web.config";
-        File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8091/", "http://127.0.0.1:" + http + "/"));
-        for (int i = 0; i < 100 && (bool)probe.Yiran("chkcode", "code", code); i++) Thread.Sleep(200);
+        Panel.WaitFor(http);
         Panel.Sql("insert into soldenex_server (servername,serverip,serverport,serverpath,serverpass) values ('S1','127.0.0.1',@port,'D:\\web\\',@pass)", "@port", Yiran.Point, "@pass", YiranStandIn.Pass);
         Panel.Sql("insert into soldenex_user (username,usertype) values ('zhang','price'),('li','price')");
         Panel.Sql("update soldenex_system set smsuser='smsacc',smspass='sp',mailname='admin@renvazo.test',smtpserver=@s,smtpuser='mu',smtppass='mp'", "@s", "127.0.0.1:" + smtp);

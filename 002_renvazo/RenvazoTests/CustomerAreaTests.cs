@@ -17,13 +17,8 @@ public class CustomerPanel : Panel, IDisposable
 
     public CustomerPanel()
     {
-        int port = FreePort();
-        outside = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Outside.exe") + "\" \"" + Outside + "\" " + port + " " + FreePort()) { UseShellExecute = false });
-        // web.config 改后面板重启: 等旧的 Session 失效
-        Client probe = NewClient();
-        string code = probe.Captcha(), config = "/tmp/renvazo-" + Port + "/root/web.config";
-        File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8091/", "http://127.0.0.1:" + port + "/"));
-        for (int i = 0; i < 100 && (bool)probe.Yiran("chkcode", "code", code); i++) Thread.Sleep(200);
+        outside = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Outside.exe") + "\" \"" + Outside + "\" " + OutsidePort + " " + FreePort()) { UseShellExecute = false });
+        WaitFor(OutsidePort);
         Sql("update soldenex_system set smsuser='smsacc',smspass='smspw'");
     }
 

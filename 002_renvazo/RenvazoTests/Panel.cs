@@ -20,6 +20,7 @@ public class Panel : IDisposable
     public static readonly string Repo = FindRepo();
     public readonly int Port = FreePort();
     public readonly string Db;
+    public readonly int OutsidePort = FreePort();
     public string Url { get { return "http://127.0.0.1:" + Port + "/"; } }
 
     // TestDb first: the test folder must stand as the web application's root before any page class starts System.Web.
@@ -51,6 +52,15 @@ public class Panel : IDisposable
         return port;
     }
 
+    public static void WaitFor(int port)
+    {
+        for (int i = 0; i < 100; i++)
+        {
+            try { new TcpClient("127.0.0.1", port).Close(); return; }
+            catch (SocketException) { System.Threading.Thread.Sleep(100); }
+        }
+    }
+
     void Run(string arg, string error)
     {
         ProcessStartInfo psi = new ProcessStartInfo("bash", Path.Combine(Repo, "002_renvazo", "start.sh") + " " + arg);
@@ -58,6 +68,7 @@ public class Panel : IDisposable
         psi.RedirectStandardOutput = true;
         psi.EnvironmentVariables["PORT"] = Port.ToString();
         psi.EnvironmentVariables["DB"] = Db;
+        psi.EnvironmentVariables["OUTSIDE"] = "127.0.0.1:" + OutsidePort;
         using (Process p = Process.Start(psi))
         {
             p.StandardOutput.ReadToEnd();

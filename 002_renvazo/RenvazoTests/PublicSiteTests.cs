@@ -23,13 +23,10 @@ public class PublicSite : IDisposable
 
     public PublicSite()
     {
-        int port = Panel.FreePort();
+        int port = Panel.OutsidePort;
         Directory.CreateDirectory(outsideFolder);
-        File.WriteAllText(Path.Combine(outsideFolder, "domains.txt"), "renvazo-ready.com\tready\t\t\t\t\n");
         outside = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Outside.exe") + "\" \"" + outsideFolder + "\" " + port + " " + Panel.FreePort()) { UseShellExecute = false });
-        string config = "/tmp/renvazo-" + Panel.Port + "/root/web.config";
-        File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8091/", "http://127.0.0.1:" + port + "/"));
-        for (int i = 0; i < 100 && !Whois("renvazo-ready.com").Contains("Registrar: ready"); i++) Thread.Sleep(200);
+        Panel.WaitFor(port);
         Panel.Sql("insert into soldenex_server (servername,serverip,serverport,serverpath,serverpass,domainname,siteport,sitepool,host) values ('S1','127.0.0.1',@port,'D:\\web\\',@pass,'renvazo.test','80',0,'asp,mssql,mail')",
             "@port", Yiran.Point, "@pass", YiranStandIn.Pass);
         Panel.Sql("insert into soldenex_shop (shopid,shopclass,shopname,shopitem,shopinfo,price,shopyear) values (2,'host','ASP 100M','asp|100|2|2|100|10|0|0|0|0','入门主机',100,12),"
