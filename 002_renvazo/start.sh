@@ -12,6 +12,7 @@ RUN=/tmp/renvazo-$PORT
 if [ "$1" = stop ]; then
   for f in nginx mono; do
     pid=$(cat "$RUN/$f.pid" 2>/dev/null) || continue
+    grep -qa "$RUN" "/proc/$pid/cmdline" 2>/dev/null || continue   # a stale pid may be another program's now
     kill "$pid" 2>/dev/null || true
     for i in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.2; done
   done
