@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Web;
 using System.Web.Security;
 using System.Xml.Linq;
@@ -18,19 +16,16 @@ public class AdminArea : IDisposable
 {
     public readonly Panel Panel = new Panel();
     public readonly YiranStandIn Yiran = new YiranStandIn();
-    public readonly string Outside = Path.Combine(Path.GetTempPath(), "outside-" + Guid.NewGuid().ToString("N"));
-    readonly Process outside;
+    public readonly OutsideStandIn Outside;
     public readonly Client Admin;
     public string Code;
 
     public AdminArea()
     {
-        int http = Panel.OutsidePort, smtp = Panel.FreePort();
-        outside = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Outside.exe") + "\" \"" + Outside + "\" " + http + " " + smtp) { UseShellExecute = false });
-        Panel.WaitFor(http);
+        Outside = new OutsideStandIn(Panel.OutsidePort);
         Panel.Sql("insert into soldenex_server (servername,serverip,serverport,serverpath,serverpass) values ('S1','127.0.0.1',@port,'D:\\web\\',@pass)", "@port", Yiran.Point, "@pass", YiranStandIn.Pass);
         Panel.Sql("insert into soldenex_user (username,usertype) values ('zhang','price'),('li','price')");
-        Panel.Sql("update soldenex_system set smsuser='smsacc',smspass='sp',mailname='admin@renvazo.test',smtpserver=@s,smtpuser='mu',smtppass='mp'", "@s", "127.0.0.1:" + smtp);
+        Panel.Sql("update soldenex_system set smsuser='smsacc',smspass='sp',mailname='admin@renvazo.test',smtpserver=@s,smtpuser='mu',smtppass='mp'", "@s", "127.0.0.1:" + Outside.SmtpPort);
         for (int i = 0; Admin == null; i++)
         {
             Client c = Panel.NewClient();
@@ -45,9 +40,7 @@ public class AdminArea : IDisposable
     {
         Panel.Dispose();
         Yiran.Dispose();
-        outside.Kill();
-        outside.WaitForExit();
-        Directory.Delete(Outside, true);
+        Outside.Dispose();
     }
 }
 
@@ -357,7 +350,7 @@ public class AdminManageTests : IClassFixture<AdminArea>
     public void EmailSentThroughSmtp()
     {
         Assert.Equal("1000", Y("sendemail", "mailaddress", "a@renvazo.test,b@renvazo.test", "mailtitle", "note", "mailinfo", "hello"));
-        string[] mails = Directory.GetFiles(Path.Combine(area.Outside, "mail")).Select(File.ReadAllText).ToArray();
+        string[] mails = Directory.GetFiles(Path.Combine(area.Outside.Folder, "mail")).Select(File.ReadAllText).ToArray();
         Assert.Equal(2, mails.Length);
         Assert.Contains(mails, m => m.Contains("X-Envelope-To: <b@renvazo.test>") && m.Contains("X-Auth-User: mu"));
     }
@@ -367,7 +360,7 @@ public class AdminManageTests : IClassFixture<AdminArea>
     {
         Assert.Equal("1000", Y("sendmobilesms", "num", "13800138000", "smsinfo", "host ready"));
         Assert.StartsWith("400", (string)Y("sendmobilesms", "num", "no-number", "smsinfo", "x"));
-        string sms = File.ReadAllText(Directory.GetFiles(Path.Combine(area.Outside, "sms")).Single());
+        string sms = File.ReadAllText(Directory.GetFiles(Path.Combine(area.Outside.Folder, "sms")).Single());
         Assert.Contains("To: 13800138000", sms);
         Assert.EndsWith("\n\nhost ready", sms);
     }

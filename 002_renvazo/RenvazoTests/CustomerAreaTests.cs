@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
 using Xunit;
 
 /// <summary>
@@ -12,22 +10,18 @@ using Xunit;
 /// </summary>
 public class CustomerPanel : Panel, IDisposable
 {
-    public readonly string Outside = Path.Combine(Path.GetTempPath(), "outside-" + Guid.NewGuid().ToString("N"));
-    readonly Process outside;
+    public readonly OutsideStandIn Outside;
 
     public CustomerPanel()
     {
-        outside = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Outside.exe") + "\" \"" + Outside + "\" " + OutsidePort + " " + FreePort()) { UseShellExecute = false });
-        WaitFor(OutsidePort);
+        Outside = new OutsideStandIn(OutsidePort);
         Sql("update soldenex_system set smsuser='smsacc',smspass='smspw'");
     }
 
     void IDisposable.Dispose()
     {
         Dispose();
-        outside.Kill();
-        outside.WaitForExit();
-        Directory.Delete(Outside, true);
+        Outside.Dispose();
     }
 }
 
@@ -256,7 +250,7 @@ public class CustomerAreaTests : IClassFixture<CustomerPanel>
         Client c = Login("sms1");
         Assert.Equal("1000", c.Yiran("sendsmsapi", "mobilenum", "13800138000", "smsinfo", "验证码 1234"));
         Assert.NotEqual("1000", c.Yiran("sendsmsapi", "mobilenum", "abc", "smsinfo", "x"));
-        string sms = File.ReadAllText(Directory.GetFiles(Path.Combine(panel.Outside, "sms"))[0]);
+        string sms = File.ReadAllText(Directory.GetFiles(Path.Combine(panel.Outside.Folder, "sms"))[0]);
         Assert.Contains("To: 13800138000", sms);
         Assert.Contains("验证码 1234", sms);
     }

@@ -3,16 +3,13 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using soldenex.com;
 using Xunit;
 
 /// <summary>
-/// Starts the outside services stand-in (stubs/Outside) on the ports that App.config's
-/// DomainAPIUrl names (HTTP) and a free one (SMTP), with a fresh state folder.
+/// Starts the outside services stand-in (stubs/Outside) with a fresh state folder, on the given HTTP port
+/// and a free one for SMTP.
 /// </summary>
 public class OutsideStandIn : IDisposable
 {
@@ -20,21 +17,14 @@ public class OutsideStandIn : IDisposable
     public readonly int SmtpPort;
     readonly Process process;
 
-    public OutsideStandIn()
+    public OutsideStandIn(int httpPort)
     {
-        TestDb.Fresh();
-        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        SmtpPort = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
-        int httpPort = new Uri(ConfigurationManager.AppSettings["DomainAPIUrl"]).Port;
+        SmtpPort = Panel.FreePort();
         process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Outside.exe") + "\" \"" + Folder + "\" " + httpPort + " " + SmtpPort) { UseShellExecute = false });
-        for (int i = 0; i < 100; i++)
-        {
-            try { new TcpClient("127.0.0.1", httpPort).Close(); new TcpClient("127.0.0.1", SmtpPort).Close(); return; }
-            catch (SocketException) { Thread.Sleep(100); }
-        }
+        Panel.WaitFor(httpPort);
+        Panel.WaitFor(SmtpPort);
     }
+
 
     public void Dispose()
     {
@@ -44,11 +34,27 @@ public class OutsideStandIn : IDisposable
     }
 }
 
-public class OutsideServicesTests : IClassFixture<OutsideStandIn>
+/// <summary>
+/// The stand-in where the tests' App.config points the panel's classes (DomainAPIUrl), on a fresh database.
+/// </summary>
+public class AppConfigOutside : OutsideStandIn
+{
+    public AppConfigOutside() : base(Fresh())
+    {
+    }
+
+    static int Fresh()
+    {
+        TestDb.Fresh();
+        return new Uri(ConfigurationManager.AppSettings["DomainAPIUrl"]).Port;
+    }
+}
+
+public class OutsideServicesTests : IClassFixture<AppConfigOutside>
 {
     readonly OutsideStandIn outside;
 
-    public OutsideServicesTests(OutsideStandIn outside)
+    public OutsideServicesTests(AppConfigOutside outside)
     {
         this.outside = outside;
         TestDb.Fresh();

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Web;
 using Xunit;
 
@@ -18,15 +16,11 @@ public class PublicSite : IDisposable
 {
     public readonly Panel Panel = new Panel();
     public readonly YiranStandIn Yiran = new YiranStandIn();
-    readonly string outsideFolder = Path.Combine(Path.GetTempPath(), "outside-" + Guid.NewGuid().ToString("N"));
-    readonly Process outside;
+    readonly OutsideStandIn outside;
 
     public PublicSite()
     {
-        int port = Panel.OutsidePort;
-        Directory.CreateDirectory(outsideFolder);
-        outside = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Outside.exe") + "\" \"" + outsideFolder + "\" " + port + " " + Panel.FreePort()) { UseShellExecute = false });
-        Panel.WaitFor(port);
+        outside = new OutsideStandIn(Panel.OutsidePort);
         Panel.Sql("insert into soldenex_server (servername,serverip,serverport,serverpath,serverpass,domainname,siteport,sitepool,host) values ('S1','127.0.0.1',@port,'D:\\web\\',@pass,'renvazo.test','80',0,'asp,mssql,mail')",
             "@port", Yiran.Point, "@pass", YiranStandIn.Pass);
         Panel.Sql("insert into soldenex_shop (shopid,shopclass,shopname,shopitem,shopinfo,price,shopyear) values (2,'host','ASP 100M','asp|100|2|2|100|10|0|0|0|0','入门主机',100,12),"
@@ -44,9 +38,7 @@ public class PublicSite : IDisposable
     {
         Panel.Dispose();
         Yiran.Dispose();
-        outside.Kill();
-        outside.WaitForExit();
-        Directory.Delete(outsideFolder, true);
+        outside.Dispose();
     }
 }
 
