@@ -1540,7 +1540,7 @@ namespace soldenex.com
         /// </summary>
         public string GetSmsUser()
         {
-            return new SoldenexData().getname("select top 1 smsuser from [soldenex_system]").Trim();
+            return Sys("smsuser");
         }
 
         /// <summary>
