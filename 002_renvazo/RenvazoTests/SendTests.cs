@@ -2,9 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using soldenex.com;
 using Xunit;
 
@@ -28,11 +25,7 @@ public class YiranStandIn : IDisposable
         string dir = AppDomain.CurrentDomain.BaseDirectory;
         while (!File.Exists(Path.Combine(dir, "stubs/Yiran/bin/Yiran.exe"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
         process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "stubs/Yiran/bin/Yiran.exe") + "\" \"" + Folder + "\"") { UseShellExecute = false });
-        for (int i = 0; i < 100; i++)
-        {
-            try { new TcpClient("127.0.0.1", int.Parse(Point)).Close(); return; }
-            catch (SocketException) { Thread.Sleep(100); }
-        }
+        Panel.WaitFor(int.Parse(Point));
     }
 
     public void Dispose()
