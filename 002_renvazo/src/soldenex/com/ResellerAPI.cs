@@ -93,8 +93,7 @@ namespace soldenex.com
             try
             {
                 XmlDocument doc = new XmlDocument();
-                // 上级未授权时, SOLDENEX 模块在回答前写入横幅: 从 <Renvazo> 读起
-                doc.LoadXml(receiveinfo.Substring(Math.Max(0, receiveinfo.IndexOf("<Renvazo>"))));
+                doc.LoadXml(receiveinfo);
                 XmlNode node = doc.SelectSingleNode("/Renvazo/" + name);
                 return node == null ? "" : node.InnerText;
             }
