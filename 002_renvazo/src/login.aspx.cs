@@ -25,7 +25,7 @@ namespace renvazo
      public string copyright;
      public string skin;
      public string errinfo;
-     public static string gotourl;
+     public string gotourl { get { return (string)Session["gotourl"]; } set { Session["gotourl"] = value; } }
 
      protected void Page_Load(object sender, System.EventArgs e)
        {

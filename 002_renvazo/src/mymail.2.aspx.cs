@@ -19,7 +19,7 @@ namespace renvazo
         public string serverip;
 
         /// <summary>
-        /// Looks up one mail account by fixed username and account values and keeps its server IP.
+        /// Looks up the logged-in mail account (Session yiranuser, yiranmail) and keeps its server IP.
         /// This page has no login check.
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
@@ -27,8 +27,8 @@ namespace renvazo
            
             Ajax.Utility.RegisterTypeForAjax(typeof(yiranajax));
 
-            Getdata.AddParameter("@username", "demouser", DbType.String, 50, ParameterDirection.Input);
-            Getdata.AddParameter("@account", "abc", DbType.String, 50, ParameterDirection.Input);
+            Getdata.AddParameter("@username", Convert.ToString(Session["yiranuser"]), DbType.String, 50, ParameterDirection.Input);
+            Getdata.AddParameter("@account", Convert.ToString(Session["yiranmail"]), DbType.String, 50, ParameterDirection.Input);
             DataTable dtmail = Getdata.gettable("select serverip,maildomain,mailsize,maxmail,starttime,endtime from [soldenex_mail] where username = @username and account = @account");
             // serverip stays null when no row matches.
             if (dtmail.Rows.Count > 0)

@@ -39,6 +39,8 @@ namespace renvazo
 					Resellerpass.Text=getyiran.Rows[0].ItemArray.GetValue(6).ToString().Trim();
 					Resellercode.Text=getyiran.Rows[0].ItemArray.GetValue(7).ToString().Trim();
 					Resellerurl.Text=getyiran.Rows[0].ItemArray.GetValue(8).ToString().Trim();
+					Smsuser.Text=getyiran.Rows[0].ItemArray.GetValue(9).ToString().Trim();
+					Smspass.Text=getyiran.Rows[0].ItemArray.GetValue(10).ToString().Trim();
 					Mailname.Text=getyiran.Rows[0].ItemArray.GetValue(11).ToString().Trim();
 					Smtpserver.Text=getyiran.Rows[0].ItemArray.GetValue(12).ToString().Trim();
 					Smtpuser.Text=getyiran.Rows[0].ItemArray.GetValue(13).ToString().Trim();

@@ -18,5 +18,7 @@ namespace renvazo
 		protected global::System.Web.UI.WebControls.TextBox Resellercode;
 		protected global::System.Web.UI.WebControls.TextBox Reselleruser;
 		protected global::System.Web.UI.WebControls.TextBox Resellerpass;
+		protected global::System.Web.UI.WebControls.TextBox Smsuser;
+		protected global::System.Web.UI.WebControls.TextBox Smspass;
 	}
 }

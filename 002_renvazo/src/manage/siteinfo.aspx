@@ -17,6 +17,9 @@
 <p>Smtpuser: <asp:TextBox ID="Smtpuser" runat="server" /></p>
 <p>Smtppass: <asp:TextBox ID="Smtppass" runat="server" /></p>
 <input type="button" value="savesmtpinfo" onclick="show(soldenex.com.yiranajax.savesmtpinfo(v('Mailname'), v('Smtpserver'), v('Smtpuser'), v('Smtppass')))" />
+<p>Smsuser: <asp:TextBox ID="Smsuser" runat="server" /></p>
+<p>Smspass: <asp:TextBox ID="Smspass" runat="server" /></p>
+<input type="button" value="savesmsinfo" onclick="show(soldenex.com.yiranajax.savesmsinfo(v('Smsuser'), v('Smspass')))" />
 <p>sales: <select id="sales"><option value="yes">yes</option><option value="no">no</option></select></p>
 <p>Resellerurl: <asp:TextBox ID="Resellerurl" runat="server" /></p>
 <p>Resellercode: <asp:TextBox ID="Resellercode" runat="server" /></p>

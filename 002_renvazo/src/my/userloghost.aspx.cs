@@ -18,7 +18,7 @@ namespace renvazo.my
         {
             if (Session["soldenex"] == null)
             {
-                Response.Redirect("admin_login.aspx");
+                Response.Redirect("../login.aspx");
                 Response.End();
             }
             else

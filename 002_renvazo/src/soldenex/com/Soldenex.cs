@@ -140,7 +140,7 @@ namespace soldenex.com
 
         private static bool SellTld(string tld)
         {
-            return Data("@tld", tld, "@dottld", "." + tld).getnum("select count(*) from [soldenex_shop] where shopclass='domain' and (shopitem=@tld or shopitem=@dottld)") > 0;
+            return Data("@tld", tld, "@dottld", "." + tld).getnum("select count(*) from [soldenex_shop] where shopclass='domain' and lock='no' and (shopitem=@tld or shopitem=@dottld)") > 0;
         }
 
         /// <summary>
@@ -225,6 +225,11 @@ namespace soldenex.com
         {
             return Exec("update [soldenex_system] set mailname=@mailname,smtpserver=@smtpserver,smtpuser=@smtpuser,smtppass=@smtppass",
                 "@mailname", mailname, "@smtpserver", smtpserver, "@smtpuser", smtpuser, "@smtppass", smtppass) > 0;
+        }
+
+        public bool SaveSmsinfo(string smsuser, string smspass)
+        {
+            return Exec("update [soldenex_system] set smsuser=@smsuser,smspass=@smspass", "@smsuser", smsuser, "@smspass", smspass) > 0;
         }
 
         /// <summary>
@@ -799,7 +804,7 @@ namespace soldenex.com
         /// </summary>
         public int GetShopID(string tld)
         {
-            return Num2("select top 1 shopid from [soldenex_shop] where shopclass='domain' and shopitem=@tld", "@tld", tld);
+            return Num2("select top 1 shopid from [soldenex_shop] where shopclass='domain' and lock='no' and shopitem=@tld", "@tld", tld);
         }
 
         public bool IsShopItem(string shopclass, string shopitem)

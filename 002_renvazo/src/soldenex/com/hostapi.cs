@@ -3338,7 +3338,6 @@ public class HostApi
                 {
                     if (Yi.IsMailSize(account, Yi.chknum(mailsize)))
                     {
-                        if (Yi.IsMailNum(account))
                         {
                             Send.IP(serverip);
                             Send.Point(serverpoint);
@@ -3365,12 +3364,6 @@ public class HostApi
                                 return false;
                             }
 
-                        }
-                        else
-                        {
-                            receiveinfo = "邮箱数量已满";
-                            message = "邮箱数量已满";
-                            return false;
                         }
 
                     }

@@ -95,7 +95,7 @@ namespace soldenex.com
             {
                 if (Yi.GetShopBagNum() > 0)
                 {
-                    if (Yi.GetUserPay() > ((Yi.GetShopBagPay() * Yi.GetResellerPrice()) / 100) && Yi.GetShopBagPay() > -1)
+                    if (Yi.GetUserPay() >= ((Yi.GetShopBagPay() * Yi.GetResellerPrice()) / 100) && Yi.GetShopBagPay() > -1)
                     {
                         return "1000";
                     }
@@ -390,7 +390,7 @@ namespace soldenex.com
 				try
 				{
 					string theid = getdomain(siteid);
-					string[] domain=theid.Split('|');
+					string[] domain=theid.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
 					thecount=domain.Length+1;
 				}
 				catch
@@ -527,9 +527,16 @@ namespace soldenex.com
 			if(chkcode(codenum)==true)
 			{
                 string serverip = Yi.GetServerIP();
-                if (API.EditFtppassword(serverip, Yi.GetServerPort(serverip), Yi.GetServerPass(serverip), HttpContext.Current.Session["yiranacc"].ToString(), password, out mes, out servermes) == true)
+                if (API.EditFtppassword(serverip, Yi.GetServerPort(serverip), Yi.GetServerPass(serverip), HttpContext.Current.Session["yiranacc"].ToString(), API.ftpmd5(password), out mes, out servermes) == true)
                 {
-                    return "1000";
+                    if (Yi.SetFtpPass(HttpContext.Current.Session["yiranuser"].ToString(), HttpContext.Current.Session["yiranacc"].ToString(), API.ftpmd5(password)) == true)
+                    {
+                        return "1000";
+                    }
+                    else
+                    {
+                        return "更新数据库出错,请检查您的数据库连接或者数据库写入权限";
+                    }
                 }
                 else
                 {
@@ -1048,6 +1055,14 @@ namespace soldenex.com
         {
             System.Threading.Thread.Sleep(500);
 			return Yi.SaveSmtpinfo(mailname,smtpserver,smtpuser,smtppass);
+		}
+
+		//修改短信接口设置信息
+		[AjaxMethod]
+        public bool savesmsinfo(string smsuser, string smspass)
+        {
+            System.Threading.Thread.Sleep(500);
+			return Yi.SaveSmsinfo(smsuser,smspass);
 		}
 
 		//修改网站模板
