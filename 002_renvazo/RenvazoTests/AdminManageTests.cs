@@ -356,12 +356,15 @@ public class AdminManageTests : IClassFixture<AdminArea>
     }
 
     [Fact]
-    public void MobileSmsSentThroughGateway()
+    public void MobileSmsSentThroughGatewayWithSavedAccount()
     {
+        Assert.Equal(true, Y("savesmsinfo", "smsuser", "smsnew", "smspass", "sp2"));
+        Assert.Contains("value=\"smsnew\"", Page("siteinfo.aspx"));
         Assert.Equal("1000", Y("sendmobilesms", "num", "13800138000", "smsinfo", "host ready"));
         Assert.StartsWith("400", (string)Y("sendmobilesms", "num", "no-number", "smsinfo", "x"));
         string sms = File.ReadAllText(Directory.GetFiles(Path.Combine(area.Outside.Folder, "sms")).Single());
         Assert.Contains("To: 13800138000", sms);
         Assert.EndsWith("\n\nhost ready", sms);
+        Assert.StartsWith("User: smsnew\n", sms);
     }
 }

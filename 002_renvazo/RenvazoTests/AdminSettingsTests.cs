@@ -146,7 +146,7 @@ public class AdminSettingsTests : IClassFixture<Panel>, IClassFixture<YiranStand
     }
 
     [Fact]
-    public void DomainProductSellsItsSuffixUntilDeleted()
+    public void DomainProductSellsItsSuffixUnlessLockedOrDeleted()
     {
         Client c = Admin();
         Client visitor = panel.NewClient();
@@ -156,6 +156,9 @@ public class AdminSettingsTests : IClassFixture<Panel>, IClassFixture<YiranStand
         Assert.Contains("该域名类型已存在", c.Submit("manage/shop_domain.aspx", "Saveshop", product));
         Assert.Equal(true, visitor.Yiran("chkdomain", "sld", "renvazo", "tld", "net"));
         object id = panel.Sql("select id from soldenex_shop where shopclass='domain' and shopitem='net'");
+        Assert.Equal("yes", c.Yiran("lockshop", "shopid", id));
+        Assert.Equal(false, visitor.Yiran("chkdomain", "sld", "renvazo", "tld", "net"));
+        Assert.Equal("no", c.Yiran("lockshop", "shopid", id));
         object shopid = panel.Sql("select shopid from soldenex_shop where id=@id", "@id", id);
         c.Submit("manage/shop_domain_edit.aspx?id=" + id, "SaveShop", "ShopID", shopid.ToString(), "Shopname", "NET", "Domaintype", "net", "Shopinfo", "国际域名", "Shopprice", "75");
         Assert.Contains("<td>NET</td><td>net</td><td>国际域名</td><td>75</td>", c.Get("manage/shop_domain.aspx"));

@@ -164,6 +164,7 @@ public class CustomerAreaTests : IClassFixture<CustomerPanel>
         Assert.Contains("userloghost.aspx?username=cphost1&amp;password=yrHASH1&amp;logtype=host", c.Get("my/myhost.aspx"));
         Assert.Equal("/user/index.aspx", Get(c, "my/userloghost.aspx?username=cphost1&password=yrHASH1&logtype=host"));
         Assert.Contains("cphost1", c.Get("user/index.aspx"));
+        Assert.Equal("/login.aspx", Get(panel.NewClient(), "my/userloghost.aspx?username=cphost1&password=yrHASH1&logtype=host"));
     }
 
     // 列表, 搜索 (keyword), 转移给另一会员: 数据库, 邮局, 域名
@@ -232,9 +233,9 @@ public class CustomerAreaTests : IClassFixture<CustomerPanel>
         User("msgb");
         Client a = Login("msga"), b = Login("msgb");
         Assert.Equal("用户名不存在", a.Yiran("sendsms", "touser", "nobody2", "smstitle", "t", "smsinfo", "x"));
-        Assert.Equal("1000", a.Yiran("sendsms", "touser", "msgb", "smstitle", "你好", "smsinfo", "明天见"));
+        Assert.Equal("1000", a.Yiran("sendsms", "touser", "MSGB", "smstitle", "你好", "smsinfo", "明天见"));
         Assert.Contains("明天见", a.Get("my/mysendsms.aspx"));
-        string id = panel.Sql("select id from soldenex_sms where touser='msgb'").ToString();
+        string id = panel.Sql("select id from soldenex_sms where touser='MSGB'").ToString();
         Assert.Contains("readsms(this,'" + id + "')", b.Get("my/mysms.aspx"));
         Assert.Equal(true, b.Yiran("readsms", "sid", id));
         string inbox = b.Get("my/mysms.aspx");

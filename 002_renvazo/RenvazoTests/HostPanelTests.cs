@@ -115,6 +115,9 @@ public class HostPanelTests : IClassFixture<HostPanel>
         Assert.Equal("bind1.test:80|www.bind1.test:8080", c.Yiran("getdomain", "siteid", id));
         Assert.Equal("1000", bind("www.bind1.test", "8080", "del"));
         Assert.Equal("bind1.test:80", c.Yiran("getdomain", "siteid", id));
+        Assert.Equal("1000", bind("bind1.test", "80", "del"));
+        env.Panel.Sql("update soldenex_webhost set maxdomain=1 where account='bind1'");
+        Assert.Equal("1000", bind("www.bind1.test", "80", "add"));
     }
 
     [Fact]
@@ -173,7 +176,9 @@ public class HostPanelTests : IClassFixture<HostPanel>
 
         Assert.Equal("验证码错误,请重新输入,看不清请点击图片刷新", c.Yiran("edithostpass", "password", "ftp2", "codenum", "0000"));
         Assert.Equal("1000", c.Yiran("edithostpass", "password", "ftp2", "codenum", c.Captcha()));
-        Assert.Equal("ftp2", (string)Item("host", "account", "dir1").Attribute("password"));
+        Assert.Equal(new soldenex.com.HostApi().ftpmd5("ftp2"), (string)Item("host", "account", "dir1").Attribute("password"));
+        Assert.Equal("账户名或密码错误,请联系您的服务商取得更多的帮助", Login("dir1", "pw", "host"));
+        Assert.Equal("1000", Login("dir1", "ftp2", "host"));
     }
 
     [Theory]
@@ -199,12 +204,13 @@ public class HostPanelTests : IClassFixture<HostPanel>
         env.Panel.Sql("insert into soldenex_mail (username,account,password,serverip,maildomain,mailsize,maxmail,endtime) values ('demo','mail1','mpw','127.0.0.1','m1.test',100,2,'2030-01-01 00:00:00')");
         Assert.Equal("1000", Login("mail1", "mpw", "mail"));
         Assert.Contains("addmailuser(", c.Get("user/mymail_add.aspx"));
+        Assert.Contains("<span id=\"serverip\">127.0.0.1</span>", c.Get("user/mymail_add.aspx"));
         Func<string, string, object> add = (u, size) => c.Yiran("addmailuser", "mailuser", u, "mailpass", "p", "mailsize", size, "codenum", c.Captcha());
         Assert.Equal("1000", add("u1", "40"));
-        Assert.Equal("1000", c.Yiran("editmailuser", "mailuser", "u1", "mailpass", "p", "mailsize", "50", "codenum", c.Captcha()));
         Assert.Equal("邮箱空间错误", add("u2", "101"));
         Assert.Equal("1000", add("u2", "50"));
         Assert.Equal("邮箱数量已满", add("u3", "10"));
+        Assert.Equal("1000", c.Yiran("editmailuser", "mailuser", "u1", "mailpass", "p", "mailsize", "50", "codenum", c.Captcha()));
         Assert.Equal("u1,p,50|u2,p,50|", c.Yiran("getmailinfo"));
         Assert.True((bool)c.Yiran("delmailuser", "mailuser", "u1"));
         Assert.Equal("u2,p,50|", c.Yiran("getmailinfo"));
@@ -222,5 +228,6 @@ public class HostPanelTests : IClassFixture<HostPanel>
         Assert.DoesNotContain("没有管理", c.Get("user/mydomain.aspx"));
         Assert.DoesNotContain("没有管理", c.Get("user/mydns.aspx"));
         Assert.Contains("该账户没有管理主机空间的权限", c.Get("user/myhost.aspx"));
+        Assert.EndsWith("charset=utf-8", c.ContentType);
     }
 }

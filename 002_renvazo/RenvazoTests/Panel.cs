@@ -107,7 +107,8 @@ public class Client
 {
     readonly string root;
     public readonly CookieContainer Cookies = new CookieContainer();
-    public string Location;
+    public string Location, ContentType;
+    public HttpStatusCode Status;
 
     public Client(string root)
     {
@@ -132,6 +133,8 @@ public class Client
         using (MemoryStream m = new MemoryStream())
         {
             Location = res.ResponseUri.AbsolutePath;
+            ContentType = res.ContentType;
+            Status = res.StatusCode;
             res.GetResponseStream().CopyTo(m);
             return m.ToArray();
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -115,6 +116,7 @@ public class PublicSiteTests : IClassFixture<PublicSite>
         NewUser("rememberme", 0);
         Client c = panel.NewClient();
         c.Get("login.aspx?myurl=shopbag.aspx");
+        panel.NewClient().Get("login.aspx");
         string code = c.Captcha();
         Assert.Contains("用户名或密码错误", (string)c.Ajax("renvazo.login", "mylogin", "username", "rememberme", "password", "bad", "remember", "yes", "codenum", code));
         Assert.Contains("验证码错误", (string)c.Ajax("renvazo.login", "mylogin", "username", "rememberme", "password", "123456", "remember", "yes", "codenum", "XXXXX"));
@@ -190,7 +192,7 @@ public class PublicSiteTests : IClassFixture<PublicSite>
     }
 
     [Fact]
-    public void CheckoutRefusedOnTooSmallBalance()
+    public void CheckoutRefusedBelowBagTotalAcceptedAtIt()
     {
         NewUser("poor", 10);
         Client c = Login("poor");
@@ -200,6 +202,8 @@ public class PublicSiteTests : IClassFixture<PublicSite>
         Assert.Equal(0, Num("select count(*) from soldenex_order where username='poor'"));
         Assert.Equal(10, Num("select pay from soldenex_user where username='poor'"));
         Assert.Equal(1, Num("select count(*) from soldenex_shopbag where username='poor'"));
+        panel.Sql("update soldenex_user set pay=30 where username='poor'");
+        Assert.Equal("1000", c.Yiran("chkshopbag"));
     }
 
     [Fact]
@@ -227,7 +231,9 @@ public class PublicSiteTests : IClassFixture<PublicSite>
         NameValueCollection n = new NameValueCollection { { "body", "payer" }, { "notify_id", "1" }, { "out_trade_no", ali[3] }, { "total_fee", "100.00" }, { "trade_status", "WAIT_SELLER_SEND_GOODS" } };
         n["sign"] = sign(n, "k3y");
         n["sign_type"] = "MD5";
-        Assert.DoesNotContain("success", c.Post("pay/alipay.aspx", n.AllKeys.ToDictionary(k => k, k => n[k])));
+        Assert.EndsWith("/pay/alipay2.aspx", q["notify_url"]);
+        Assert.DoesNotContain("success", c.Post("pay/alipay2.aspx", n.AllKeys.ToDictionary(k => k, k => n[k])));
+        Assert.Equal(HttpStatusCode.OK, c.Status);
         Assert.Equal("no", panel.Sql("select status from soldenex_pay where payid=@id", "@id", ali[3]));
         Assert.Equal(0, Num("select pay from soldenex_user where username='payer'"));
     }

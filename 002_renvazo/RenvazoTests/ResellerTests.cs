@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Web;
+using System.Xml.Linq;
 using soldenex.com;
 using Xunit;
 
@@ -63,6 +67,18 @@ public class ResellerTests
         Assert.Equal("代理API未开启", message);
         Assert.False(Chk("nobody", "127.0.0.1", "code1"));
         Assert.Equal("代理用户不存在", message);
+    }
+
+    // The upstream's autohost answer: parts joined with ';' (a web root and a time hold ':'), absent parts kept in place.
+    [Fact]
+    public void AutoHostAnswerKeepsPathsTimesAndPlaces()
+    {
+        HostApi api = new HostApi();
+        string answer = "1000;127.0.0.1|h|pw|D:\\web\\h|100|h.test|80|pool|0|0|asp|2030-01-01 00:00:00|7;0;;0;;1000;127.0.0.1|h|pw|h.test|100|5|2030-01-01 00:00:00";
+        Assert.Equal("D:\\web\\h", api.getitemname(api.getitem(answer, 1), 3));
+        Assert.Equal("2030-01-01 00:00:00", api.getitemname(api.getitem(answer, 1), 11));
+        Assert.Equal("1000", api.getitem(answer, 6));
+        Assert.Equal("h.test", api.getitemname(api.getitem(answer, 7), 3));
     }
 
     [Fact]
@@ -169,5 +185,64 @@ public class ResellerPanelTests : IClassFixture<ResellerPanels>
         Assert.Equal("1000", cust.Yiran("binding", "domainname", "www.r.test", "port", "80", "siteid", p.SiteId, "method", "add"));
         Assert.Equal("r.test:80|www.r.test:80", (string)cust.Yiran("getdomain", "siteid", p.SiteId));
         Assert.NotEqual("1000", cust.Yiran("binding", "domainname", "www.r.test", "port", "80", "siteid", p.SiteId, "method", "add"));
+    }
+
+    // A downstream customer buys a plan (MSSQL and mail, no MySQL), a database and a mailbox; the upstream opens
+    // them on its server and charges the agent at its level (80%); the downstream records them and its host panel reaches them.
+    [Fact]
+    public void CustomerBuysHostDatabaseMailboxThroughUpstream()
+    {
+        Test("code1", "127.0.0.1");
+        string shops = "insert into soldenex_shop (shopid,shopclass,shopname,shopitem,price,shopyear) values (12,'host','ASP','asp|100|2|1|0|0|50|0|100|5',100,1),(13,'mssql','MSSQL','50',30,1),(14,'mail','邮局','100|5',20,1)";
+        p.Up.Sql(shops);
+        p.Down.Sql(shops);
+        p.Up.Sql("update soldenex_user set pay=1000 where username='agent'");
+        p.Up.Sql("update soldenex_system set salesprice=80");
+        p.Down.Sql("insert into soldenex_user (username,password,pay) values ('buyer',@p,1000)", "@p", new HostApi().md5("123456"));
+        Client c = p.Down.NewClient();
+        c.Get("login.aspx");
+        Assert.StartsWith("1000", (string)c.Ajax("renvazo.login", "mylogin", "username", "buyer", "password", "123456", "remember", "no", "codenum", c.Captcha()));
+        Assert.Contains("value=\"1\"", c.Get("webhost/set_hostaccount.aspx?shopid=12"));
+        Assert.Equal("1000", c.Yiran("chkhostdomain", "id", "1", "domainname", "buy.test"));
+        c.Submit("webhost/set_hostaccount.aspx?shopid=12", "saveaccount", "Account", "bhost", "Password", "hp", "Repassword", "hp", "Domain", "buy.test");
+        c.Submit("webhost/set_dataaccount.aspx?shopid=13", "buydata", "Dataaccount", "bdb", "Password", "dbp", "Repassword", "dbp");
+        c.Submit("webmail/index.aspx", "addwebmail", "Shoplist", "14", "Mailaccount", "bmail", "Password", "mp", "Repassword", "mp", "Maildomain", "bmail.test");
+        string[] done = ((string)c.Yiran("payonline")).TrimEnd('|').Split('|');
+        Assert.All(done, o => Assert.Equal("yes", o.Split(',')[2]));
+        Assert.Equal(3, done.Length);
+
+        Assert.Equal(1000 - 120, Convert.ToInt32(p.Up.Sql("select pay from soldenex_user where username='agent'")));
+        string state = File.ReadAllText(Path.Combine(p.Yiran.Folder, "Yiran.State.xml"));
+        Assert.Contains("account=\"bhost\"", state);
+        Assert.Contains("name=\"bdb\"", state);
+        string siteid = p.Up.Sql("select siteid from soldenex_website where account='bhost'").ToString();
+        Assert.Equal("D:\\web\\|100|buy.test|" + siteid + "|1", p.Down.Sql("select w.webroot || '|' || w.websize || '|' || s.domainname || '|' || s.siteid || '|' || (w.endtime > '2020') from soldenex_webhost w, soldenex_website s where w.account='bhost' and s.account='bhost'"));
+        Assert.Equal("bdb,bhost", p.Down.Sql("select group_concat(dataname) from (select dataname from soldenex_mssql where username='buyer' order by dataname)"));
+        Assert.Equal("bhost|buy.test,bmail|bmail.test", p.Down.Sql("select group_concat(account || '|' || maildomain) from (select * from soldenex_mail where username='buyer' order by id)"));
+        Assert.Equal(2L, p.Up.Sql("select count(*) from soldenex_mail where username='agent'"));
+
+        Client host = p.Down.NewClient();
+        Assert.Equal("1000", ResellerPanels.Login(host, "acclogin", "account", "bhost", "password", "hp", "method", "host"));
+        Assert.Equal("1000", host.Yiran("binding", "domainname", "www.buy.test", "port", "80", "siteid", siteid, "method", "add"));
+        Assert.Equal(true, host.Yiran("resetpool", "poolname", p.Down.Sql("select poolname from soldenex_webhost where account='bhost'")));
+        Assert.Equal("1000", host.Yiran("addipden", "ipden", "10.0.0.1\r10.0.0.2", "siteid", siteid));
+        Assert.Contains("10.0.0.1;10.0.0.2;", (string)host.Yiran("getipden", "siteid", siteid));
+        Assert.Equal(true, host.Yiran("delsite", "siteid", siteid));
+        Assert.DoesNotContain(XDocument.Load(Path.Combine(p.Yiran.Folder, "Yiran.State.xml")).Descendants("site"), e => (string)e.Attribute("account") == "bhost");
+        Client mail = p.Down.NewClient();
+        Assert.Equal("1000", ResellerPanels.Login(mail, "acclogin", "account", "bmail", "password", "mp", "method", "mail"));
+        Assert.Equal("1000", ResellerPanels.Login(mail, "addmailuser", "mailuser", "info", "mailpass", "ip1", "mailsize", "10"));
+        Assert.Contains("user=\"info\"", File.ReadAllText(Path.Combine(p.Yiran.Folder, "Yiran.State.xml")));
+    }
+
+    // An unknown command is refused, never answered with the answer of an earlier request.
+    [Fact]
+    public void UnknownCommandIsRefused()
+    {
+        Test("code1", "127.0.0.1");
+        Client up = p.Up.NewClient();
+        Func<string, string> call = cmd => up.Post("yiranapi.aspx", new Dictionary<string, string> { { "username", "agent" }, { "yirancmd", cmd }, { "sign", ResellerAPI.Sign("agent", cmd, "code1") } });
+        Assert.Contains("<Code>88888</Code>", call("test"));
+        Assert.Contains("<Code>2000</Code>", call("nosuch"));
     }
 }

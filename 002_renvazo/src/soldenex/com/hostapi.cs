@@ -794,14 +794,14 @@ public class HostApi
      /// <summary>
     /// 获取指定标识符
     /// </summary>
-    /// <param name="itemlist">以:分隔的列表</param>
+    /// <param name="itemlist">以;分隔的列表 (路径和时间含有:)</param>
     /// <param name="num">序号</param>
     /// <returns></returns>
     public string getitem(string itemlist, int num)
     {
         try
         {
-            string[] list = itemlist.Split(':');
+            string[] list = itemlist.Split(';');
             return list[num];
         }
         catch
@@ -878,7 +878,7 @@ public class HostApi
                         Yi.AddWebHost(username, account, ftpmd5(password), webroot, Yi.chknum(websize), serverip, Yi.chknum(maxdomain), Yi.chknum(maxsite), Yi.chknum(maxiis), Yi.chknum(maxcpu), poolname, host, orderid, endtime);
                         Yi.AddWebSite(username, account, domainname, siteid);
                         Yi.AddSitePool(poolname, Yi.chknum(maxcpu), serverip);
-                        addhostinfo = "1000:" + serverinfo;
+                        addhostinfo = "1000;" + serverinfo;
 
 
                         if (Yi.chknum(mssql) > 0)
@@ -888,12 +888,16 @@ public class HostApi
                             {
                                 Yi.AddMssql(username, account, password, serverip, Yi.chknum(mssql), orderid, endtime);
 
-                                addhostinfo = addhostinfo + ":1000:" + siteinfo;
+                                addhostinfo = addhostinfo + ";1000;" + siteinfo;
                             }
                             else
                             {
-                                addhostinfo = addhostinfo + ":2000:" + siteinfo;
+                                addhostinfo = addhostinfo + ";2000;" + siteinfo;
                             }
+                        }
+                        else
+                        {
+                            addhostinfo = addhostinfo + ";0;";
                         }
 
                         if (Yi.chknum(mysql) > 0)
@@ -903,12 +907,16 @@ public class HostApi
                             {
                                 Yi.AddMysql(username, account, password, serverip, Yi.chknum(mysql), orderid, endtime);
 
-                                addhostinfo = addhostinfo + ":1000:" + siteinfo;
+                                addhostinfo = addhostinfo + ";1000;" + siteinfo;
                             }
                             else
                             {
-                                addhostinfo = addhostinfo + ":2000:" + siteinfo;
+                                addhostinfo = addhostinfo + ";2000;" + siteinfo;
                             }
+                        }
+                        else
+                        {
+                            addhostinfo = addhostinfo + ";0;";
                         }
 
                         if (Yi.chknum(mailsize) > 0)
@@ -916,12 +924,16 @@ public class HostApi
                             if (Yi.AddMail(username, account, password, serverip, domainname, Yi.chknum(mailsize), Yi.chknum(maxmail), orderid, endtime))
                             {
                                 siteinfo = serverip + '|' + account + '|' + password + '|' + domainname + '|' + mailsize + '|' + maxmail + '|' + endtime;
-                                addhostinfo = addhostinfo + ":1000:" + siteinfo;
+                                addhostinfo = addhostinfo + ";1000;" + siteinfo;
                             }
                             else
                             {
-                                addhostinfo = addhostinfo + ":2000:";
+                                addhostinfo = addhostinfo + ";2000;";
                             }
+                        }
+                        else
+                        {
+                            addhostinfo = addhostinfo + ";0;";
                         }
 
                     hostinfo = addhostinfo;
@@ -1048,7 +1060,7 @@ public class HostApi
         shopitem = Yi.GetShopItem(shopid);
         if(Yi.GetUserPay(username)>=Yi.GetShopPrice(shopid)*Yi.GetResellerPrice()/100 && Yi.GetResellerPrice(username)>-1)
         {
-        truepay = Yi.GetShopPrice(shopid) * Yi.GetResellerPrice() / 100;
+        truepay = Yi.GetShopPrice(shopid) * Yi.GetResellerPrice(username) / 100;
         if(Yi.Sales())
         {
         string siteinfo=null;
@@ -1130,7 +1142,7 @@ public class HostApi
         shopitem = Yi.GetShopItem(shopid);
         if(Yi.GetUserPay(username)>=Yi.GetShopPrice(shopid)*Yi.GetResellerPrice()/100 && Yi.GetResellerPrice(username)>-1)
         {
-        truepay = Yi.GetShopPrice(shopid) * Yi.GetResellerPrice() / 100;
+        truepay = Yi.GetShopPrice(shopid) * Yi.GetResellerPrice(username) / 100;
         if (Yi.Sales())
         {
         string siteinfo=null;
@@ -1205,7 +1217,7 @@ public class HostApi
         serverip = Yi.GetServerip(serverid);
         if(Yi.GetUserPay(username)>=Yi.GetShopPrice(shopid)*Yi.GetResellerPrice()/100 && Yi.GetResellerPrice(username)>-1)
         {
-        truepay = Yi.GetShopPrice(shopid) * Yi.GetResellerPrice() / 100;
+        truepay = Yi.GetShopPrice(shopid) * Yi.GetResellerPrice(username) / 100;
         if(Yi.Sales())
         {
         receiveinfo = serverip + '|' + account + '|' + password + '|' + maildomain + '|' + maxmail + '|' + mailsize + '|' + endtime;
@@ -1347,7 +1359,7 @@ public class HostApi
                 //与username的Pay比较
                 if (Yi.GetUserPay(username) >= Yi.GetShopPrice(shopid)*Yi.GetResellerPrice()/100 && Yi.GetResellerPrice(username)>-1)
                 {
-                    truepay = Yi.GetShopPrice(shopid) * Yi.GetResellerPrice() / 100;
+                    truepay = Yi.GetShopPrice(shopid) * Yi.GetResellerPrice(username) / 100;
                     message = null;
                     return true;
                 }

@@ -140,7 +140,8 @@ namespace soldenex.com
 		[AjaxMethod]
         public string chkhostdomain(string id, string domainname)
         {
-            string serverip = Yi.GetServerip(Yi.chknum(id));
+            //代理模式: id 为上级的服务器编号, 由上级按编号找服务器
+            string serverip = Yi.Sales() ? Yi.GetServerip(Yi.chknum(id)) : Yi.chknum(id).ToString();
             bool reinfo = API.ChkHostDomain(serverip, Yi.GetServerPort(serverip), Yi.GetServerPass(serverip), domainname, "80", out mes, out servermes);
             if (servermes != null)
             {

@@ -47,7 +47,7 @@ namespace soldenex.com
             string page500 = Yi.chktxt(HttpContext.Current.Request["page500"]);
             string mimename = Yi.chktxt(HttpContext.Current.Request["mimename"]);
             string mimetype = Yi.chktxt(HttpContext.Current.Request["mimetype"]);
-            string ipden = Yi.chktxt(HttpContext.Current.Request["ipden"]);
+            string ipden = string.Join(";", Array.ConvertAll((HttpContext.Current.Request["ipden"] ?? "").Split(';'), Yi.chktxt));
             string logstatus = Yi.chktxt(HttpContext.Current.Request["logstatus"]);
             string requesturl = Yi.chktxt(HttpContext.Current.Request["requesturl"]);
             string websize = Yi.chktxt(HttpContext.Current.Request["websize"]);
@@ -69,6 +69,7 @@ namespace soldenex.com
             string mailsize = Yi.chktxt(HttpContext.Current.Request["mailsize"]);
 
             string webmail = Yi.chktxt(HttpContext.Current.Request["webmail"]);
+            string poolname = Yi.chktxt(HttpContext.Current.Request["poolname"]);
 
 
             //检查是否通过了代理商模式的验证
@@ -91,8 +92,12 @@ namespace soldenex.com
                     case "chkaccount"://检测账号是否可用
                         Host.ChkAccount(account, out ReceiveInfo);
                         break;
-                    case "chkdomain"://检测域名是否可用
-                        Host.ChkHostDomain(serverip, serverport, serverpass, domain, mysql, out Message, out ReceiveInfo);
+                    case "chkdomain"://检测域名是否可用 (商店页面只有服务器编号: 按编号找服务器)
+                        if (serverip == Yi.chknum(serverip).ToString())
+                        {
+                            serverip = Yi.GetServerip(Yi.chknum(serverip));
+                        }
+                        Host.ChkHostDomain(serverip, Yi.GetServerPort(serverip), Yi.GetServerPass(serverip), domain, mysql, out Message, out ReceiveInfo);
                         break;
                     case "getdomain"://获取已经绑定的域名
                         if (API.ChkResellerSiteID(username, account, Yi.chknum(siteid)))
@@ -343,6 +348,41 @@ namespace soldenex.com
                             ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", Message);
                         }
                         break;
+                    case "automssql"://购买MSSQL数据库
+                    case "automysql"://购买MYSQL数据库
+                    case "automail"://购买企业邮局
+                        if (ResellerItem(yirancmd.Substring(4), Yi.chknum(shopid), username, account, accpass, maildomain))
+                        {
+                            ReceiveInfo = getreceiveinfo(requestip, yirancmd, "1000", yirancmd == "automail" ? ReceiveInfo : API.GetInfo(ReceiveInfo), Message);
+                        }
+                        else
+                        {
+                            ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", Message);
+                        }
+                        break;
+                    case "delsite"://删除站点
+                        if (API.ChkResellerSiteID(username, account, Yi.chknum(siteid)))
+                        {
+                            Host.DelSite(serverip, serverport, serverpass, siteid, account, out Message, out ReceiveInfo);
+                        }
+                        else
+                        {
+                            ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", "代理用户中不存在该站点");
+                        }
+                        break;
+                    case "resetpool"://回收程序池
+                        if (API.ChkResellerAccount(username, account))
+                        {
+                            Host.ResetPool(serverip, serverport, serverpass, account, poolname, out Message, out ReceiveInfo);
+                        }
+                        else
+                        {
+                            ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", "代理用户中不存在该主机");
+                        }
+                        break;
+                    default:
+                        ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", "不支持的命令");
+                        break;
                     case "getmailinfo":
                         ReceiveInfo = getreceiveinfo(requestip, yirancmd, "1000", Host.GetMailUserInfo(username, account), "");
                         break;
@@ -394,6 +434,32 @@ namespace soldenex.com
             }
             HttpContext.Current.Response.ContentType = "text/xml";
             HttpContext.Current.Response.Write(ReceiveInfo);
+        }
+
+        /// <summary>
+        /// 代理购买数据库或邮局 (shopclass: mssql, mysql, mail): 余额验证, 订单, 开通后扣款, 如 HostApi.ResellerHost
+        /// </summary>
+        private bool ResellerItem(string shopclass, int shopid, string username, string account, string accpass, string maildomain)
+        {
+            string orderid = Host.GetNum();
+            int truepay;
+            bool done;
+            if (shopclass == "mssql")
+                done = Host.AutoMssql(shopid, Host.GetSqlRanServerId("mssql"), username, account, accpass, orderid, out truepay, out Message, out ReceiveInfo);
+            else if (shopclass == "mysql")
+                done = Host.AutoMysql(shopid, Host.GetSqlRanServerId("mysql"), username, account, accpass, orderid, out truepay, out Message, out ReceiveInfo);
+            else
+                done = Host.AutoMail(shopid, Yi.GetMailRanServerId(), username, maildomain, account, accpass, orderid, out truepay, out Message, out ReceiveInfo);
+            if (truepay > -1)
+            {
+                Yi.AddOrder(orderid, username, shopclass, Yi.GetShopName(shopid), shopid, truepay, Yi.GetShopYear(shopid), truepay, Yi.GetShopItem(shopid));
+            }
+            if (done)
+            {
+                Yi.EditOrder(orderid, Message, "yes");
+                Yi.EditUserPay(username, -truepay);
+            }
+            return done;
         }
 
         public void logout()
