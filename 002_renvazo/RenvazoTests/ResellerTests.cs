@@ -225,6 +225,10 @@ public class ResellerPanelTests : IClassFixture<ResellerPanels>
         Assert.Equal("1000", ResellerPanels.Login(host, "acclogin", "account", "bhost", "password", "hp", "method", "host"));
         Assert.Equal("1000", host.Yiran("binding", "domainname", "www.buy.test", "port", "80", "siteid", siteid, "method", "add"));
         Assert.Equal(true, host.Yiran("resetpool", "poolname", p.Down.Sql("select poolname from soldenex_webhost where account='bhost'")));
+        Directory.CreateDirectory(Path.Combine(p.Yiran.Folder, "ftp", "bhost", "pics"));
+        Assert.Equal("pics", host.Yiran("getuserdir", "path", "|"));
+        Assert.Equal("1000", ResellerPanels.Login(host, "rar", "path", "pics", "status", "rar"));
+        Assert.StartsWith("pics.zip,", (string)host.Yiran("getuserfile", "path", "|"));
         Assert.Equal("1000", host.Yiran("addipden", "ipden", "10.0.0.1\r10.0.0.2", "siteid", siteid));
         Assert.Contains("10.0.0.1;10.0.0.2;", (string)host.Yiran("getipden", "siteid", siteid));
         Assert.Equal(true, host.Yiran("delsite", "siteid", siteid));
