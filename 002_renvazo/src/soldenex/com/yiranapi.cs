@@ -380,9 +380,6 @@ namespace soldenex.com
                             ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", "代理用户中不存在该主机");
                         }
                         break;
-                    default:
-                        ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", "不支持的命令");
-                        break;
                     case "getmailinfo":
                         ReceiveInfo = getreceiveinfo(requestip, yirancmd, "1000", Host.GetMailUserInfo(username, account), "");
                         break;
@@ -425,6 +422,9 @@ namespace soldenex.com
                         {
                             ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", Message);
                         }
+                        break;
+                    default:
+                        ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", "不支持的命令");
                         break;
                 }
             }
