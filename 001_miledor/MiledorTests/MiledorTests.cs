@@ -60,7 +60,7 @@ public class MiledorTests : IDisposable
             Set(f, "Ftppath", " '/srv/ftp' ");
             Set(f, "Ypoint", " '" + port + "' ");
             Set(f, "Ypass", " p'w ");
-            Call(f, "Yinstall");
+            Click(f, "Yins");
             Assert.Equal("依然服务端已成功安装", Field<Label>(f, "Info").Text);
             Assert.NotEqual("", Text(f, "Servercode"));
             Assert.Equal(File.ReadAllText(Path.Combine(Bin, "Soldenex.Code")).Trim(), Text(f, "Servercode"));
@@ -131,6 +131,19 @@ public class MiledorTests : IDisposable
     static string Text(object f, string name) { return Field<TextBox>(f, name).Text; }
     static void Set(object f, string name, string text) { Field<TextBox>(f, name).Text = text; }
     static void Call(object f, string name) { f.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null); }
+
+    // Clicks a button as the user does (its work runs on another thread, which may touch the controls only through the
+    // form's thread), keeping the form's messages going until the button is enabled again.
+    static void Click(object f, string name)
+    {
+        Control.CheckForIllegalCrossThreadCalls = true;
+        try
+        {
+            f.GetType().GetMethod(name + "_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+            for (int i = 0; i < 600 && !Field<PictureBox>(f, name).Enabled; i++) { Application.DoEvents(); Thread.Sleep(50); }
+        }
+        finally { Control.CheckForIllegalCrossThreadCalls = false; }
+    }
 
     static int[] FreePorts()
     {

@@ -208,102 +208,108 @@ namespace miledor
         //安装依然
         private void Yinstall()
         {
-            Yins.Enabled = false;
+            Ui(() => Yins.Enabled = false);
 
             // An address must be selected in Iplist. Every value has single quotes removed and is
             // trimmed before it is passed to Yi.lic.
-            string ftpip = Iplist.SelectedItem.ToString().Replace("'", "").Trim();
-            string ftppath = Ftppath.Text.Replace("'", "").Trim();
-            string backpath = Backpath.Text.Replace("'", "").Trim();
-            string rarpath = Rarpath.Text.Replace("'", "").Trim();
-            string mssqlpath = Mssqlpath.Text.Replace("'", "").Trim();
-            string mysqlpath = Mysqlpath.Text.Replace("'", "").Trim();
-            string mysqlpassword = Mysqlpass.Text.Replace("'", "").Trim();
-            string mailapi = Mailapi.Text.Replace("'", "").Trim();
+            string ftpip = Ui(() => Iplist.SelectedItem.ToString()).Replace("'", "").Trim();
+            string ftppath = Ui(() => Ftppath.Text).Replace("'", "").Trim();
+            string backpath = Ui(() => Backpath.Text).Replace("'", "").Trim();
+            string rarpath = Ui(() => Rarpath.Text).Replace("'", "").Trim();
+            string mssqlpath = Ui(() => Mssqlpath.Text).Replace("'", "").Trim();
+            string mysqlpath = Ui(() => Mysqlpath.Text).Replace("'", "").Trim();
+            string mysqlpassword = Ui(() => Mysqlpass.Text).Replace("'", "").Trim();
+            string mailapi = Ui(() => Mailapi.Text).Replace("'", "").Trim();
             int point;
             // Empty, non-numeric or out-of-range text becomes 1000. For example, " 50 " gives 50
             // and "12a" gives 1000.
             try
             {
-                point = int.Parse(Ypoint.Text.Replace("'", "").Trim());
+                point = int.Parse(Ui(() => Ypoint.Text).Replace("'", "").Trim());
             }
             catch
             {
                 point = 1000;
             }
-            string yiranpass = Ypass.Text.Replace("'", "").Trim();
-            string lic = Ylic.Text.Replace("'", "").Trim();
+            string yiranpass = Ui(() => Ypass.Text).Replace("'", "").Trim();
+            string lic = Ui(() => Ylic.Text).Replace("'", "").Trim();
 
             // The status text is set before each blocking call, so the operator sees which step is
             // running.
-            Info.Text = "正在保存 Soldenex.Lic 文件,请稍等……";
+            Ui(() => Info.Text = "正在保存 Soldenex.Lic 文件,请稍等……");
             Yi.lic(ftpip, ftppath, backpath, rarpath, mssqlpath, mysqlpath, mysqlpassword, mailapi, point, yiranpass, lic);
 
-            Info.Text = "正在安装依然服务,请稍等……";
+            Ui(() => Info.Text = "正在安装依然服务,请稍等……");
             Thread.Sleep(500);
             // The values are passed to Yi.lic first, then Yi.install and Yi.resetyiran run in that
             // order.
             Yi.install();
 
 
-            Info.Text = "正在启动依然服务,请稍等……";
+            Ui(() => Info.Text = "正在启动依然服务,请稍等……");
             Thread.Sleep(100);
             Yi.resetyiran();
            
-            Info.Text = "正在读取您的机器码,请稍等……";
+            Ui(() => Info.Text = "正在读取您的机器码,请稍等……");
             Thread.Sleep(2000);
             // The machine code is read again only after the restart and a 2-second pause.
-            Servercode.Text = Yi.getservercode();
+            Ui(() => Servercode.Text = Yi.getservercode());
 
-            Info.Text = "依然服务端已成功安装";
-            Yins.Enabled = true;
+            Ui(() => Info.Text = "依然服务端已成功安装");
+            Ui(() => Yins.Enabled = true);
             Yi.dellog();
         }
         //卸载依然
         private void Yuninstall()
         {
-            Yuns.Enabled = false;
-            Info.Text = "正在卸载依然服务端,请稍等……";
+            Ui(() => Yuns.Enabled = false);
+            Ui(() => Info.Text = "正在卸载依然服务端,请稍等……");
             Yi.uninstall();
-            Info.Text = "依然服务端已成功卸载,感谢您使用依然主机管理系统";
-            Yuns.Enabled = true;
+            Ui(() => Info.Text = "依然服务端已成功卸载,感谢您使用依然主机管理系统");
+            Ui(() => Yuns.Enabled = true);
             Yi.dellog();
         }
         //更新配置
         private void Yreset()
         {
-            Yres.Enabled = false;
+            Ui(() => Yres.Enabled = false);
 
-            string ftpip = Iplist.SelectedItem.ToString().Replace("'", "").Trim();
-            string ftppath = Ftppath.Text.Replace("'", "").Trim();
-            string backpath = Backpath.Text.Replace("'", "").Trim();
-            string rarpath = Rarpath.Text.Replace("'", "").Trim();
-            string mssqlpath = Mssqlpath.Text.Replace("'", "").Trim();
-            string mysqlpath = Mysqlpath.Text.Replace("'", "").Trim();
-            string mysqlpassword = Mysqlpass.Text.Replace("'", "").Trim();
-            string mailapi = Mailapi.Text.Replace("'", "").Trim();
+            string ftpip = Ui(() => Iplist.SelectedItem.ToString()).Replace("'", "").Trim();
+            string ftppath = Ui(() => Ftppath.Text).Replace("'", "").Trim();
+            string backpath = Ui(() => Backpath.Text).Replace("'", "").Trim();
+            string rarpath = Ui(() => Rarpath.Text).Replace("'", "").Trim();
+            string mssqlpath = Ui(() => Mssqlpath.Text).Replace("'", "").Trim();
+            string mysqlpath = Ui(() => Mysqlpath.Text).Replace("'", "").Trim();
+            string mysqlpassword = Ui(() => Mysqlpass.Text).Replace("'", "").Trim();
+            string mailapi = Ui(() => Mailapi.Text).Replace("'", "").Trim();
             int point;
             try
             {
-                point = int.Parse(Ypoint.Text.Replace("'", "").Trim());
+                point = int.Parse(Ui(() => Ypoint.Text).Replace("'", "").Trim());
             }
             catch
             {
                 point = 1000;
             }
-            string yiranpass = Ypass.Text.Replace("'", "").Trim();
-            string lic = Ylic.Text.Replace("'", "").Trim();
+            string yiranpass = Ui(() => Ypass.Text).Replace("'", "").Trim();
+            string lic = Ui(() => Ylic.Text).Replace("'", "").Trim();
 
-            Info.Text = "正在保存 Soldenex.Lic 文件,请稍等……";
+            Ui(() => Info.Text = "正在保存 Soldenex.Lic 文件,请稍等……");
             Yi.lic(ftpip, ftppath, backpath, rarpath, mssqlpath, mysqlpath, mysqlpassword, mailapi, point, yiranpass, lic);
 
-            Info.Text = "正在重新启动依然服务端,请稍等……";
+            Ui(() => Info.Text = "正在重新启动依然服务端,请稍等……");
             Thread.Sleep(300);
             Yi.resetyiran();
 
-            Info.Text = "依然服务端已重启启动";
-            Yres.Enabled = true;
+            Ui(() => Info.Text = "依然服务端已重启启动");
+            Ui(() => Yres.Enabled = true);
             Yi.dellog();
+        }
+
+        //在界面线程上读写控件 (安装,卸载,更新在另一线程运行)
+        private T Ui<T>(Func<T> get)
+        {
+            return (T)Invoke(get);
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -312,22 +318,26 @@ namespace miledor
         }
 
         /// <summary>
-        /// Each click starts a new thread, so the message loop keeps painting while the steps run.
+        /// Each click starts a new thread, so the message loop keeps painting while the steps run;
+        /// the button is disabled first, so a second click cannot start another.
         /// </summary>
         private void Yins_Click(object sender, EventArgs e)
         {
+            Yins.Enabled = false;
             Thread th = new Thread(Yinstall);
             th.Start();
         }
 
         private void Yuns_Click(object sender, EventArgs e)
         {
+            Yuns.Enabled = false;
             Thread th = new Thread(Yuninstall);
             th.Start();
         }
 
         private void Yres_Click(object sender, EventArgs e)
         {
+            Yres.Enabled = false;
             Thread th = new Thread(Yreset);
             th.Start();
         }
