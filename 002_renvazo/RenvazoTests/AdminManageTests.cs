@@ -29,11 +29,11 @@ public class AdminArea : IDisposable
         for (int i = 0; Admin == null; i++)
         {
             Client c = Panel.NewClient();
-            Code = c.Captcha();
-            c.Submit("manage/admin_login.aspx", "adminlogin", "Username", "admin", "Password", "admin888", "Codenum", Code);
+            c.Submit("manage/admin_login.aspx", "adminlogin", "Username", "admin", "Password", "admin888", "Codenum", c.Captcha());
             if (c.Location == "/manage/index.aspx") Admin = c;
             else if (i == 5) throw new Exception("admin login failed");
         }
+        Code = Admin.Captcha();   // the login used its code up; the pages' actions take the next one
     }
 
     public void Dispose()
@@ -149,7 +149,8 @@ public class AdminManageTests : IClassFixture<AdminArea>
         Assert.Equal(FormsAuthentication.HashPasswordForStoringInConfigFile("b3", "md5").ToLower(), Sql("select password from soldenex_admin where username='boss'"));
         string id = Sql("select id from soldenex_admin where username='boss'");
         Assert.Contains(Td(id, "boss"), Page("admin_manage.aspx"));
-        Assert.DoesNotContain("<td>boss</td>", Page("admin_manage.aspx?del=yes&id=" + id));
+        Assert.Contains("<td>boss</td>", Page("admin_manage.aspx?del=yes&id=" + id));
+        Assert.DoesNotContain("<td>boss</td>", Page(HttpUtility.HtmlDecode(Regex.Match(Page("admin_manage.aspx"), "admin_manage\\.aspx\\?del=yes&amp;id=" + id + "&amp;key=\\w+").Value)));
     }
 
     [Fact]
@@ -206,6 +207,7 @@ public class AdminManageTests : IClassFixture<AdminArea>
     public void HostFtpPasswordReachesYiran()
     {
         NewHost("ftphost");
+        Assert.Equal("您没有权限使用此功能", panel.NewClient().Yiran("editftppass", "username", "zhang", "account", "ftphost", "newpass", "stranger"));
         Assert.Equal("1000", Y("editftppass", "username", "zhang", "account", "ftphost", "newpass", "np"));
         string pass = new soldenex.com.HostApi().ftpmd5("np");
         Assert.Equal(pass, State("ftphost")[0].Attribute("password").Value);
@@ -291,6 +293,9 @@ public class AdminManageTests : IClassFixture<AdminArea>
     {
         panel.Sql("insert into soldenex_domain (username,sld,tld,domainapi) values ('zhang','movedom','com','enom'),('zhang','deldom','net','enom')");
         Assert.Contains(Td("movedom.com", "zhang", "enom"), Page("domain_manage.aspx"));
+        string bysld = Page("domain_manage.aspx?sld=movedom");
+        Assert.Contains("movedom.com", bysld);
+        Assert.DoesNotContain("deldom.net", bysld);
         Page("domain_push.aspx?id=" + Sql("select id from soldenex_domain where sld='movedom'"));
         Assert.Equal("1000", Y("pushdomain", "sld", "movedom", "tld", "com", "pushtouser", "li", "codenum", area.Code));
         Assert.Equal("1000", Y("manage_deldomain", "domainlist", "deldom.net,", "codenum", area.Code));
@@ -306,6 +311,7 @@ public class AdminManageTests : IClassFixture<AdminArea>
         Assert.Equal("/manage/news_manage.aspx", area.Admin.Location);
         string id = Sql("select id from soldenex_news where title='open'");
         Assert.Contains("<option selected=\"selected\" value=\"行业新闻\">", Page("news_edit.aspx?id=" + id));
+        Assert.Equal(false, panel.NewClient().Ajax("renvazo.manage.news_edit", "editnews", "newstitle", "grand open", "newstype", "网站公告", "newsinfo", "tomorrow", "id", id));
         Assert.Equal(true, area.Admin.Ajax("renvazo.manage.news_edit", "editnews", "newstitle", "grand open", "newstype", "网站公告", "newsinfo", "tomorrow", "id", id));
         Assert.Contains(Td("grand open", "网站公告", "tomorrow"), Page("news_manage.aspx"));
         Assert.Equal("1000", Y("manage_delnews", "nid", id + ","));

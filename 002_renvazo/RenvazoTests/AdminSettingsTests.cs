@@ -29,6 +29,12 @@ public class AdminSettingsTests : IClassFixture<Panel>, IClassFixture<YiranStand
         return c;
     }
 
+    // 列表页上的删除链接 (带页面给出的 key)
+    static string DelLink(string page, object id)
+    {
+        return HttpUtility.HtmlDecode(Regex.Match(page, "[a-z_]+\\.aspx\\?del=yes&amp;id=" + id + "&amp;key=\\w+").Value);
+    }
+
     // 服务器 127.0.0.1 (Yiran 替身) 的 id
     object Server()
     {
@@ -41,10 +47,14 @@ public class AdminSettingsTests : IClassFixture<Panel>, IClassFixture<YiranStand
     public void AdminLoginRefusesWrongPasswordOrCaptchaAndLogsOut()
     {
         Client c = panel.NewClient();
-        Assert.Contains("用户名或密码错误", c.Submit(Login, "adminlogin", "Username", "admin", "Password", "admin8", "Codenum", c.Captcha()));
-        c.Submit(Login, "adminlogin", "Username", "admin", "Password", "admin888", "Codenum", "00000");
-        c.Get("manage/main.aspx");
-        Assert.EndsWith("admin_login.aspx", c.Location);
+        string code = c.Captcha();
+        Assert.Contains("用户名或密码错误", c.Submit(Login, "adminlogin", "Username", "admin", "Password", "admin8", "Codenum", code));
+        foreach (string used in new[] { "00000", code })
+        {
+            c.Submit(Login, "adminlogin", "Username", "admin", "Password", "admin888", "Codenum", used);
+            c.Get("manage/main.aspx");
+            Assert.EndsWith("admin_login.aspx", c.Location);
+        }
         string page = c.Submit(Login, "adminlogin", "Username", "admin", "Password", "admin888", "Codenum", c.Captcha());
         Assert.Contains("<span id=\"admin\">admin</span>", page);
         Assert.Contains("销售模式", c.Get("manage/main.aspx"));
@@ -131,7 +141,7 @@ public class AdminSettingsTests : IClassFixture<Panel>, IClassFixture<YiranStand
         Assert.Contains("主机脚本支持:aspx 空间大小:200M", c.Get("manage/shop_host.aspx"));
         Assert.Equal("yes", c.Yiran("lockshop", "shopid", id));
         Assert.DoesNotContain("HostB", panel.NewClient().Get("webhost/hoststyle.aspx"));
-        c.Get("manage/shop_host.aspx?del=yes&id=" + id);
+        c.Get("manage/" + DelLink(c.Get("manage/shop_host.aspx"), id));
         Assert.DoesNotContain("HostB", c.Get("manage/shop_host.aspx"));
     }
 
@@ -162,7 +172,7 @@ public class AdminSettingsTests : IClassFixture<Panel>, IClassFixture<YiranStand
         object shopid = panel.Sql("select shopid from soldenex_shop where id=@id", "@id", id);
         c.Submit("manage/shop_domain_edit.aspx?id=" + id, "SaveShop", "ShopID", shopid.ToString(), "Shopname", "NET", "Domaintype", "net", "Shopinfo", "国际域名", "Shopprice", "75");
         Assert.Contains("<td>NET</td><td>net</td><td>国际域名</td><td>75</td>", c.Get("manage/shop_domain.aspx"));
-        c.Get("manage/shop_domain.aspx?del=yes&id=" + id);
+        c.Get("manage/" + DelLink(c.Get("manage/shop_domain.aspx"), id));
         Assert.Equal(false, visitor.Yiran("chkdomain", "sld", "renvazo", "tld", "net"));
     }
 
@@ -199,8 +209,19 @@ public class AdminSettingsTests : IClassFixture<Panel>, IClassFixture<YiranStand
         Assert.Equal("1000", c.Yiran("changeserverip", "serverip", "localhost", "newip", "127.0.0.3", "code", c.Captcha()));
         Assert.Contains("5个站点共享同一进程池", c.Get("manage/server_add.aspx"));
         Assert.Contains("机器码", (string)c.Yiran("testserver", "serverip", "127.0.0.3"));
-        c.Get("manage/server_add.aspx?del=yes&id=" + id);
+        Assert.Contains("127.0.0.3", c.Get("manage/server_add.aspx?del=yes&id=" + id));
+        c.Get("manage/" + DelLink(c.Get("manage/server_add.aspx"), id));
         Assert.DoesNotContain("127.0.0.3", c.Get("manage/server_add.aspx"));
+    }
+
+    // 只有管理员会话 (未打开转移页面, 没有记录的主人): 转移被拒绝, 而非出错
+    [Fact]
+    public void HandOverWithoutOwnerIsRefused()
+    {
+        panel.Sql("insert into soldenex_user (username) values ('pushto')");
+        Client c = Admin();
+        Assert.Equal("转移的记录不存在或不属于您", c.Yiran("pushdomain", "sld", "none", "tld", "com", "pushtouser", "pushto", "codenum", c.Captcha()));
+        Assert.Equal("转移的记录不存在或不属于您", c.Yiran("pushhost", "account", "none", "pushtouser", "pushto", "codenum", c.Captcha()));
     }
 
     [Fact]

@@ -125,7 +125,7 @@ public class CustomerAreaTests : IClassFixture<CustomerPanel>
     {
         User("host1");
         panel.Sql("insert into soldenex_server (servername,serverip) values ('北京一号','10.9.9.1')");
-        panel.Sql("insert into soldenex_webhost (username,account,orderid,serverip) values ('host1','alpha1','O-1','10.9.9.1'),('host1','beta1','O-2','10.9.9.1'),('other1','gamma1','O-3','')");
+        panel.Sql("insert into soldenex_webhost (username,account,orderid,serverip) values ('host1','alpha1','O-1','10.9.9.1'),('host1','beta1','O-2','10.9.9.1'),('host1','delta1','O-4','10.9.9.2'),('other1','gamma1','O-3','')");
         Client c = Login("host1");
         string list = c.Get("my/myhost.aspx");
         Assert.Contains("alpha1", list);
@@ -134,6 +134,9 @@ public class CustomerAreaTests : IClassFixture<CustomerPanel>
         Assert.Contains("action=\"myhost.aspx\"", c.Get("my/myhost_search.aspx"));
         string found = c.Get("my/myhost.aspx?keyword=O-2");
         Assert.Contains("beta1", found);
+        Assert.DoesNotContain("alpha1", found);
+        found = c.Get("my/myhost.aspx?serverip=10.9.9.2");
+        Assert.Contains("delta1", found);
         Assert.DoesNotContain("alpha1", found);
     }
 

@@ -73,7 +73,9 @@ public class HostPanelTests : IClassFixture<HostPanel>
         NewHost("log1");
         c.Get("user/myhost.aspx");
         Assert.Equal("/user/login.aspx", c.Location);
-        Assert.Equal("账户名或密码错误,请联系您的服务商取得更多的帮助", Login("log1", "bad", "host"));
+        string code = c.Captcha();
+        Assert.Equal("账户名或密码错误,请联系您的服务商取得更多的帮助", c.Yiran("acclogin", "account", "log1", "password", "bad", "method", "host", "codenum", code));
+        Assert.Equal("验证码错误,请重新输入", c.Yiran("acclogin", "account", "log1", "password", "pw", "method", "host", "codenum", code));
         c.Captcha();
         Assert.Equal("验证码错误,请重新输入", c.Yiran("acclogin", "account", "log1", "password", "pw", "method", "host", "codenum", "0000"));
         Assert.Equal("1000", Login("log1", "pw", "host"));

@@ -85,10 +85,21 @@ public class PublicSiteTests : IClassFixture<PublicSite>
         foreach (string page in new[] { "index.aspx", "login.aspx", "my/register.aspx" }) Assert.Contains("code.aspx\" alt=\"code\"", c.Get(page));
         Assert.Contains(",开业公告|", (string)c.Yiran("getnews", "newstype", ""));
 
+        Assert.Equal("验证码错误,请重新输入", panel.NewClient().Yiran("chklogin", "username", "homer", "password", "123456", "codenum", ""));
         Assert.Equal("1000", c.Yiran("chklogin", "username", "homer", "password", "123456", "codenum", c.Captcha()));
         Assert.Contains("<span class=\"user\">homer</span></li><li><span>用户级别：</span>普通会员</li><li><span>账户余额：</span>42 元", c.Get("index.aspx"));
         Assert.Contains("<div id=\"userinfo\"></div>", c.Get("logout.aspx"));
         Assert.Equal(false, c.Yiran("logined"));
+    }
+
+    [Fact]
+    public void TestPageIsForTheAdminOnly()
+    {
+        Client c = panel.NewClient();
+        c.Get("test.aspx");
+        Assert.Equal("/manage/admin_login.aspx", c.Location);
+        c.Get("user/myhost.aspx");
+        Assert.Equal("/user/login.aspx", c.Location);
     }
 
     [Fact]
@@ -100,9 +111,12 @@ public class PublicSiteTests : IClassFixture<PublicSite>
         Assert.EndsWith("/my/register.aspx", c.Location);
         Assert.Equal(0, Num("select count(*) from soldenex_user where username='newbie'"));
 
-        register("newbie", c.Captcha());
+        string solved = c.Captcha();
+        register("newbie", solved);
         Assert.Equal("/login.aspx", c.Location);
         Assert.Equal("上海|price", panel.Sql("select province || '|' || usertype from soldenex_user where username='newbie'"));
+        register("newbie2", solved);
+        Assert.Equal(0, Num("select count(*) from soldenex_user where username='newbie2'"));
 
         Assert.Equal(false, c.Yiran("chkuser", "username", "NEWBIE"));
         register("NEWBIE", c.Captcha());
@@ -119,12 +133,14 @@ public class PublicSiteTests : IClassFixture<PublicSite>
         panel.NewClient().Get("login.aspx");
         string code = c.Captcha();
         Assert.Contains("用户名或密码错误", (string)c.Ajax("renvazo.login", "mylogin", "username", "rememberme", "password", "bad", "remember", "yes", "codenum", code));
+        Assert.Contains("验证码错误", (string)c.Ajax("renvazo.login", "mylogin", "username", "rememberme", "password", "123456", "remember", "yes", "codenum", code));
         Assert.Contains("验证码错误", (string)c.Ajax("renvazo.login", "mylogin", "username", "rememberme", "password", "123456", "remember", "yes", "codenum", "XXXXX"));
         Assert.Equal(false, c.Yiran("logined"));
-        Assert.Equal("1000shopbag.aspx", c.Ajax("renvazo.login", "mylogin", "username", "rememberme", "password", "123456", "remember", "yes", "codenum", code));
+        Assert.Equal("1000shopbag.aspx", c.Ajax("renvazo.login", "mylogin", "username", "rememberme", "password", "123456", "remember", "yes", "codenum", c.Captcha()));
         Assert.Equal(true, c.Yiran("logined"));
         c.Get("logout.aspx");
-        Assert.Contains("value=\"rememberme\" name=\"Yusername\"", c.Get("login.aspx"));
+        Assert.Contains("value=\"rememberme\" name=\"Yusername\"", c.Get("login.aspx?myurl=" + HttpUtility.UrlEncode("http://example.com/")));
+        Assert.Equal("1000my/index.aspx", c.Ajax("renvazo.login", "mylogin", "username", "rememberme", "password", "123456", "remember", "yes", "codenum", c.Captcha()));
     }
 
     [Fact]
@@ -137,6 +153,7 @@ public class PublicSiteTests : IClassFixture<PublicSite>
         Assert.Equal(false, c.Yiran("chkdomain", "sld", "pubdomain", "tld", "org"));
         Assert.StartsWith("No match", site.Whois("pubdomain.com"));
 
+        Assert.Contains("<span id=\"domain\"></span>", c.Get("domain/regdomain.aspx"));
         string page = c.Post("domain/regdomain.aspx", new Dictionary<string, string> { { "sld", "pubdomain" }, { "seltld", "com" } });
         Assert.Contains("<span id=\"domain\">pubdomain.com<br />", page);
         page = c.Submit("domain/regdomain.aspx", "reg", "Yearnum", "2", "Password", "dpw", "Email", "d@example.com", "Name", "张三", "Ename", "Zhang San", "Tel", "010-1234567");

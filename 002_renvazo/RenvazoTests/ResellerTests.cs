@@ -239,14 +239,32 @@ public class ResellerPanelTests : IClassFixture<ResellerPanels>
         Assert.Contains("user=\"info\"", File.ReadAllText(Path.Combine(p.Yiran.Folder, "Yiran.State.xml")));
     }
 
+    // The agent's own call of the upstream's API, signed with its code.
+    private string Call(string cmd, params string[] nameValues)
+    {
+        Dictionary<string, string> f = new Dictionary<string, string> { { "username", "agent" }, { "yirancmd", cmd }, { "sign", ResellerAPI.Sign("agent", cmd, "code1") } };
+        for (int i = 0; i < nameValues.Length; i += 2) f[nameValues[i]] = nameValues[i + 1];
+        return p.Up.NewClient().Post("yiranapi.aspx", f);
+    }
+
     // An unknown command is refused, never answered with the answer of an earlier request.
     [Fact]
     public void UnknownCommandIsRefused()
     {
         Test("code1", "127.0.0.1");
-        Client up = p.Up.NewClient();
-        Func<string, string> call = cmd => up.Post("yiranapi.aspx", new Dictionary<string, string> { { "username", "agent" }, { "yirancmd", cmd }, { "sign", ResellerAPI.Sign("agent", cmd, "code1") } });
-        Assert.Contains("<Code>88888</Code>", call("test"));
-        Assert.Contains("<Code>2000</Code>", call("nosuch"));
+        Assert.Contains("<Code>88888</Code>", Call("test"));
+        Assert.Contains("<Code>2000</Code>", Call("nosuch"));
+    }
+
+    // The connection limit is set only on a site of the agent's own.
+    [Fact]
+    public void SiteLimitOnlyOnOwnSite()
+    {
+        Test("code1", "127.0.0.1");
+        Assert.Equal("1000", p.Up.NewClient().Yiran("set_addhost", "serverid", "1", "username", "other", "account", "oacc", "password", "pw1", "websize", "100", "domainname", "o.test",
+            "maxdomain", "5", "maxsite", "1", "maxiis", "0", "maxcpu", "0", "host", "asp,", "endtime", "2030-01-01 00:00:00"));
+        string site = p.Up.Sql("select siteid from soldenex_website where account='oacc'").ToString();
+        Assert.Contains("代理用户中不存在该站点", Call("setmaxiis", "serverip", "127.0.0.1", "account", "oacc", "siteid", site, "maxiis", "5"));
+        Assert.Contains("<Code>1000</Code>", Call("setmaxiis", "serverip", "127.0.0.1", "account", "racc", "siteid", p.SiteId, "maxiis", "5"));
     }
 }

@@ -45,6 +45,7 @@ namespace renvazo
             {
                 checktext = Api.GetNum();
             }
+            Session["code"] = null;
             if (Yi.chktxt(Codenum.Text).ToLower() == checktext.ToLower())
             {
                 if (Yi.ChkAdminLogin(Username.Text, Password.Text))

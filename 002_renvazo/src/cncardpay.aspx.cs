@@ -38,7 +38,7 @@ namespace renvazo
             string mykey = c_mid + c_order + c_orderamount + c_ymd + c_transnum + c_succmark + c_moneytype + c_memo1 + c_memo2 + Yi.GetPayPass(1);
             if (Request.ServerVariables["HTTP_VIA"] != null)
             {
-                mymethod = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
+                mymethod = Request.ServerVariables["HTTP_X_FORWARDED_FOR"] ?? Request.ServerVariables["REMOTE_ADDR"];
             }
             else
             {

@@ -92,7 +92,7 @@ namespace renvazo
 
                 string shopname = Yi.GetShopName(shopid);
 
-                if (shopitem != "")
+                if (Yi.GetShopItem(shopid) != "")
                 {
                     Yi.AddShopBag(Session["soldenex"].ToString(), shopname, shopid.ToString(), "mail", shopprice.ToString(), shopyear.ToString(), shopprice.ToString(), shopitem);
                 }

@@ -25,7 +25,7 @@ function gourl(u) { location.href = u; }
 function $(id) { return document.getElementById(id); }
 function login() {
   var r = soldenex.com.yiranajax.chklogin($('username').value, $('password').value, $('codenum').value);
-  if (r.value == '1000') location.reload(); else $('result').innerHTML = r.value || r.error;
+  if (r.value == '1000') location.reload(); else { $('result').innerHTML = r.value || r.error; $('codeimg').onclick(); }
 }
 soldenex.com.yiranajax.getnews('', function (r) {
   var h = '', items = (r.value || '').split('|');

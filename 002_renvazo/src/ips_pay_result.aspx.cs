@@ -31,6 +31,20 @@ namespace renvazo
 			//验签
 			string v = Mercode + BillNo + Amount + Remark + Succ + Yi.GetPayPass(3);
 
+			//给IPS发送确认通知 (在下面的跳转结束响应之前)
+			Uri url = new Uri("http://express.ips.com.cn/merchant/confirm.asp?" + Request.QueryString);			
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+			request.Method = "GET";
+			request.KeepAlive = false;
+			request.Timeout = 10000;	
+			HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+			StreamReader myReader = new StreamReader(response.GetResponseStream(), Encoding.Default);
+			string responseText = myReader.ReadToEnd();
+			//释放资源
+			myReader.Close();
+			myReader.Dispose();
+			response.Close();
+
 			// 签名
 			if (Api.md5(v)==Sign)
 			{
@@ -58,18 +72,6 @@ namespace renvazo
 				}
 			}
 
-			//给IPS发送确认通知
-			Uri url = new Uri("http://express.ips.com.cn/merchant/confirm.asp?" + Request.QueryString);			
-			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-			HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-			request.Method = "GET";
-			request.KeepAlive = false;
-			request.Timeout = 10000;	
-			StreamReader myReader = new StreamReader(response.GetResponseStream(), Encoding.Default);
-			string responseText = myReader.ReadToEnd();
-			//释放资源
-			myReader.Close();
-			myReader.Dispose();
 		}
 	}
 }

@@ -8,7 +8,7 @@
 <form id="form1" runat="server">
 <p>用户名: <asp:TextBox ID="Yusername" runat="server" /></p>
 <p>密码: <asp:TextBox ID="Ypassword" runat="server" TextMode="Password" /></p>
-<p>验证码: <asp:TextBox ID="Ycodenum" runat="server" /> <img src="code.aspx" alt="code" onclick="this.src='code.aspx?'+new Date().getTime();" /></p>
+<p>验证码: <asp:TextBox ID="Ycodenum" runat="server" /> <img id="codeimg" src="code.aspx" alt="code" onclick="this.src='code.aspx?'+new Date().getTime();" /></p>
 <p><asp:CheckBox ID="Remember" runat="server" /> 记住用户名</p>
 <input type="button" value="登录" onclick="login();" />
 </form>
@@ -18,7 +18,7 @@
 function $(id) { return document.getElementById(id); }
 function login() {
   var r = renvazo.login.mylogin($('Yusername').value, $('Ypassword').value, $('Remember').checked ? 'yes' : 'no', $('Ycodenum').value);
-  if (r.value && r.value.substring(0, 4) == '1000') location.href = r.value.substring(4); else $('errinfo').innerHTML = r.value || r.error;
+  if (r.value && r.value.substring(0, 4) == '1000') location.href = r.value.substring(4); else { $('errinfo').innerHTML = r.value || r.error; $('codeimg').onclick(); }
 }
 </script>
 </body>

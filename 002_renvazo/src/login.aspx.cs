@@ -41,14 +41,15 @@ namespace renvazo
          {
             Yusername.Text = Yi.GetUserCookie();
          }
-         //设置跳转地址
-         if (Request["myurl"] == null || Request["myurl"] == "")
+         //设置跳转地址 (只跳转到本站的相对地址)
+         string myurl = Server.UrlDecode(Request["myurl"] ?? "");
+         if (myurl == "" || !char.IsLetterOrDigit(myurl[0]) || myurl.Contains(":"))
          {
              gotourl = "my/index.aspx";
          }
          else
          {
-             gotourl = Server.UrlDecode(Request["myurl"]);
+             gotourl = myurl;
          }
        }
 
@@ -66,6 +67,7 @@ namespace renvazo
               {
                   chk = Api.GetNum();
               }
+              Session["code"] = null;
               if (codenum.ToLower() == chk)
               {
                   if (Yi.ChkAcccountLogin(username, password))//获得主机用户账户信息

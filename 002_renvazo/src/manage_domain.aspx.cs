@@ -134,11 +134,12 @@ namespace renvazo
             if (orderby != "asc" && orderby != "desc" && orderby != "ASC" && orderby != "DESC") { orderby = "desc"; }
             Getdata.AddParameter("@sdate", sdate, DbType.DateTime, 0, ParameterDirection.Input);
             Getdata.AddParameter("@edate", edate, DbType.DateTime, 0, ParameterDirection.Input);
+            Getdata.AddParameter("@sld", "%" + sld + "%", DbType.String, 0, ParameterDirection.Input);
             string skeyword = (keyword ?? "").Replace("'", "''");
             string stld = (tld ?? "").Replace("'", "''");
             string sdomainapi = (domainapi ?? "").Replace("'", "''");
-            string sql = "select * from [soldenex_domain] where (sld like '%" + skeyword + "%' or username like '%" + skeyword + "%') and tld like '%" + stld + "%' and domainapi like '%" + sdomainapi + "%' and regtime >=@sdate and regtime <= @edate order by " + sort + " " + orderby;
-            string csql = "select count(*) from [soldenex_domain] where (sld like '%" + skeyword + "%' or username like '%" + skeyword + "%') and tld like '%" + stld + "%' and domainapi like '%" + sdomainapi + "%' and regtime >=@sdate and regtime <= @edate";
+            string sql = "select * from [soldenex_domain] where (sld like '%" + skeyword + "%' or username like '%" + skeyword + "%') and sld like @sld and tld like '%" + stld + "%' and domainapi like '%" + sdomainapi + "%' and regtime >=@sdate and regtime <= @edate order by " + sort + " " + orderby;
+            string csql = "select count(*) from [soldenex_domain] where (sld like '%" + skeyword + "%' or username like '%" + skeyword + "%') and sld like @sld and tld like '%" + stld + "%' and domainapi like '%" + sdomainapi + "%' and regtime >=@sdate and regtime <= @edate";
             int pagecount = Api.GetPageCount(Getdata.getnum(csql), pagesize);
             totaldomain = Getdata.getnum(csql).ToString();
             if (pagenow < 1 || pagenow > pagecount)

@@ -58,7 +58,7 @@ namespace renvazo
 
                 }
             }
-            if (Request["del"] == "yes")
+            if (Request["del"] == "yes" && Request["key"] == Api.md5(Session.SessionID))
             {
                 Yi.DelServer(Yi.chknum(Request["id"]));
                 Response.Redirect("server_add.aspx");

@@ -15,7 +15,7 @@ namespace renvazo
     {
         
         Soldenex Yi = new Soldenex();
-        HostApi Api = new HostApi();
+        public HostApi Api = new HostApi();
         SoldenexData Getdata = new SoldenexData();
         protected HtmlForm form1;
         protected TextBox Shopname;
@@ -49,7 +49,7 @@ namespace renvazo
             Ajax.Utility.RegisterTypeForAjax(typeof(yiranajax));
             // del=yes deletes the product with the given id. The redirect then returns to the
             // plain list URL, so a refresh does not send the delete again.
-            if (Request["del"] == "yes")
+            if (Request["del"] == "yes" && Request["key"] == Api.md5(Session.SessionID))
             {
                 Response.Write(Yi.DelShop(Yi.chknum(Request["id"])));
                 Response.Redirect("shop_datamail.aspx");

@@ -94,6 +94,14 @@ namespace renvazo
             }
             try
             {
+                serverip = Api.chktxt(Server.UrlDecode(Request["serverip"].ToString()));
+            }
+            catch
+            {
+                serverip = "";
+            }
+            try
+            {
                 sdate = Api.chktxt(Server.UrlDecode(Request["sdate"].ToString()));
             }
             catch

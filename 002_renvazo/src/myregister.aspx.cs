@@ -65,6 +65,7 @@ namespace renvazo
             {
                 Codenums = Api.GetNum();
             }
+            Session["code"] = null;
 
             // The comparison ignores case, so "ab3K" and "AB3k" both pass.
             if (Yi.chktxt(Codenum.Text).ToLower() == Codenums.ToLower())

@@ -52,8 +52,9 @@ namespace renvazo
 				Response.End();
 			}
 			
-			string sql =@"select * from [soldenex_user] where topname='"+Session["soldenex"].ToString()+"' order by username asc";
-			string totalSql=@"select count(*) from [soldenex_user] where topname='"+Session["soldenex"].ToString()+"'";
+			Getdata.AddParameter("@topname",Session["soldenex"].ToString(),System.Data.DbType.String,50,System.Data.ParameterDirection.Input);
+			string sql =@"select * from [soldenex_user] where topname=@topname order by username asc";
+			string totalSql=@"select count(*) from [soldenex_user] where topname=@topname";
 			int pagecount=Api.GetPageCount(Getdata.getnum(totalSql),pagesize);
 			total=Getdata.getnum(totalSql).ToString();
 			if(pagenow<1||pagenow>pagecount)

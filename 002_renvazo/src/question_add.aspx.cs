@@ -39,17 +39,20 @@ namespace renvazo
 			copyright = Api.SetCopyright();
 			skin = Yi.GetSkin();
 			Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
-			try
+			if(!this.Page.IsPostBack)
 			{
-				XmlDocument MyXmlDoc = new XmlDocument();
-				MyXmlDoc.Load(Server.MapPath("../xml/questionclass.xml"));
-				foreach(XmlNode MyNode in MyXmlDoc.SelectSingleNode("yiranset").ChildNodes)
+				try
 				{
-					Qtype.Items.Add(MyNode.InnerText);
+					XmlDocument MyXmlDoc = new XmlDocument();
+					MyXmlDoc.Load(Server.MapPath("../xml/questionclass.xml"));
+					foreach(XmlNode MyNode in MyXmlDoc.SelectSingleNode("yiranset").ChildNodes)
+					{
+						Qtype.Items.Add(MyNode.InnerText);
+					}
 				}
+				catch
+				{}
 			}
-			catch
-			{}
 			
 		}
 	}

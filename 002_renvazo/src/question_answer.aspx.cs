@@ -34,17 +34,20 @@ namespace renvazo
 			skin=Yi.GetSkin();
 			Ajax.Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
 			id=Yi.chknum(Request["id"]);
-			try
+			if(!this.Page.IsPostBack)
 			{
-				XmlDocument xml=new XmlDocument();
-				xml.XmlResolver=null;
-				xml.Load(Server.MapPath("../xml/questionclass.xml"));
-				foreach(XmlNode xn in xml.SelectSingleNode("yiranset").ChildNodes)
+				try
 				{
-					Classname.Items.Add(xn.InnerText);
-				}					
+					XmlDocument xml=new XmlDocument();
+					xml.XmlResolver=null;
+					xml.Load(Server.MapPath("../xml/questionclass.xml"));
+					foreach(XmlNode xn in xml.SelectSingleNode("yiranset").ChildNodes)
+					{
+						Classname.Items.Add(xn.InnerText);
+					}					
+				}
+				catch {}
 			}
-			catch {}
 			if(!this.Page.IsPostBack)
 			{
 				DataTable qq=Getdata.gettable("select top 1 username,question,classname,answer from [soldenex_question] where id ="+id);

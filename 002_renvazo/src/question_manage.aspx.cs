@@ -154,7 +154,7 @@ namespace renvazo
          string list = "select * from [soldenex_question] where (question like @keyword1 or username like @keyword2 or answer like @keyword3) and classname like @qtype and addtime >=@sdate and addtime <= @edate order by " + sort + " " + orderby;
          string num = "select count(*) from [soldenex_question] where (question like @keyword1 or username like @keyword2 or answer like @keyword3) and classname like @qtype and addtime >=@sdate and addtime <= @edate";
          //计算页数
-         int pagecount = Api.GetPageCount(Getdata.getnum(num), pagesize);
+         pagecount = Api.GetPageCount(Getdata.getnum(num), pagesize);
          totalquestion = Getdata.getnum(num).ToString();
          if (pagenow < 1 || pagenow > pagecount)
          {

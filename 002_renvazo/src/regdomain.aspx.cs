@@ -53,7 +53,7 @@ namespace renvazo
             }
             else
             {
-                string ip = Session["tld"].ToString();
+                string ip = (Session["tld"] ?? "").ToString();
                 string strip;
                 string[] ips = ip.Split(new char[] { ',' });
                 for (int i = 0; i < ips.Length; i++)
@@ -71,7 +71,7 @@ namespace renvazo
                          Yi.chktxt(this.Company.Text) + "|" + Yi.chktxt(this.Ecompany.Text) + "|" + Yi.chktxt(this.Address.Text) + "|" + Yi.chktxt(this.Eaddress.Text) + "|" +
                          Yi.chktxt(this.Province.SelectedValue) + "|" + Yi.chktxt(this.Eprovince.Text) + "|" + Yi.chktxt(this.City.Text) + "|" + Yi.chktxt(this.Ecity.Text) + "|" + 
                          Yi.chktxt(this.Postzip.Text) + "|" + Yi.chktxt(this.Tel.Text) + "|" + Yi.chktxt(this.Fax.Text);
-            string[] tlds = Session["tld"].ToString().Trim().Split(new char[] { ',' });
+            string[] tlds = (Session["tld"] ?? "").ToString().Trim().Split(new char[] { ',' });
             int regperiod=Yi.chknum(this.Yearnum.SelectedValue);
             for (int i = 0; i < tlds.Length-1; i++)
             {

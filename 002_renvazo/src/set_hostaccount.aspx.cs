@@ -101,7 +101,7 @@ namespace renvazo
                     shopprice = Yi.GetShopPrice(shopid);
                     shopinfo = serverid + "|" + account + "|" + password + "|" + domain + "|" + Yi.GetShopItem(shopid);
                     string shopname = Yi.GetShopName(shopid);
-                    if (shopinfo != "")
+                    if (Yi.GetShopItem(shopid) != "")
                     {
                         Yi.AddShopBag(Session["soldenex"].ToString(), shopname, shopid.ToString(), "host", shopprice.ToString(), shopyear.ToString(), shopprice.ToString(), shopinfo);
                     }

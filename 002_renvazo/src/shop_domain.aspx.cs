@@ -12,7 +12,7 @@ namespace renvazo
 	public partial class manage_shop_domain : System.Web.UI.Page
 	{
 		soldenex.com.Soldenex Yi = new soldenex.com.Soldenex();
-		soldenex.com.HostApi Api = new soldenex.com.HostApi();
+		public soldenex.com.HostApi Api = new soldenex.com.HostApi();
 		soldenex.com.SoldenexData Getdata=new soldenex.com.SoldenexData();
 		public string sitetitle,sitekeyword,sitedescription,sitemenu,copyright,skin,errinfo;
 
@@ -31,7 +31,7 @@ namespace renvazo
 			skin=Yi.GetSkin();
 			Ajax.Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
 			Saveshop.Attributes.Add("onclick","return chkdomainshop();");
-			if(Request["del"]=="yes")
+			if(Request["del"]=="yes"&&Request["key"]==Api.md5(Session.SessionID))
 				{
 					Response.Write(Yi.DelShop(Yi.chknum(Request["id"])));
 					Response.Redirect("shop_domain.aspx");

@@ -7,7 +7,7 @@ namespace renvazo
   public class manage_shop_host : System.Web.UI.Page
     {
         Soldenex Yi = new Soldenex();
-        HostApi Api = new HostApi();
+        public HostApi Api = new HostApi();
         SoldenexData Getdata = new SoldenexData();
 
         protected System.Web.UI.HtmlControls.HtmlForm form1;
@@ -51,7 +51,7 @@ namespace renvazo
          Ajax.Utility.RegisterTypeForAjax(typeof (yiranajax));
          shophost.Attributes.Add("onclick","return chkhostshop();");
         //删除
-         if (Request["del"] == "yes")
+         if (Request["del"] == "yes" && Request["key"] == Api.md5(Session.SessionID))
          {
              Response.Write(Yi.DelShop(Yi.chknum(Request["id"])));   
              Response.Redirect("shop_host.aspx");

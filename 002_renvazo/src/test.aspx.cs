@@ -19,6 +19,11 @@ namespace renvazo
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["myyiran"] == null)
+            {
+                Response.Redirect("manage/admin_login.aspx");
+                Response.End();
+            }
             Session["yiranacc"] = "demouser";
             Response.Write(Yi.SetPoolname("192.168.1.105"));
         }

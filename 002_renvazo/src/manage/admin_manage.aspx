@@ -8,7 +8,7 @@
 <form id="form1" runat="server">
 <table>
 <tr><th>ID</th><th>管理员</th><th>添加时间</th><th></th></tr>
-<asp:Repeater ID="Adminlist" runat="server"><ItemTemplate><tr class="row"><td><%# Eval("id") %></td><td><%# Eval("username") %></td><td><%# Eval("addtime") %></td><td><a href="admin_manage.aspx?del=yes&amp;id=<%# Eval("id") %>" onclick="return confirm('删除?')">删除</a></td></tr></ItemTemplate></asp:Repeater>
+<asp:Repeater ID="Adminlist" runat="server"><ItemTemplate><tr class="row"><td><%# Eval("id") %></td><td><%# Eval("username") %></td><td><%# Eval("addtime") %></td><td><a href="admin_manage.aspx?del=yes&amp;id=<%# Eval("id") %>&amp;key=<%# Api.md5(Session.SessionID) %>" onclick="return confirm('删除?')">删除</a></td></tr></ItemTemplate></asp:Repeater>
 </table>
 <p>用户名: <asp:TextBox ID="Username" runat="server" /></p>
 <p>密码: <asp:TextBox ID="Password" runat="server" TextMode="Password" /></p>

@@ -36,7 +36,7 @@ namespace renvazo.manage
             copyright = Api.SetCopyright();
             skin = Yi.GetSkin();
             Ajax.Utility.RegisterTypeForAjax(typeof(global::soldenex.com.yiranajax));
-            if (Request["del"] == "yes")
+            if (Request["del"] == "yes" && Request["key"] == Api.md5(Session.SessionID))
             {
                 Yi.DelAdminUser(Yi.chknum(Request["id"]));
                 Response.Redirect("admin_manage.aspx");

@@ -41,23 +41,26 @@ namespace renvazo.manage
             copyright = Api.SetCopyright();
             skin = Yi.GetSkin();
             Ajax.Utility.RegisterTypeForAjax(typeof(global::soldenex.com.yiranajax));
-            try
+            if (!this.Page.IsPostBack)
             {
-                XmlDocument xDoc = new XmlDocument();
-                // With no resolver, loading does not fetch external DTDs or entities referenced by
-                // the file.
-                xDoc.XmlResolver = null;
-                xDoc.Load(Server.MapPath("../xml/newstype.xml"));
-                // Each child of the root "yiranset" becomes one option, using its inner text. A
-                // missing file or root falls into the catch and leaves the list empty.
-                foreach (XmlNode xNode1 in xDoc.SelectSingleNode("yiranset").ChildNodes)
+                try
                 {
-                    Newstype.Items.Add(xNode1.InnerText);
+                    XmlDocument xDoc = new XmlDocument();
+                    // With no resolver, loading does not fetch external DTDs or entities referenced by
+                    // the file.
+                    xDoc.XmlResolver = null;
+                    xDoc.Load(Server.MapPath("../xml/newstype.xml"));
+                    // Each child of the root "yiranset" becomes one option, using its inner text. A
+                    // missing file or root falls into the catch and leaves the list empty.
+                    foreach (XmlNode xNode1 in xDoc.SelectSingleNode("yiranset").ChildNodes)
+                    {
+                        Newstype.Items.Add(xNode1.InnerText);
+                    }
                 }
-            }
-            catch
-            {
+                catch
+                {
 
+                }
             }
         }
         protected void Savenews_Click(object sender, EventArgs e)

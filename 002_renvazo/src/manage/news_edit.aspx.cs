@@ -60,6 +60,8 @@ public class news_edit : System.Web.UI.Page
 			if (news.Rows.Count > 0)
 			{
 				Newstitle.Text = news.Rows[0].ItemArray.GetValue(0).ToString();
+				if (Newstype.Items.FindByValue(news.Rows[0].ItemArray.GetValue(1).ToString()) == null)
+					Newstype.Items.Add(news.Rows[0].ItemArray.GetValue(1).ToString());
 				Newstype.SelectedValue = news.Rows[0].ItemArray.GetValue(1).ToString();
 				Newsinfo.Text = news.Rows[0].ItemArray.GetValue(2).ToString();
 			}

@@ -75,7 +75,7 @@ namespace renvazo.manage
             string sserverip = (serverip ?? "").Replace("'", "''");
             string sql = "select * from [soldenex_sitepool] where poolname like '%" + skeyword + "%' and serverip like '%" + sserverip + "%' order by id asc";
             string csql = "select count(*) from [soldenex_sitepool] where poolname like '%" + skeyword + "%' and serverip like '%" + sserverip + "%'";
-            int pagecount = Api.GetPageCount(Getdata.getnum(csql), pagesize);
+            pagecount = Api.GetPageCount(Getdata.getnum(csql), pagesize);
             totalpool = Getdata.getnum(csql).ToString();
             if (pagenow < 1 || pagenow > pagecount)
             {

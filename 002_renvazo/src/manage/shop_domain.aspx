@@ -15,7 +15,7 @@
 <asp:Button ID="Saveshop" runat="server" Text="Saveshop" OnClick="Saveshop_Click" />
 <asp:Repeater ID="Domlist" runat="server"><HeaderTemplate><table border="1"><tr><th>shopid</th><th>shopname</th><th>tld</th><th>shopinfo</th><th>price</th><th>lock</th><th></th></tr></HeaderTemplate>
 <ItemTemplate><tr><td><%# Eval("shopid") %></td><td><%# Eval("shopname") %></td><td><%# Eval("shopitem") %></td><td><%# Eval("shopinfo") %></td><td><%# Eval("price") %></td><td id="lock<%# Eval("id") %>"><%# Eval("lock") %></td>
-<td><a href="shop_domain_edit.aspx?id=<%# Eval("id") %>" target="yiframe">edit</a> <a href="javascript:lock(<%# Eval("id") %>)">lock</a> <a href="shop_domain.aspx?del=yes&amp;id=<%# Eval("id") %>">del</a></td></tr></ItemTemplate>
+<td><a href="shop_domain_edit.aspx?id=<%# Eval("id") %>" target="yiframe">edit</a> <a href="javascript:lock(<%# Eval("id") %>)">lock</a> <a href="shop_domain.aspx?del=yes&amp;id=<%# Eval("id") %>&amp;key=<%# Api.md5(Session.SessionID) %>">del</a></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate></asp:Repeater>
 </form>
 <iframe name="yiframe" width="600" height="300"></iframe>

@@ -25,7 +25,7 @@
 <asp:Button ID="shophost" runat="server" Text="shophost" OnClick="shophost_Click" />
 <asp:Repeater ID="Hostlist" runat="server"><HeaderTemplate><table border="1"><tr><th>shopid</th><th>shopname</th><th>shopitem</th><th>shopinfo</th><th>price</th><th>shopyear</th><th>lock</th><th></th></tr></HeaderTemplate>
 <ItemTemplate><tr><td><%# Eval("shopid") %></td><td><%# Eval("shopname") %></td><td><%# showitem(Eval("shopitem").ToString()) %></td><td><%# Eval("shopinfo") %></td><td><%# Eval("price") %></td><td><%# Eval("shopyear") %></td><td id="lock<%# Eval("id") %>"><%# Eval("lock") %></td>
-<td><a href="shop_host_edit.aspx?id=<%# Eval("id") %>" target="yiframe">edit</a> <a href="javascript:lock(<%# Eval("id") %>)">lock</a> <a href="shop_host.aspx?del=yes&amp;id=<%# Eval("id") %>">del</a></td></tr></ItemTemplate>
+<td><a href="shop_host_edit.aspx?id=<%# Eval("id") %>" target="yiframe">edit</a> <a href="javascript:lock(<%# Eval("id") %>)">lock</a> <a href="shop_host.aspx?del=yes&amp;id=<%# Eval("id") %>&amp;key=<%# Api.md5(Session.SessionID) %>">del</a></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate></asp:Repeater>
 </form>
 <iframe name="yiframe" width="600" height="500"></iframe>

@@ -42,7 +42,8 @@ namespace renvazo.my
             int id=Yi.chknum(Request["id"]);
             // Both the session username and the id must match. An id that belongs to another
             // customer finds no row.
-            account = Getdata.getname("select [account] from [soldenex_webhost] where username = '" + Session["soldenex"].ToString() + "' and id = " + id + "");
+            Getdata.AddParameter("@username", Session["soldenex"].ToString(), System.Data.DbType.String, 50, System.Data.ParameterDirection.Input);
+            account = Getdata.getname("select [account] from [soldenex_webhost] where username = @username and id = " + id + "");
         }
     }
 }

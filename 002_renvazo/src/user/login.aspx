@@ -8,7 +8,7 @@
 <form id="form1" runat="server">
 <p>账户: <asp:TextBox ID="Account" runat="server" /></p>
 <p>密码: <asp:TextBox ID="Password" runat="server" TextMode="Password" /></p>
-<p>验证码: <asp:TextBox ID="Codenum" runat="server" /> <img src="../code.aspx" alt="code" onclick="this.src='../code.aspx?'+new Date().getTime()" /></p>
+<p>验证码: <asp:TextBox ID="Codenum" runat="server" /> <img id="codeimg" src="../code.aspx" alt="code" onclick="this.src='../code.aspx?'+new Date().getTime()" /></p>
 <p><asp:RadioButton ID="Host" GroupName="logtype" Checked="true" runat="server" /> 主机 <asp:RadioButton ID="Domain" GroupName="logtype" runat="server" /> 域名
 <asp:RadioButton ID="Email" GroupName="logtype" runat="server" /> 邮局 <asp:RadioButton ID="Data" GroupName="logtype" runat="server" /> 数据库</p>
 <asp:Button ID="Login" runat="server" Text="登录" OnClientClick="return login();" />
@@ -21,7 +21,7 @@ function $(id) { return document.getElementById(id); }
 function login() {
   var t = $('Domain').checked ? 'domain' : $('Email').checked ? 'mail' : $('Data').checked ? 'sql' : 'host';
   var r = soldenex.com.yiranajax.acclogin($('Account').value, $('Password').value, t, $('Codenum').value);
-  if (r.value == '1000') location.href = 'index.aspx'; else $('result').innerHTML = r.value || r.error;
+  if (r.value == '1000') location.href = 'index.aspx'; else { $('result').innerHTML = r.value || r.error; $('codeimg').onclick(); }
   return false;
 }
 </script>

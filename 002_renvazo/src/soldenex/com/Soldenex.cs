@@ -609,7 +609,7 @@ namespace soldenex.com
 
         public bool EditNews(string title, string newstype, string info, int id)
         {
-            return !string.IsNullOrEmpty(title) && Exec("update [soldenex_news] set title=@title,newstype=@newstype,info=@info where id=@id", "@title", title, "@newstype", newstype, "@info", info, "@id", id) > 0;
+            return Admin() && !string.IsNullOrEmpty(title) && Exec("update [soldenex_news] set title=@title,newstype=@newstype,info=@info where id=@id", "@title", title, "@newstype", newstype, "@info", info, "@id", id) > 0;
         }
 
         public bool DelNews(int id)

@@ -63,6 +63,8 @@ namespace soldenex.com
             System.Web.HttpContext.Current.Response.BinaryWrite(stream.ToArray());
             graphics.Dispose();
             bitmap.Dispose();
+            font.Dispose();
+            brush.Dispose();
         }
     }
 }

@@ -56,15 +56,20 @@ public class HostApi
         }
     }
     
+    private static readonly Random ran = new Random();
+
     /// <summary>
     /// 获取单号
     /// </summary>
     /// <returns></returns>
     public string GetNum()
     {
-        Random ran = new Random();
-        string StrRand = Convert.ToString(ran.Next(10000, 99999));
-        string tempstr = "" + System.DateTime.Now.Year + System.DateTime.Now.Month + System.DateTime.Now.Day + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + StrRand + "";
+        string StrRand;
+        lock (ran)
+        {
+            StrRand = Convert.ToString(ran.Next(10000, 99999));
+        }
+        string tempstr = "" + System.DateTime.Now.ToString("yyyyMMddHHmmss", System.Globalization.DateTimeFormatInfo.InvariantInfo) + StrRand + "";
         return tempstr;
     }
     
@@ -139,6 +144,7 @@ public class HostApi
         Stream rec = myResponse.GetResponseStream();
         StreamReader readers = new StreamReader(rec, Encoding.Default);
         string reinfo = readers.ReadToEnd();
+        myResponse.Close();
         string  wan = reinfo.Substring(reinfo.IndexOf("<pre>") + 5, reinfo.IndexOf("</pre>") - reinfo.IndexOf("<pre>") - 5);
         wan = wan.Replace("</body>", "");
         wan = wan.Replace("</html>", "");
@@ -1613,7 +1619,7 @@ public class HostApi
         }
         else
         {
-             if (API.GetCode(API.SendChkHostDomain(serverip, domain, "80")) == "1000")
+             if (API.GetCode(API.SendChkHostDomain(serverip, domain, domainport)) == "1000")
             {
                 receiveinfo = "";
                 message = "1000";

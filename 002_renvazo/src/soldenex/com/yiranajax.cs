@@ -176,8 +176,9 @@ namespace soldenex.com
 			}
 			catch
 			{
-				thecode="";
+				thecode=API.GetNum();
 			}
+			HttpContext.Current.Session["code"]=null;
 			if(codenum.ToLower()==thecode)
 			{
                 if (Yi.ChkAcccountLogin(username, password) == true)
@@ -234,7 +235,9 @@ namespace soldenex.com
         public string acclogin(string account, string password, string method, string codenum)
         {
             System.Threading.Thread.Sleep(500);
-            if (chkcode(codenum) == true)
+            bool codeok = chkcode(codenum);
+            HttpContext.Current.Session["code"] = null;
+            if (codeok == true)
             {
                 if (method.ToLower() == "host")
                 {
@@ -1812,6 +1815,7 @@ namespace soldenex.com
     	public string editftpsize(string username, string account, string websize)
     	{
             System.Threading.Thread.Sleep(500);
+			if(HttpContext.Current.Session["myyiran"]==null) return "您没有权限使用此功能";
 			string serverip=Yi.GetServerIP(account);
             if (API.EditFtpsize(serverip, Yi.GetServerPort(serverip), Yi.GetServerPass(serverip), account, websize, out mes, out servermes) == true)
             {
@@ -1837,6 +1841,7 @@ namespace soldenex.com
 		[AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
     	public string editftppass(string username, string account, string newpass)
 		{
+			if(HttpContext.Current.Session["myyiran"]==null) return "您没有权限使用此功能";
 			string serverip=Yi.GetServerIP(account);
             if (API.EditFtppassword(serverip, Yi.GetServerPort(serverip), Yi.GetServerPass(serverip), account, API.ftpmd5(newpass), out mes, out servermes) == true)
             {
@@ -1914,6 +1919,7 @@ namespace soldenex.com
     	public string editiis(string username, string account, string maxiis)
 		{
             System.Threading.Thread.Sleep(500);
+			if(HttpContext.Current.Session["myyiran"]==null) return "您没有权限使用此功能";
 			string serverip=Yi.GetServerIP(account);
             Getdata.AddParameter("@username", username, DbType.String, 50, ParameterDirection.Input);
             Getdata.AddParameter("@account", account, DbType.String, 50, ParameterDirection.Input);
@@ -1973,16 +1979,23 @@ namespace soldenex.com
     	public string editbandwidth(string username, string account, string bandwidth)
 		{
             System.Threading.Thread.Sleep(500);
+			if(HttpContext.Current.Session["myyiran"]==null) return "您没有权限使用此功能";
 			string serverip=Yi.GetServerIP(account);
             Getdata.AddParameter("@username", username, DbType.String, 50, ParameterDirection.Input);
             Getdata.AddParameter("@account", account, DbType.String, 50, ParameterDirection.Input);
 			DataTable gettable=Getdata.gettable("select siteid from [soldenex_website] where username = @username and account = @account Order by id");
+			bool setbandwidth=true;
 			for(int i=0;i<gettable.Rows.Count;i++)
 			{
 				int siteid=Yi.chknum(gettable.Rows[i].ItemArray.GetValue(0).ToString());
-                API.SetBandwidth(serverip, Yi.GetServerPort(serverip), Yi.GetServerPass(serverip), Yi.chknum(bandwidth).ToString(), siteid.ToString(), out mes, out servermes);
+                setbandwidth = API.SetBandwidth(serverip, Yi.GetServerPort(serverip), Yi.GetServerPass(serverip), Yi.chknum(bandwidth).ToString(), siteid.ToString(), out mes, out servermes) && setbandwidth;
 			}
-			return "1000";
+			if (setbandwidth)
+				return "1000";
+			if (Yi.Mes())
+				return API.Reinfo(servermes);
+			else
+				return mes;
 		}
 
 		//修改CPU使用最大时间
@@ -1990,6 +2003,7 @@ namespace soldenex.com
     	public string editcpu(string username, string account, string maxcpu)
 		{
             System.Threading.Thread.Sleep(500);
+			if(HttpContext.Current.Session["myyiran"]==null) return "您没有权限使用此功能";
 			string serverip=Yi.GetServerIP(account);
 			string poolname=null;
             Getdata.AddParameter("@username", username, DbType.String, 50, ParameterDirection.Input);
@@ -2157,7 +2171,7 @@ namespace soldenex.com
             System.Threading.Thread.Sleep(500);
 			if(HttpContext.Current.Session["myyiran"]!=null)
 			{
-				bool sendemail=false;
+				bool sendemail=true;
 				mailaddress=mailaddress.Replace("\r\n",",");
 				if(Yi.GetSmtpServer()!="")
 				{
@@ -2179,7 +2193,7 @@ namespace soldenex.com
 						for(int i=0;i<sendmail.Length;i++)
 						{
                             System.Threading.Thread.Sleep(20);
-							sendemail=Yi.SendMail(sendmail[i],mailtitle,mailinfo);
+							sendemail=Yi.SendMail(sendmail[i],mailtitle,mailinfo)&&sendemail;
 						}
 						if(sendemail==true)
 						{
@@ -2210,7 +2224,7 @@ namespace soldenex.com
             if (HttpContext.Current.Session["myyiran"] != null)
             {
                 System.Threading.Thread.Sleep(500);
-                bool sendsms = false;
+                bool sendsms = true;
                 num = num.Replace("\r\n", ",");
                 if (Yi.GetSmsUser() != "")
                 {
@@ -2232,7 +2246,7 @@ namespace soldenex.com
                         for (int i = 0; i < sendnum.Length; i++)
                         {
                             System.Threading.Thread.Sleep(20);
-                            sendsms = Yi.SendSmsApi(sendnum[i], smsinfo, ref mes);
+                            sendsms = Yi.SendSmsApi(sendnum[i], smsinfo, ref mes) && sendsms;
                         }
                         if (sendsms == true)
                         {
@@ -2430,10 +2444,10 @@ namespace soldenex.com
 			{
 				if(HttpContext.Current.Session["soldenex"]!=null||HttpContext.Current.Session["myyiran"]!=null)
 				{
-					if(Yi.chktxt(pushtouser).ToLower()!=HttpContext.Current.Session["soldenex"].ToString().ToLower())
+					if(Yi.chktxt(pushtouser).ToLower()!=Convert.ToString(HttpContext.Current.Session["soldenex"]).ToLower())
 					{
 						string inform=null;
-						if(Yi.DomainPush(sld,tld,HttpContext.Current.Session["soldenex"].ToString(),pushtouser,ref inform)==true)
+						if(Yi.DomainPush(sld,tld,Convert.ToString(HttpContext.Current.Session["soldenex"]),pushtouser,ref inform)==true)
 						{
 							return "1000";
 						}
@@ -2467,10 +2481,10 @@ namespace soldenex.com
 			{
 				if(HttpContext.Current.Session["soldenex"]!=null||HttpContext.Current.Session["myyiran"]!=null)
 				{
-					if(Yi.chktxt(pushtouser).ToLower()!=HttpContext.Current.Session["soldenex"].ToString().ToLower())
+					if(Yi.chktxt(pushtouser).ToLower()!=Convert.ToString(HttpContext.Current.Session["soldenex"]).ToLower())
 					{
 						string inform=null;
-						if(Yi.HostPush(account,HttpContext.Current.Session["soldenex"].ToString(),pushtouser,ref inform)==true)
+						if(Yi.HostPush(account,Convert.ToString(HttpContext.Current.Session["soldenex"]),pushtouser,ref inform)==true)
 						{
 							return "1000";
 						}
@@ -2504,10 +2518,10 @@ namespace soldenex.com
 			{
 				if(HttpContext.Current.Session["soldenex"]!=null||HttpContext.Current.Session["myyiran"]!=null)
 				{
-					if(Yi.chktxt(pushtouser).ToLower()!=HttpContext.Current.Session["soldenex"].ToString().ToLower())
+					if(Yi.chktxt(pushtouser).ToLower()!=Convert.ToString(HttpContext.Current.Session["soldenex"]).ToLower())
 					{
 						string inform=null;
-						if(Yi.MssqlPush(account,HttpContext.Current.Session["soldenex"].ToString(),pushtouser,ref inform)==true)
+						if(Yi.MssqlPush(account,Convert.ToString(HttpContext.Current.Session["soldenex"]),pushtouser,ref inform)==true)
 						{
 							return "1000";
 						}
@@ -2541,10 +2555,10 @@ namespace soldenex.com
 			{
 				if(HttpContext.Current.Session["soldenex"]!=null||HttpContext.Current.Session["myyiran"]!=null)
 				{
-					if(Yi.chktxt(pushtouser).ToLower()!=HttpContext.Current.Session["soldenex"].ToString().ToLower())
+					if(Yi.chktxt(pushtouser).ToLower()!=Convert.ToString(HttpContext.Current.Session["soldenex"]).ToLower())
 					{
 						string inform=null;
-						if(Yi.MysqlPush(account,HttpContext.Current.Session["soldenex"].ToString(),pushtouser,ref inform)==true)
+						if(Yi.MysqlPush(account,Convert.ToString(HttpContext.Current.Session["soldenex"]),pushtouser,ref inform)==true)
 						{
 							return "1000";
 						}
@@ -2578,10 +2592,10 @@ namespace soldenex.com
 			{
 				if(HttpContext.Current.Session["soldenex"]!=null||HttpContext.Current.Session["myyiran"]!=null)
 				{
-					if(Yi.chktxt(pushtouser).ToLower()!=HttpContext.Current.Session["soldenex"].ToString().ToLower())
+					if(Yi.chktxt(pushtouser).ToLower()!=Convert.ToString(HttpContext.Current.Session["soldenex"]).ToLower())
 					{
 						string inform=null;
-						if(Yi.MailPush(account,HttpContext.Current.Session["soldenex"].ToString(),pushtouser,ref inform)==true)
+						if(Yi.MailPush(account,Convert.ToString(HttpContext.Current.Session["soldenex"]),pushtouser,ref inform)==true)
 						{
 							return "1000";
 						}

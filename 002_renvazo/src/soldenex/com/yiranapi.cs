@@ -274,10 +274,24 @@ namespace soldenex.com
                         }
                         break;
                     case "setmaxiis"://设置站点的连接数
-                        Host.SetMaxiis(serverip, serverport, serverpass, maxiis, siteid, out Message, out ReceiveInfo);
+                        if (API.ChkResellerSiteID(username, account, Yi.chknum(siteid)))
+                        {
+                            Host.SetMaxiis(serverip, serverport, serverpass, maxiis, siteid, out Message, out ReceiveInfo);
+                        }
+                        else
+                        {
+                            ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", "代理用户中不存在该站点");
+                        }
                         break;
                     case "setmaxcpu"://设置站点的带宽流量
-                        Host.SetMaxcpu(serverip, serverport, serverpass, maxcpu, siteid, out Message, out ReceiveInfo);
+                        if (API.ChkResellerSiteID(username, account, Yi.chknum(siteid)))
+                        {
+                            Host.SetMaxcpu(serverip, serverport, serverpass, maxcpu, siteid, out Message, out ReceiveInfo);
+                        }
+                        else
+                        {
+                            ReceiveInfo = getreceiveinfo(requestip, yirancmd, "2000", "", "代理用户中不存在该站点");
+                        }
                         break;
                     case "adddir"://增加目录
                         if (API.ChkResellerSiteID(username, account, Yi.chknum(siteid)))
