@@ -80,7 +80,7 @@ namespace miledor
                 FolderBrowserDialog fbd = new FolderBrowserDialog();
                 if (fbd.ShowDialog() == DialogResult.OK)
                 {
-                    Ftppath.Text = fbd.SelectedPath.ToString();
+                    Ftppath.Text = fbd.SelectedPath;
                 }
             }
             catch (Exception)
@@ -98,7 +98,7 @@ namespace miledor
                 FolderBrowserDialog fbd = new FolderBrowserDialog();
                 if (fbd.ShowDialog() == DialogResult.OK)
                 {
-                    Backpath.Text = fbd.SelectedPath.ToString();
+                    Backpath.Text = fbd.SelectedPath;
                 }
             }
             catch (Exception)
@@ -113,7 +113,7 @@ namespace miledor
                 FolderBrowserDialog fbd = new FolderBrowserDialog();
                 if (fbd.ShowDialog() == DialogResult.OK)
                 {
-                    Rarpath.Text = fbd.SelectedPath.ToString();
+                    Rarpath.Text = fbd.SelectedPath;
                 }
             }
             catch (Exception)
@@ -128,7 +128,7 @@ namespace miledor
                 FolderBrowserDialog fbd = new FolderBrowserDialog();
                 if (fbd.ShowDialog() == DialogResult.OK)
                 {
-                    Mssqlpath.Text = fbd.SelectedPath.ToString();
+                    Mssqlpath.Text = fbd.SelectedPath;
                 }
             }
             catch (Exception)
@@ -143,7 +143,7 @@ namespace miledor
                 FolderBrowserDialog fbd = new FolderBrowserDialog();
                 if (fbd.ShowDialog() == DialogResult.OK)
                 {
-                    Mysqlpath.Text = fbd.SelectedPath.ToString();
+                    Mysqlpath.Text = fbd.SelectedPath;
                 }
             }
             catch (Exception)
@@ -173,7 +173,6 @@ namespace miledor
         //获取服务器ip生成选择列表
         private bool getiplist()
         {
-            IPHostEntry ipadress = new IPHostEntry();
             for (int i = 0; i < Dns.GetHostAddresses(Dns.GetHostName()).Length; i++)
             {
                 Iplist.Items.Add(Dns.GetHostAddresses(Dns.GetHostName())[i]);
