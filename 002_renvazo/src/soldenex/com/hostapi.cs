@@ -619,16 +619,16 @@ public class HostApi
                 orderid11 = orderarr1[9];
                 orderid12 = orderarr1[10];
                 orderid13 = orderarr1[11];
-                string registerMethod = orderarr1[12];
-                string registerUsername = orderarr1[13];
-                string registerPassword = orderarr1[14];
-                string productLicense = orderarr1[15];
-                string registerContact = orderarr1[16];
+                string city = orderarr1[12];
+                string ecity = orderarr1[13];
+                string postzip = orderarr1[14];
+                string tel = orderarr1[15];
+                string fax = orderarr1[16];
 
                 int GetDomainAPI = YiDomain.GetRanDomainAPI(orderid3);
                 if (GetDomainAPI == 2)
                 {
-                    if (YiDomain.enomreg(username, orderid2, orderid3, orderid7, orderid8, yearnum.ToString(), orderid9, productLicense, registerContact, registerPassword, orderid10, orderid11, orderid12, orderid13, registerMethod, registerUsername, orderid5, orderid6, orderid4, orderid))
+                    if (YiDomain.enomreg(username, orderid2, orderid3, orderid7, orderid8, yearnum.ToString(), orderid9, tel, fax, postzip, orderid10, orderid11, orderid12, orderid13, city, ecity, orderid5, orderid6, orderid4, orderid))
                     {
                         Yi.EditOrder(orderid, msgmessage, "yes");
                         Yi.EditUserPay(username, -truepay);
@@ -642,7 +642,7 @@ public class HostApi
                 }
                 else if (GetDomainAPI == 3)
                 {
-                    if (YiDomain.dnsreg(username, orderid2, orderid3, orderid7, orderid8, yearnum.ToString(), orderid9, productLicense, registerContact, registerPassword, orderid10, orderid11, orderid12, orderid13, registerMethod, registerUsername, orderid5, orderid6, orderid4, orderid))
+                    if (YiDomain.dnsreg(username, orderid2, orderid3, orderid7, orderid8, yearnum.ToString(), orderid9, tel, fax, postzip, orderid10, orderid11, orderid12, orderid13, city, ecity, orderid5, orderid6, orderid4, orderid))
                     {
                         Yi.EditOrder(orderid, msgmessage, "yes");
                         Yi.EditUserPay(username, -truepay);
@@ -656,7 +656,7 @@ public class HostApi
                 }
                 else if(GetDomainAPI==4 )
                 {
-                    if (YiDomain.netreg(username, orderid2, orderid3, orderid7, orderid8, yearnum.ToString(), orderid9, productLicense, registerContact, registerPassword, orderid10, orderid11, orderid12, orderid13, registerMethod, registerUsername, orderid5, orderid6, orderid4, orderid))
+                    if (YiDomain.netreg(username, orderid2, orderid3, orderid7, orderid8, yearnum.ToString(), orderid9, tel, fax, postzip, orderid10, orderid11, orderid12, orderid13, city, ecity, orderid5, orderid6, orderid4, orderid))
                     {
                         Yi.EditOrder(orderid, msgmessage, "yes");
                         Yi.EditUserPay(username, -truepay);
@@ -670,7 +670,7 @@ public class HostApi
                 }
                 else if (GetDomainAPI == 5)
                 {
-                    if (YiDomain.xinreg(username, orderid2, orderid3, orderid7, orderid8, yearnum.ToString(), orderid9, productLicense, registerContact, registerPassword, orderid10, orderid11, orderid12, orderid13, registerMethod, registerUsername, orderid5, orderid6, orderid4, orderid))
+                    if (YiDomain.xinreg(username, orderid2, orderid3, orderid7, orderid8, yearnum.ToString(), orderid9, tel, fax, postzip, orderid10, orderid11, orderid12, orderid13, city, ecity, orderid5, orderid6, orderid4, orderid))
                     {
                         Yi.EditOrder(orderid, msgmessage, "yes");
                         Yi.EditUserPay(username, -truepay);
@@ -964,7 +964,7 @@ public class HostApi
             if (ChkHostItem(shopid, username, host, websize, maxdomain, maxsite, maxiis, maxcpu, mssql, mysql, mailsize, maxmail, yearnum, out truepay, out message))
             {
                 string hostinfostr = null;
-                hostinfostr = API.SendAutoHost(serverid.ToString(), shopid.ToString(), account, password, domainname, host, websize.ToString(), yearnum.ToString(), maxdomain.ToString(), maxsite.ToString(), maxiis.ToString(), maxcpu.ToString(), mssql.ToString(), mysql.ToString(), mailsize.ToString(), maxmail.ToString());
+                hostinfostr = API.SendAutoHost(serverid.ToString(), shopid.ToString(), account, password, domainname, host, websize, yearnum.ToString(), maxdomain, maxsite, maxiis, maxcpu, mssql, mysql, mailsize, maxmail);
                 message = API.GetMessage(hostinfostr);
                 serverinfo = API.GetInfo(hostinfostr);
                 if (getitem(serverinfo, 0) == "1000")
@@ -1579,8 +1579,7 @@ public class HostApi
         Send.PassWord(pass);
         Send.CMD("test");
         Send.Send();
-        string info = Send.Info;
-        return info;
+        return Send.Info;
     }
 
     /// <summary>
@@ -1978,7 +1977,7 @@ public class HostApi
     /// <param name="message"></param>
     /// <param name="receiveinfo"></param>
     /// <returns></returns>
-    public bool AddMime(string serverip, string serverpoint, string pass, string newExtension, string newMimeType, string siteid,string accout, out string message, out string receiveinfo)
+    public bool AddMime(string serverip, string serverpoint, string pass, string newExtension, string newMimeType, string siteid,string account, out string message, out string receiveinfo)
     {
         if (Yi.Sales())
         {
@@ -2003,7 +2002,7 @@ public class HostApi
         }
         else
         {
-        receiveinfo = API.SendAddMime(accout, newExtension, newMimeType, siteid);
+        receiveinfo = API.SendAddMime(account, newExtension, newMimeType, siteid);
                 message = API.GetMessage(receiveinfo);
                 if (API.GetCode(receiveinfo) == "1000")
                 {
@@ -3267,7 +3266,7 @@ public class HostApi
                             Send.Add(mailpass);
                             Send.Add(Yi.GetMailDomain(account));
                             Send.Add(mailsize);
-                            Send.Add(Yi.GetMailEndDate(account).ToString());
+                            Send.Add(Yi.GetMailEndDate(account));
                             Send.Send();
                             receiveinfo = Send.ReceiveInfo;
                             message = Send.Message;
@@ -3365,7 +3364,7 @@ public class HostApi
                             Send.Add(mailpass);
                             Send.Add(Yi.GetMailDomain(account));
                             Send.Add(mailsize);
-                            Send.Add(Yi.GetMailEndDate(account).ToString());
+                            Send.Add(Yi.GetMailEndDate(account));
                             Send.Send();
                             receiveinfo = Send.ReceiveInfo;
                             message = Send.Message;
