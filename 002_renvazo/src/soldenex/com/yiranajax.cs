@@ -759,8 +759,8 @@ namespace soldenex.com
 				if(errorname.IndexOf("|")>-1&&errorname.IndexOf("\\error\\")>-1)
 				{
 					string[] errlist=errorname.Split('|');
-					string errpage=Path.GetFileName(errlist[0].ToString());
-					string error500=Path.GetFileName(errlist[1].ToString());
+					string errpage=Path.GetFileName(errlist[0]);
+					string error500=Path.GetFileName(errlist[1]);
 					return (errpage+"|"+error500);
 				}
 				else
@@ -1365,14 +1365,14 @@ namespace soldenex.com
 			}
 			if(codenum.ToLower()==thecode)
 			{
-				bool editedit=false;
+				bool edittype=false;
 				string userinfo=userlist.Trim();
 				string[] thetype=userinfo.Split(',');
 				for(int i=0;i<thetype.Length-1;i++)
 				{
-					editedit=Yi.EditAccountLevel(thetype[i],name);
+					edittype=Yi.EditAccountLevel(thetype[i],name);
 				}
-				if(editedit==true)
+				if(edittype==true)
 				{
 					return "1000";
 				}
@@ -2089,7 +2089,6 @@ namespace soldenex.com
     	public string set_addsql(string datatype, string serverid, string username, string account, string password, string datasize, string endtime)
     	{
 			string serverip=Yi.GetServerip(Yi.chknum(serverid));
-			string sitepath=Yi.GetServerPath(Yi.chknum(serverid));
 			string reinfo=null;
 			if(datatype=="mssql")
 			{
