@@ -14,7 +14,6 @@ public class SOLDENEX : IHttpModule
     private soldenex.com.yiranapi soldenex = new soldenex.com.yiranapi();
     private soldenex.com.Yicode mycode = new soldenex.com.Yicode();
     private soldenex.com.Soldenex Yi = new soldenex.com.Soldenex();
-    private soldenex.com.HostApi Api = new soldenex.com.HostApi();
     public string method;
 
     public void Init(HttpApplication application)
@@ -75,8 +74,6 @@ public class SOLDENEX : IHttpModule
     }
     private void Application_EndRequest(Object source, EventArgs e)
     {
-        HttpApplication app = (HttpApplication)source;
-        HttpResponse response = app.Context.Response;
     }
     private void Application_AcquireRequestState(Object source, EventArgs e)
     {

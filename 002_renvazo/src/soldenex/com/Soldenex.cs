@@ -14,7 +14,7 @@ using System.Net.Mail;
 namespace soldenex.com
 {
     /// <summary>
-    /// 核心类 (part 1): 文本检查, 网站设置, 会员与管理员, 余额与充值, 新闻, 问题, 站内短信.
+    /// 核心类: 文本检查, 网站设置, 会员与管理员, 余额与充值, 新闻, 问题, 站内短信.
     /// 会员在 Session["soldenex"], 管理员在 Session["myyiran"]; 管理操作须管理员已登录.
     /// </summary>
     public class Soldenex
@@ -684,23 +684,23 @@ namespace soldenex.com
 
         #region 数据库辅助
 
-        private static DataTable Table2(string sql, params object[] nv)
+        private static DataTable Table(string sql, params object[] nv)
         {
             return Data(nv).gettable(sql);
         }
 
-        private static int Num2(string sql, params object[] nv)
+        private static int Num(string sql, params object[] nv)
         {
             return Data(nv).getnum(sql);
         }
 
-        private static string Name2(string sql, params object[] nv)
+        private static string Name(string sql, params object[] nv)
         {
             return Data(nv).getname(sql).Trim();
         }
 
         // 执行写入, 有记录被改动时为 true
-        private static bool Run2(string sql, params object[] nv)
+        private static bool Run(string sql, params object[] nv)
         {
             try
             {
@@ -712,20 +712,20 @@ namespace soldenex.com
             }
         }
 
-        private static string Sess2(string key)
+        private static string SessionOrEmpty(string key)
         {
             return Session(key) ?? "";
         }
 
         // 日期存为 yyyy-MM-dd HH:mm:ss
-        private static string Date2(string date)
+        private static string DbDate(string date)
         {
             DateTime d;
             return DateTime.TryParse(date, out d) ? d.ToString("yyyy-MM-dd HH:mm:ss") : date;
         }
 
         // 同 HostApi.ftpmd5
-        private static string Ftpmd5x(string password)
+        private static string Ftpmd5(string password)
         {
             return "yr" + FormsAuthentication.HashPasswordForStoringInConfigFile("yr" + password, "md5");
         }
@@ -739,19 +739,19 @@ namespace soldenex.com
         /// </summary>
         public bool AddShop(string shopclass, string shopitem, string shopname, string shopinfo, int price, int shopyear)
         {
-            return Run2("insert into [soldenex_shop] (shopid,shopclass,shopname,shopitem,shopinfo,price,shopyear) select max(ifnull(max(shopid),0),1)+1,@shopclass,@shopname,@shopitem,@shopinfo,@price,@shopyear from [soldenex_shop]",
+            return Run("insert into [soldenex_shop] (shopid,shopclass,shopname,shopitem,shopinfo,price,shopyear) select max(ifnull(max(shopid),0),1)+1,@shopclass,@shopname,@shopitem,@shopinfo,@price,@shopyear from [soldenex_shop]",
                 "@shopclass", shopclass, "@shopname", shopname, "@shopitem", shopitem, "@shopinfo", shopinfo, "@price", price, "@shopyear", shopyear);
         }
 
         public bool EditShop(string shopname, string shopinfo, string shopitem, int shopid, int price, int shopyear, int id)
         {
-            return Run2("update [soldenex_shop] set shopname=@shopname,shopinfo=@shopinfo,shopitem=@shopitem,shopid=@shopid,price=@price,shopyear=@shopyear where id=@id",
+            return Run("update [soldenex_shop] set shopname=@shopname,shopinfo=@shopinfo,shopitem=@shopitem,shopid=@shopid,price=@price,shopyear=@shopyear where id=@id",
                 "@shopname", shopname, "@shopinfo", shopinfo, "@shopitem", shopitem, "@shopid", shopid, "@price", price, "@shopyear", shopyear, "@id", id);
         }
 
         public bool DelShop(int id)
         {
-            return Run2("delete from [soldenex_shop] where id=@id", "@id", id);
+            return Run("delete from [soldenex_shop] where id=@id", "@id", id);
         }
 
         /// <summary>
@@ -759,8 +759,8 @@ namespace soldenex.com
         /// </summary>
         public bool LockShop(int id, ref string orderinfo)
         {
-            string lockstate = Name2("select top 1 lock from [soldenex_shop] where id=@id", "@id", id) == "yes" ? "no" : "yes";
-            if (Run2("update [soldenex_shop] set lock=@lock where id=@id", "@lock", lockstate, "@id", id))
+            string lockstate = Name("select top 1 lock from [soldenex_shop] where id=@id", "@id", id) == "yes" ? "no" : "yes";
+            if (Run("update [soldenex_shop] set lock=@lock where id=@id", "@lock", lockstate, "@id", id))
             {
                 orderinfo = lockstate;
                 return true;
@@ -769,34 +769,34 @@ namespace soldenex.com
             return false;
         }
 
-        private static string Shop2(string column, int shopid)
+        private static string Shop(string column, int shopid)
         {
-            return Name2("select top 1 " + column + " from [soldenex_shop] where shopid=@shopid", "@shopid", shopid);
+            return Name("select top 1 " + column + " from [soldenex_shop] where shopid=@shopid", "@shopid", shopid);
         }
 
         public int GetShopPrice(int shopid)
         {
-            return Num2("select top 1 price from [soldenex_shop] where shopid=@shopid", "@shopid", shopid);
+            return Num("select top 1 price from [soldenex_shop] where shopid=@shopid", "@shopid", shopid);
         }
 
         public int GetShopYear(int shopid)
         {
-            return Num2("select top 1 shopyear from [soldenex_shop] where shopid=@shopid", "@shopid", shopid);
+            return Num("select top 1 shopyear from [soldenex_shop] where shopid=@shopid", "@shopid", shopid);
         }
 
         public string GetShopItem(int shopid)
         {
-            return Shop2("shopitem", shopid);
+            return Shop("shopitem", shopid);
         }
 
         public string GetShopName(int shopid)
         {
-            return Shop2("shopname", shopid);
+            return Shop("shopname", shopid);
         }
 
         public string GetShopClass(int shopid)
         {
-            return Shop2("shopclass", shopid);
+            return Shop("shopclass", shopid);
         }
 
         /// <summary>
@@ -804,12 +804,12 @@ namespace soldenex.com
         /// </summary>
         public int GetShopID(string tld)
         {
-            return Num2("select top 1 shopid from [soldenex_shop] where shopclass='domain' and lock='no' and shopitem=@tld", "@tld", tld);
+            return Num("select top 1 shopid from [soldenex_shop] where shopclass='domain' and lock='no' and shopitem=@tld", "@tld", tld);
         }
 
         public bool IsShopItem(string shopclass, string shopitem)
         {
-            return Num2("select count(*) from [soldenex_shop] where shopclass=@shopclass and shopitem=@shopitem", "@shopclass", shopclass, "@shopitem", shopitem) > 0;
+            return Num("select count(*) from [soldenex_shop] where shopclass=@shopclass and shopitem=@shopitem", "@shopclass", shopclass, "@shopitem", shopitem) > 0;
         }
 
         /// <summary>
@@ -817,7 +817,7 @@ namespace soldenex.com
         /// </summary>
         public string GetHost(int shopid)
         {
-            return Name2("select top 1 shopitem from [soldenex_shop] where shopclass='host' and shopid=@shopid", "@shopid", shopid).Split('|')[0];
+            return Name("select top 1 shopitem from [soldenex_shop] where shopclass='host' and shopid=@shopid", "@shopid", shopid).Split('|')[0];
         }
 
         #endregion
@@ -826,7 +826,7 @@ namespace soldenex.com
 
         public bool AddShopBag(string username, string shopname, string shopid, string shopclass, string shoppay, string shopyear, string truepay, string shopinfo)
         {
-            return Run2("insert into [soldenex_shopbag] (username,shopname,shopid,shopclass,shoppay,shopyear,truepay,shopinfo) values (@username,@shopname,@shopid,@shopclass,@shoppay,@shopyear,@truepay,@shopinfo)",
+            return Run("insert into [soldenex_shopbag] (username,shopname,shopid,shopclass,shoppay,shopyear,truepay,shopinfo) values (@username,@shopname,@shopid,@shopclass,@shoppay,@shopyear,@truepay,@shopinfo)",
                 "@username", username, "@shopname", shopname, "@shopid", chknum(shopid), "@shopclass", shopclass, "@shoppay", chknum(shoppay), "@shopyear", chknum(shopyear), "@truepay", chknum(truepay), "@shopinfo", shopinfo);
         }
 
@@ -837,14 +837,14 @@ namespace soldenex.com
         {
             if (method == 1)
             {
-                return Run2("delete from [soldenex_shopbag] where id=@id and username=@username", "@id", chknum(id), "@username", Sess2("soldenex"));
+                return Run("delete from [soldenex_shopbag] where id=@id and username=@username", "@id", chknum(id), "@username", SessionOrEmpty("soldenex"));
             }
-            return Run2("delete from [soldenex_shopbag] where username=@username", "@username", Sess2("soldenex"));
+            return Run("delete from [soldenex_shopbag] where username=@username", "@username", SessionOrEmpty("soldenex"));
         }
 
         public int GetShopBagNum()
         {
-            return Num2("select count(*) from [soldenex_shopbag] where manage='yes' and username=@username", "@username", Sess2("soldenex"));
+            return Num("select count(*) from [soldenex_shopbag] where manage='yes' and username=@username", "@username", SessionOrEmpty("soldenex"));
         }
 
         /// <summary>
@@ -852,16 +852,16 @@ namespace soldenex.com
         /// </summary>
         public int GetShopBagPay()
         {
-            if (Sess2("soldenex") == "")
+            if (SessionOrEmpty("soldenex") == "")
             {
                 return -1;
             }
-            return Num2("select sum(truepay) from [soldenex_shopbag] where manage='yes' and username=@username", "@username", Sess2("soldenex"));
+            return Num("select sum(truepay) from [soldenex_shopbag] where manage='yes' and username=@username", "@username", SessionOrEmpty("soldenex"));
         }
 
         public bool AddOrder(string ordernum, string username, string shopclass, string shopname, int shopid, int orderpay, int shopyear, int shoppay, string orderinfo)
         {
-            return Run2("insert into [soldenex_order] (ordernum,username,shopclass,shopname,shopid,orderpay,shopyear,shoppay,orderinfo) values (@ordernum,@username,@shopclass,@shopname,@shopid,@orderpay,@shopyear,@shoppay,@orderinfo)",
+            return Run("insert into [soldenex_order] (ordernum,username,shopclass,shopname,shopid,orderpay,shopyear,shoppay,orderinfo) values (@ordernum,@username,@shopclass,@shopname,@shopid,@orderpay,@shopyear,@shoppay,@orderinfo)",
                 "@ordernum", ordernum, "@username", username, "@shopclass", shopclass, "@shopname", shopname, "@shopid", shopid, "@orderpay", orderpay, "@shopyear", shopyear, "@shoppay", shoppay, "@orderinfo", orderinfo);
         }
 
@@ -870,7 +870,7 @@ namespace soldenex.com
         /// </summary>
         public bool EditOrder(string ordernum, string message, string status)
         {
-            return Run2("update [soldenex_order] set message=@message,status=@status where ordernum=@ordernum", "@message", message, "@status", status, "@ordernum", ordernum);
+            return Run("update [soldenex_order] set message=@message,status=@status where ordernum=@ordernum", "@message", message, "@status", status, "@ordernum", ordernum);
         }
 
         /// <summary>
@@ -878,11 +878,11 @@ namespace soldenex.com
         /// </summary>
         public bool DelOrder(string ordernum)
         {
-            if (Sess2("myyiran") != "")
+            if (SessionOrEmpty("myyiran") != "")
             {
-                return Run2("delete from [soldenex_order] where ordernum=@ordernum", "@ordernum", ordernum);
+                return Run("delete from [soldenex_order] where ordernum=@ordernum", "@ordernum", ordernum);
             }
-            return Run2("delete from [soldenex_order] where ordernum=@ordernum and username=@username and status='no'", "@ordernum", ordernum, "@username", Sess2("soldenex"));
+            return Run("delete from [soldenex_order] where ordernum=@ordernum and username=@username and status='no'", "@ordernum", ordernum, "@username", SessionOrEmpty("soldenex"));
         }
 
         #endregion
@@ -894,12 +894,12 @@ namespace soldenex.com
         /// </summary>
         public bool AddServer(string servername, string serverip, int serverport, string serverpath, string serverpass, string domainname, string siteport, int sitepool, string host, ref string ids)
         {
-            if (serverip == "" || Num2("select count(*) from [soldenex_server] where serverip=@serverip", "@serverip", serverip) > 0)
+            if (serverip == "" || Num("select count(*) from [soldenex_server] where serverip=@serverip", "@serverip", serverip) > 0)
             {
                 ids = "服务器IP为空或已存在";
                 return false;
             }
-            if (Run2("insert into [soldenex_server] (servername,serverip,serverport,serverpath,serverpass,domainname,siteport,sitepool,host) values (@servername,@serverip,@serverport,@serverpath,@serverpass,@domainname,@siteport,@sitepool,@host)",
+            if (Run("insert into [soldenex_server] (servername,serverip,serverport,serverpath,serverpass,domainname,siteport,sitepool,host) values (@servername,@serverip,@serverport,@serverpath,@serverpass,@domainname,@siteport,@sitepool,@host)",
                 "@servername", servername, "@serverip", serverip, "@serverport", serverport.ToString(), "@serverpath", serverpath, "@serverpass", serverpass, "@domainname", domainname, "@siteport", siteport, "@sitepool", sitepool, "@host", host))
             {
                 ids = "";
@@ -911,13 +911,13 @@ namespace soldenex.com
 
         public bool EditServer(string servername, string serverip, int serverport, string serverpath, string serverpass, string domainname, string siteport, int sitepool, string host, int id)
         {
-            return Run2("update [soldenex_server] set servername=@servername,serverip=@serverip,serverport=@serverport,serverpath=@serverpath,serverpass=@serverpass,domainname=@domainname,siteport=@siteport,sitepool=@sitepool,host=@host where id=@id",
+            return Run("update [soldenex_server] set servername=@servername,serverip=@serverip,serverport=@serverport,serverpath=@serverpath,serverpass=@serverpass,domainname=@domainname,siteport=@siteport,sitepool=@sitepool,host=@host where id=@id",
                 "@servername", servername, "@serverip", serverip, "@serverport", serverport.ToString(), "@serverpath", serverpath, "@serverpass", serverpass, "@domainname", domainname, "@siteport", siteport, "@sitepool", sitepool, "@host", host, "@id", id);
         }
 
         public bool DelServer(int id)
         {
-            return Run2("delete from [soldenex_server] where id=@id", "@id", id);
+            return Run("delete from [soldenex_server] where id=@id", "@id", id);
         }
 
         /// <summary>
@@ -925,42 +925,42 @@ namespace soldenex.com
         /// </summary>
         public string GetServerIP()
         {
-            return GetServerIP(Sess2("yiranacc"));
+            return GetServerIP(SessionOrEmpty("yiranacc"));
         }
 
         public string GetServerIP(string account)
         {
-            return Name2("select top 1 serverip from [soldenex_webhost] where account=@account", "@account", account);
+            return Name("select top 1 serverip from [soldenex_webhost] where account=@account", "@account", account);
         }
 
-        private static string Server2(string column, string where, object value)
+        private static string Server(string column, string where, object value)
         {
-            return Name2("select top 1 " + column + " from [soldenex_server] where " + where + "=@value", "@value", value);
+            return Name("select top 1 " + column + " from [soldenex_server] where " + where + "=@value", "@value", value);
         }
 
         public string GetServerip(int id)
         {
-            return Server2("serverip", "id", id);
+            return Server("serverip", "id", id);
         }
 
         public string GetServerPort(string serverip)
         {
-            return Server2("serverport", "serverip", serverip);
+            return Server("serverport", "serverip", serverip);
         }
 
         public string GetServerPass(string serverip)
         {
-            return Server2("serverpass", "serverip", serverip);
+            return Server("serverpass", "serverip", serverip);
         }
 
         public string GetServerPath(int id)
         {
-            return Server2("serverpath", "id", id);
+            return Server("serverpath", "id", id);
         }
 
         public string GetServerName(int id)
         {
-            return Server2("servername", "id", id);
+            return Server("servername", "id", id);
         }
 
         /// <summary>
@@ -968,12 +968,12 @@ namespace soldenex.com
         /// </summary>
         public string GetServerName(string serverip, string serverpath)
         {
-            return Name2("select top 1 servername from [soldenex_server] where serverip=@serverip order by serverpath=@serverpath desc,id", "@serverip", serverip, "@serverpath", serverpath);
+            return Name("select top 1 servername from [soldenex_server] where serverip=@serverip order by serverpath=@serverpath desc,id", "@serverip", serverip, "@serverpath", serverpath);
         }
 
         public string GetServerDomain(int id)
         {
-            return Server2("domainname", "id", id);
+            return Server("domainname", "id", id);
         }
 
         /// <summary>
@@ -981,27 +981,27 @@ namespace soldenex.com
         /// </summary>
         public bool ChangeServerIP(string serverip, string newip)
         {
-            if (newip == "" || Num2("select count(*) from [soldenex_server] where serverip=@newip", "@newip", newip) > 0)
+            if (newip == "" || Num("select count(*) from [soldenex_server] where serverip=@newip", "@newip", newip) > 0)
             {
                 return false;
             }
-            if (!Run2("update [soldenex_server] set serverip=@newip where serverip=@serverip", "@newip", newip, "@serverip", serverip))
+            if (!Run("update [soldenex_server] set serverip=@newip where serverip=@serverip", "@newip", newip, "@serverip", serverip))
             {
                 return false;
             }
             foreach (string table in new string[] { "soldenex_webhost", "soldenex_website", "soldenex_mssql", "soldenex_mysql", "soldenex_mail", "soldenex_sitepool" })
             {
-                Run2("update [" + table + "] set serverip=@newip where serverip=@serverip", "@newip", newip, "@serverip", serverip);
+                Run("update [" + table + "] set serverip=@newip where serverip=@serverip", "@newip", newip, "@serverip", serverip);
             }
             return true;
         }
 
         // 负载最轻的服务器ID: host 列 (逗号分隔) 须含 need 中每一项, 负载为 table 中该服务器的记录数; 无则 0
-        private static int RanServer2(string need, string table)
+        private static int RanServer(string need, string table)
         {
             int best = 0;
             int bestload = int.MaxValue;
-            foreach (DataRow row in Table2("select id,serverip,host from [soldenex_server] order by id").Rows)
+            foreach (DataRow row in Table("select id,serverip,host from [soldenex_server] order by id").Rows)
             {
                 string has = "," + row[2].ToString().Replace(" ", "").ToLower() + ",";
                 bool fit = true;
@@ -1009,7 +1009,7 @@ namespace soldenex.com
                 {
                     fit = fit && (item == "" || has.Contains("," + item + ","));
                 }
-                int load = Num2("select count(*) from [" + table + "] where serverip=@serverip", "@serverip", row[1].ToString());
+                int load = Num("select count(*) from [" + table + "] where serverip=@serverip", "@serverip", row[1].ToString());
                 if (fit && load < bestload)
                 {
                     best = Convert.ToInt32(row[0]);
@@ -1024,7 +1024,7 @@ namespace soldenex.com
         /// </summary>
         public int GetRanServerId(string host)
         {
-            return RanServer2(host, "soldenex_webhost");
+            return RanServer(host, "soldenex_webhost");
         }
 
         /// <summary>
@@ -1033,8 +1033,8 @@ namespace soldenex.com
         public int GetSqlRanServerId(string data)
         {
             string kind = data.ToLower() == "mysql" ? "mysql" : "mssql";
-            int id = RanServer2(kind, "soldenex_" + kind);
-            return id > 0 ? id : RanServer2("", "soldenex_" + kind);
+            int id = RanServer(kind, "soldenex_" + kind);
+            return id > 0 ? id : RanServer("", "soldenex_" + kind);
         }
 
         /// <summary>
@@ -1042,23 +1042,23 @@ namespace soldenex.com
         /// </summary>
         public int GetMailRanServerId()
         {
-            int id = RanServer2("mail", "soldenex_mail");
-            return id > 0 ? id : RanServer2("", "soldenex_mail");
+            int id = RanServer("mail", "soldenex_mail");
+            return id > 0 ? id : RanServer("", "soldenex_mail");
         }
 
         public string GetMssqlServerIP(string dataname)
         {
-            return Name2("select top 1 serverip from [soldenex_mssql] where dataname=@dataname", "@dataname", dataname);
+            return Name("select top 1 serverip from [soldenex_mssql] where dataname=@dataname", "@dataname", dataname);
         }
 
         public string GetMysqlServerIP(string dataname)
         {
-            return Name2("select top 1 serverip from [soldenex_mysql] where dataname=@dataname", "@dataname", dataname);
+            return Name("select top 1 serverip from [soldenex_mysql] where dataname=@dataname", "@dataname", dataname);
         }
 
         public string GetMailIp(string account)
         {
-            return Name2("select top 1 serverip from [soldenex_mail] where account=@account", "@account", account);
+            return Name("select top 1 serverip from [soldenex_mail] where account=@account", "@account", account);
         }
 
         /// <summary>
@@ -1066,38 +1066,38 @@ namespace soldenex.com
         /// </summary>
         public string SetPoolname(string serverip)
         {
-            int share = Num2("select top 1 sitepool from [soldenex_server] where serverip=@serverip", "@serverip", serverip);
+            int share = Num("select top 1 sitepool from [soldenex_server] where serverip=@serverip", "@serverip", serverip);
             if (share > 0)
             {
-                string pool = Name2("select top 1 poolname from [soldenex_sitepool] p where serverip=@serverip and (select count(*) from [soldenex_webhost] w where w.poolname=p.poolname and w.serverip=p.serverip)<@share order by id",
+                string pool = Name("select top 1 poolname from [soldenex_sitepool] p where serverip=@serverip and (select count(*) from [soldenex_webhost] w where w.poolname=p.poolname and w.serverip=p.serverip)<@share order by id",
                     "@serverip", serverip, "@share", share);
                 if (pool != "")
                 {
                     return pool;
                 }
             }
-            int n = Num2("select count(*) from [soldenex_sitepool] where serverip=@serverip", "@serverip", serverip);
+            int n = Num("select count(*) from [soldenex_sitepool] where serverip=@serverip", "@serverip", serverip);
             string name;
             do
             {
                 name = "yiranpool" + (++n);
             }
-            while (Num2("select count(*) from [soldenex_sitepool] where poolname=@poolname and serverip=@serverip", "@poolname", name, "@serverip", serverip) > 0);
+            while (Num("select count(*) from [soldenex_sitepool] where poolname=@poolname and serverip=@serverip", "@poolname", name, "@serverip", serverip) > 0);
             return name;
         }
 
         public bool AddSitePool(string poolname, int maxcpu, string serverip)
         {
-            if (Num2("select count(*) from [soldenex_sitepool] where poolname=@poolname and serverip=@serverip", "@poolname", poolname, "@serverip", serverip) > 0)
+            if (Num("select count(*) from [soldenex_sitepool] where poolname=@poolname and serverip=@serverip", "@poolname", poolname, "@serverip", serverip) > 0)
             {
                 return true;
             }
-            return Run2("insert into [soldenex_sitepool] (poolname,maxcpu,serverip) values (@poolname,@maxcpu,@serverip)", "@poolname", poolname, "@maxcpu", maxcpu, "@serverip", serverip);
+            return Run("insert into [soldenex_sitepool] (poolname,maxcpu,serverip) values (@poolname,@maxcpu,@serverip)", "@poolname", poolname, "@maxcpu", maxcpu, "@serverip", serverip);
         }
 
         public string GetSitePool(string account)
         {
-            return Name2("select top 1 poolname from [soldenex_webhost] where account=@account", "@account", account);
+            return Name("select top 1 poolname from [soldenex_webhost] where account=@account", "@account", account);
         }
 
         /// <summary>
@@ -1105,11 +1105,11 @@ namespace soldenex.com
         /// </summary>
         public bool RemoveSitepool(string poolname, string serverip)
         {
-            if (Num2("select count(*) from [soldenex_webhost] where poolname=@poolname and serverip=@serverip", "@poolname", poolname, "@serverip", serverip) > 1)
+            if (Num("select count(*) from [soldenex_webhost] where poolname=@poolname and serverip=@serverip", "@poolname", poolname, "@serverip", serverip) > 1)
             {
                 return true;
             }
-            return Run2("delete from [soldenex_sitepool] where poolname=@poolname and serverip=@serverip", "@poolname", poolname, "@serverip", serverip);
+            return Run("delete from [soldenex_sitepool] where poolname=@poolname and serverip=@serverip", "@poolname", poolname, "@serverip", serverip);
         }
 
         #endregion
@@ -1121,7 +1121,7 @@ namespace soldenex.com
         /// </summary>
         public bool ChkNewAccount(string account)
         {
-            return account != null && account.Trim() != "" && Num2("select count(*) from [soldenex_webhost] where account=@account", "@account", account) == 0;
+            return account != null && account.Trim() != "" && Num("select count(*) from [soldenex_webhost] where account=@account", "@account", account) == 0;
         }
 
         /// <summary>
@@ -1135,12 +1135,12 @@ namespace soldenex.com
             if (method == "host")
             {
                 key = "yiranacc";
-                user = Name2("select top 1 username from [soldenex_webhost] where account=@account and password=@password", "@account", account, "@password", password);
+                user = Name("select top 1 username from [soldenex_webhost] where account=@account and password=@password", "@account", account, "@password", password);
             }
             else if (method == "domain")
             {
                 key = "yirandomain";
-                user = Name2("select top 1 username from [soldenex_domain] where sld||'.'||tld=@account and password<>'' and (password=@password or password=@md5)", "@account", account, "@password", password, "@md5", Ftpmd5x(password));
+                user = Name("select top 1 username from [soldenex_domain] where sld||'.'||tld=@account and password<>'' and (password=@password or password=@md5)", "@account", account, "@password", password, "@md5", Ftpmd5(password));
             }
             else if (method == "mssql" || method == "mysql" || method == "sql")
             {
@@ -1149,14 +1149,14 @@ namespace soldenex.com
                 {
                     if (user == "" && (method == "sql" || method == table))
                     {
-                        user = Name2("select top 1 username from [soldenex_" + table + "] where dataname=@account and password=@password", "@account", account, "@password", password);
+                        user = Name("select top 1 username from [soldenex_" + table + "] where dataname=@account and password=@password", "@account", account, "@password", password);
                     }
                 }
             }
             else if (method == "mail")
             {
                 key = "yiranmail";
-                user = Name2("select top 1 username from [soldenex_mail] where account=@account and password=@password", "@account", account, "@password", password);
+                user = Name("select top 1 username from [soldenex_mail] where account=@account and password=@password", "@account", account, "@password", password);
             }
             else
             {
@@ -1173,14 +1173,14 @@ namespace soldenex.com
 
         public bool AddWebHost(string username, string account, string password, string webroot, int websize, string serverip, int maxdomain, int maxsite, int maxiis, int maxcpu, string poolname, string host, string orderid, string endtime)
         {
-            return Run2("insert into [soldenex_webhost] (username,account,password,webroot,websize,serverip,maxdomain,maxsite,maxiis,maxcpu,poolname,host,orderid,endtime) values (@username,@account,@password,@webroot,@websize,@serverip,@maxdomain,@maxsite,@maxiis,@maxcpu,@poolname,@host,@orderid,@endtime)",
+            return Run("insert into [soldenex_webhost] (username,account,password,webroot,websize,serverip,maxdomain,maxsite,maxiis,maxcpu,poolname,host,orderid,endtime) values (@username,@account,@password,@webroot,@websize,@serverip,@maxdomain,@maxsite,@maxiis,@maxcpu,@poolname,@host,@orderid,@endtime)",
                 "@username", username, "@account", account, "@password", password, "@webroot", webroot, "@websize", websize, "@serverip", serverip, "@maxdomain", maxdomain,
-                "@maxsite", maxsite, "@maxiis", maxiis, "@maxcpu", maxcpu, "@poolname", poolname, "@host", host, "@orderid", orderid, "@endtime", Date2(endtime));
+                "@maxsite", maxsite, "@maxiis", maxiis, "@maxcpu", maxcpu, "@poolname", poolname, "@host", host, "@orderid", orderid, "@endtime", DbDate(endtime));
         }
 
         public bool DelWebHost(string account)
         {
-            return Run2("delete from [soldenex_webhost] where account=@account", "@account", account);
+            return Run("delete from [soldenex_webhost] where account=@account", "@account", account);
         }
 
         /// <summary>
@@ -1188,7 +1188,7 @@ namespace soldenex.com
         /// </summary>
         public bool AddWebSite(string username, string account, string domainname, int siteid)
         {
-            return Run2("insert into [soldenex_website] (username,account,domainname,siteid,poolname,serverip) select @username,@account,@domainname,@siteid,poolname,serverip from [soldenex_webhost] where account=@account limit 1",
+            return Run("insert into [soldenex_website] (username,account,domainname,siteid,poolname,serverip) select @username,@account,@domainname,@siteid,poolname,serverip from [soldenex_webhost] where account=@account limit 1",
                 "@username", username, "@account", account, "@domainname", domainname, "@siteid", siteid);
         }
 
@@ -1197,7 +1197,7 @@ namespace soldenex.com
         /// </summary>
         public bool DelWebSite(int siteid)
         {
-            return Run2("delete from [soldenex_website] where siteid=@siteid and account=@account", "@siteid", siteid, "@account", Sess2("yiranacc"));
+            return Run("delete from [soldenex_website] where siteid=@siteid and account=@account", "@siteid", siteid, "@account", SessionOrEmpty("yiranacc"));
         }
 
         /// <summary>
@@ -1205,13 +1205,13 @@ namespace soldenex.com
         /// </summary>
         public bool DelWebSite(string account)
         {
-            return Run2("delete from [soldenex_website] where account=@account", "@account", account);
+            return Run("delete from [soldenex_website] where account=@account", "@account", account);
         }
 
         // 服务器可绑定的端口 (逗号分隔, 未设时 80)
-        private static string SitePorts2(string serverip)
+        private static string SitePorts(string serverip)
         {
-            string ports = Server2("siteport", "serverip", serverip);
+            string ports = Server("siteport", "serverip", serverip);
             return ports == "" ? "80" : ports;
         }
 
@@ -1220,12 +1220,12 @@ namespace soldenex.com
         /// </summary>
         public string GetSitePort(string account)
         {
-            return SitePorts2(GetServerIP(account));
+            return SitePorts(GetServerIP(account));
         }
 
         public bool ChkSitePort(string serverip, string siteport)
         {
-            return ("," + SitePorts2(serverip).Replace(" ", "") + ",").Contains("," + (siteport ?? "").Trim() + ",");
+            return ("," + SitePorts(serverip).Replace(" ", "") + ",").Contains("," + (siteport ?? "").Trim() + ",");
         }
 
         /// <summary>
@@ -1233,52 +1233,52 @@ namespace soldenex.com
         /// </summary>
         public string GetSiteRoot()
         {
-            return Name2("select top 1 webroot||account||'\\' from [soldenex_webhost] where account=@account", "@account", Sess2("yiranacc"));
+            return Name("select top 1 webroot||account||'\\' from [soldenex_webhost] where account=@account", "@account", SessionOrEmpty("yiranacc"));
         }
 
-        private static bool SetHost2(string column, string username, string account, object value)
+        private static bool SetHost(string column, string username, string account, object value)
         {
-            return Run2("update [soldenex_webhost] set " + column + "=@value where username=@username and account=@account", "@value", value, "@username", username, "@account", account);
+            return Run("update [soldenex_webhost] set " + column + "=@value where username=@username and account=@account", "@value", value, "@username", username, "@account", account);
         }
 
         public bool SetWebSize(string username, string account, int websize)
         {
-            return SetHost2("websize", username, account, websize);
+            return SetHost("websize", username, account, websize);
         }
 
         public bool SetMaxiis(string username, string account, int maxiis)
         {
-            return SetHost2("maxiis", username, account, maxiis);
+            return SetHost("maxiis", username, account, maxiis);
         }
 
         public bool SetMaxSite(string username, string account, int maxsite)
         {
-            return SetHost2("maxsite", username, account, maxsite);
+            return SetHost("maxsite", username, account, maxsite);
         }
 
         public bool SetMaxDomain(string username, string account, int maxdomain)
         {
-            return SetHost2("maxdomain", username, account, maxdomain);
+            return SetHost("maxdomain", username, account, maxdomain);
         }
 
         public bool SetMaxCpu(string username, string account, int maxcpu)
         {
-            return SetHost2("maxcpu", username, account, maxcpu);
+            return SetHost("maxcpu", username, account, maxcpu);
         }
 
         public bool SetHostType(string username, string account, string host)
         {
-            return SetHost2("host", username, account, host);
+            return SetHost("host", username, account, host);
         }
 
         public bool SetFtpPass(string username, string account, string password)
         {
-            return SetHost2("password", username, account, password);
+            return SetHost("password", username, account, password);
         }
 
         public bool SetEndTime(string username, string account, string endtime)
         {
-            return SetHost2("endtime", username, account, Date2(endtime));
+            return SetHost("endtime", username, account, DbDate(endtime));
         }
 
         /// <summary>
@@ -1286,13 +1286,13 @@ namespace soldenex.com
         /// </summary>
         public bool ChkMaxsite(string username, string account)
         {
-            DataTable dt = Table2("select top 1 maxsite from [soldenex_webhost] where username=@username and account=@account", "@username", username, "@account", account);
+            DataTable dt = Table("select top 1 maxsite from [soldenex_webhost] where username=@username and account=@account", "@username", username, "@account", account);
             if (dt.Rows.Count == 0)
             {
                 return false;
             }
             int maxsite = Convert.ToInt32(dt.Rows[0][0]);
-            return maxsite < 0 || Num2("select count(*) from [soldenex_website] where username=@username and account=@account", "@username", username, "@account", account) <= maxsite;
+            return maxsite < 0 || Num("select count(*) from [soldenex_website] where username=@username and account=@account", "@username", username, "@account", account) <= maxsite;
         }
 
         /// <summary>
@@ -1300,7 +1300,7 @@ namespace soldenex.com
         /// </summary>
         public bool ChkMaxdomain(string username, string account, int count)
         {
-            DataTable dt = Table2("select top 1 maxdomain from [soldenex_webhost] where username=@username and account=@account", "@username", username, "@account", account);
+            DataTable dt = Table("select top 1 maxdomain from [soldenex_webhost] where username=@username and account=@account", "@username", username, "@account", account);
             if (dt.Rows.Count == 0)
             {
                 return false;
@@ -1311,11 +1311,11 @@ namespace soldenex.com
 
         public int GetMaxdomain(string account)
         {
-            return Num2("select top 1 maxdomain from [soldenex_webhost] where account=@account", "@account", account);
+            return Num("select top 1 maxdomain from [soldenex_webhost] where account=@account", "@account", account);
         }
 
         // 把 fromuser 的记录转给已存在的用户 touser; also: 同条件一并转移的表
-        private static bool Push2(string table, string also, string where, string fromuser, string touser, ref string inform, params object[] nv)
+        private static bool Push(string table, string also, string where, string fromuser, string touser, ref string inform, params object[] nv)
         {
             object[] all = new object[nv.Length + 4];
             nv.CopyTo(all, 0);
@@ -1323,20 +1323,20 @@ namespace soldenex.com
             all[nv.Length + 1] = fromuser;
             all[nv.Length + 2] = "@touser";
             all[nv.Length + 3] = touser;
-            if (Num2("select count(*) from [soldenex_user] where username=@touser", all) == 0)
+            if (Num("select count(*) from [soldenex_user] where username=@touser", all) == 0)
             {
                 inform = "转移的目标用户不存在";
                 return false;
             }
             where = where + " and username=@fromuser";
-            if (!Run2("update [" + table + "] set username=@touser where " + where, all))
+            if (!Run("update [" + table + "] set username=@touser where " + where, all))
             {
                 inform = "转移的记录不存在或不属于您";
                 return false;
             }
             if (also != null)
             {
-                Run2("update [" + also + "] set username=@touser where " + where, all);
+                Run("update [" + also + "] set username=@touser where " + where, all);
             }
             inform = "";
             return true;
@@ -1344,52 +1344,52 @@ namespace soldenex.com
 
         public bool HostPush(string account, string fromuser, string touser, ref string inform)
         {
-            return Push2("soldenex_webhost", "soldenex_website", "account=@account", fromuser, touser, ref inform, "@account", account);
+            return Push("soldenex_webhost", "soldenex_website", "account=@account", fromuser, touser, ref inform, "@account", account);
         }
 
         public int GetUserHost(string username)
         {
-            return Num2("select count(*) from [soldenex_webhost] where username=@username", "@username", username);
+            return Num("select count(*) from [soldenex_webhost] where username=@username", "@username", username);
         }
 
         #endregion
 
         #region 数据库
 
-        private static bool AddData2(string table, string username, string dataname, string password, string serverip, int datasize, string orderid, string endtime)
+        private static bool AddData(string table, string username, string dataname, string password, string serverip, int datasize, string orderid, string endtime)
         {
-            return Run2("insert into [" + table + "] (username,dataname,password,serverip,datasize,orderid,endtime) values (@username,@dataname,@password,@serverip,@datasize,@orderid,@endtime)",
-                "@username", username, "@dataname", dataname, "@password", password, "@serverip", serverip, "@datasize", datasize, "@orderid", orderid, "@endtime", Date2(endtime));
+            return Run("insert into [" + table + "] (username,dataname,password,serverip,datasize,orderid,endtime) values (@username,@dataname,@password,@serverip,@datasize,@orderid,@endtime)",
+                "@username", username, "@dataname", dataname, "@password", password, "@serverip", serverip, "@datasize", datasize, "@orderid", orderid, "@endtime", DbDate(endtime));
         }
 
         public bool AddMssql(string username, string dataname, string password, string serverip, int datasize, string orderid, string endtime)
         {
-            return AddData2("soldenex_mssql", username, dataname, password, serverip, datasize, orderid, endtime);
+            return AddData("soldenex_mssql", username, dataname, password, serverip, datasize, orderid, endtime);
         }
 
         public bool AddMysql(string username, string dataname, string password, string serverip, int datasize, string orderid, string endtime)
         {
-            return AddData2("soldenex_mysql", username, dataname, password, serverip, datasize, orderid, endtime);
+            return AddData("soldenex_mysql", username, dataname, password, serverip, datasize, orderid, endtime);
         }
 
         public bool DelMssql(string dataname)
         {
-            return Run2("delete from [soldenex_mssql] where dataname=@dataname", "@dataname", dataname);
+            return Run("delete from [soldenex_mssql] where dataname=@dataname", "@dataname", dataname);
         }
 
         public bool DelMysql(string dataname)
         {
-            return Run2("delete from [soldenex_mysql] where dataname=@dataname", "@dataname", dataname);
+            return Run("delete from [soldenex_mysql] where dataname=@dataname", "@dataname", dataname);
         }
 
         public bool EditMssqlPass(string username, string dataname, string password)
         {
-            return Run2("update [soldenex_mssql] set password=@password where username=@username and dataname=@dataname", "@password", password, "@username", username, "@dataname", dataname);
+            return Run("update [soldenex_mssql] set password=@password where username=@username and dataname=@dataname", "@password", password, "@username", username, "@dataname", dataname);
         }
 
         public bool EditMysqlPass(string username, string dataname, string password)
         {
-            return Run2("update [soldenex_mysql] set password=@password where username=@username and dataname=@dataname", "@password", password, "@username", username, "@dataname", dataname);
+            return Run("update [soldenex_mysql] set password=@password where username=@username and dataname=@dataname", "@password", password, "@username", username, "@dataname", dataname);
         }
 
         /// <summary>
@@ -1397,7 +1397,7 @@ namespace soldenex.com
         /// </summary>
         public bool ChkMssql(string dataname)
         {
-            return Num2("select count(*) from [soldenex_mssql] where dataname=@dataname and username=@username", "@dataname", dataname, "@username", Sess2("yiranuser")) > 0;
+            return Num("select count(*) from [soldenex_mssql] where dataname=@dataname and username=@username", "@dataname", dataname, "@username", SessionOrEmpty("yiranuser")) > 0;
         }
 
         /// <summary>
@@ -1405,27 +1405,27 @@ namespace soldenex.com
         /// </summary>
         public bool ChkMysql(string dataname)
         {
-            return Num2("select count(*) from [soldenex_mysql] where dataname=@dataname and username=@username", "@dataname", dataname, "@username", Sess2("yiranuser")) > 0;
+            return Num("select count(*) from [soldenex_mysql] where dataname=@dataname and username=@username", "@dataname", dataname, "@username", SessionOrEmpty("yiranuser")) > 0;
         }
 
         public bool MssqlPush(string dataname, string fromuser, string touser, ref string inform)
         {
-            return Push2("soldenex_mssql", null, "dataname=@dataname", fromuser, touser, ref inform, "@dataname", dataname);
+            return Push("soldenex_mssql", null, "dataname=@dataname", fromuser, touser, ref inform, "@dataname", dataname);
         }
 
         public bool MysqlPush(string dataname, string fromuser, string touser, ref string inform)
         {
-            return Push2("soldenex_mysql", null, "dataname=@dataname", fromuser, touser, ref inform, "@dataname", dataname);
+            return Push("soldenex_mysql", null, "dataname=@dataname", fromuser, touser, ref inform, "@dataname", dataname);
         }
 
         public int GetUserMssql(string username)
         {
-            return Num2("select count(*) from [soldenex_mssql] where username=@username", "@username", username);
+            return Num("select count(*) from [soldenex_mssql] where username=@username", "@username", username);
         }
 
         public int GetUserMysql(string username)
         {
-            return Num2("select count(*) from [soldenex_mysql] where username=@username", "@username", username);
+            return Num("select count(*) from [soldenex_mysql] where username=@username", "@username", username);
         }
 
         #endregion
@@ -1434,8 +1434,8 @@ namespace soldenex.com
 
         public bool AddMail(string username, string account, string password, string serverip, string maildomain, int mailsize, int maxmail, string orderid, string endtime)
         {
-            return Run2("insert into [soldenex_mail] (username,account,password,serverip,maildomain,mailsize,maxmail,orderid,endtime) values (@username,@account,@password,@serverip,@maildomain,@mailsize,@maxmail,@orderid,@endtime)",
-                "@username", username, "@account", account, "@password", password, "@serverip", serverip, "@maildomain", maildomain, "@mailsize", mailsize, "@maxmail", maxmail, "@orderid", orderid, "@endtime", Date2(endtime));
+            return Run("insert into [soldenex_mail] (username,account,password,serverip,maildomain,mailsize,maxmail,orderid,endtime) values (@username,@account,@password,@serverip,@maildomain,@mailsize,@maxmail,@orderid,@endtime)",
+                "@username", username, "@account", account, "@password", password, "@serverip", serverip, "@maildomain", maildomain, "@mailsize", mailsize, "@maxmail", maxmail, "@orderid", orderid, "@endtime", DbDate(endtime));
         }
 
         /// <summary>
@@ -1443,30 +1443,30 @@ namespace soldenex.com
         /// </summary>
         public bool DelMail(string account)
         {
-            Run2("delete from [soldenex_maillist] where account=@account", "@account", account);
-            return Run2("delete from [soldenex_mail] where account=@account", "@account", account);
+            Run("delete from [soldenex_maillist] where account=@account", "@account", account);
+            return Run("delete from [soldenex_mail] where account=@account", "@account", account);
         }
 
         public bool AddMaliUser(string username, string account, string mailuser, string mailpass, string mailsize)
         {
-            return Run2("insert into [soldenex_maillist] (username,account,mailuser,mailpass,mailsize) values (@username,@account,@mailuser,@mailpass,@mailsize)",
+            return Run("insert into [soldenex_maillist] (username,account,mailuser,mailpass,mailsize) values (@username,@account,@mailuser,@mailpass,@mailsize)",
                 "@username", username, "@account", account, "@mailuser", mailuser, "@mailpass", mailpass, "@mailsize", chknum(mailsize));
         }
 
         public bool EditMaliUser(string username, string account, string mailuser, string mailpass, string mailsize)
         {
-            return Run2("update [soldenex_maillist] set mailpass=@mailpass,mailsize=@mailsize where username=@username and account=@account and mailuser=@mailuser",
+            return Run("update [soldenex_maillist] set mailpass=@mailpass,mailsize=@mailsize where username=@username and account=@account and mailuser=@mailuser",
                 "@mailpass", mailpass, "@mailsize", chknum(mailsize), "@username", username, "@account", account, "@mailuser", mailuser);
         }
 
         public bool EditMaliDomain(string username, string account, string maildomain)
         {
-            return Run2("update [soldenex_mail] set maildomain=@maildomain where username=@username and account=@account", "@maildomain", maildomain, "@username", username, "@account", account);
+            return Run("update [soldenex_mail] set maildomain=@maildomain where username=@username and account=@account", "@maildomain", maildomain, "@username", username, "@account", account);
         }
 
         public bool DelMaliUser(string username, string account, string mailuser)
         {
-            return Run2("delete from [soldenex_maillist] where username=@username and account=@account and mailuser=@mailuser", "@username", username, "@account", account, "@mailuser", mailuser);
+            return Run("delete from [soldenex_maillist] where username=@username and account=@account and mailuser=@mailuser", "@username", username, "@account", account, "@mailuser", mailuser);
         }
 
         /// <summary>
@@ -1474,12 +1474,12 @@ namespace soldenex.com
         /// </summary>
         public bool ChkMail(string username, string account)
         {
-            return Num2("select count(*) from [soldenex_mail] where username=@username and account=@account", "@username", username, "@account", account) > 0;
+            return Num("select count(*) from [soldenex_mail] where username=@username and account=@account", "@username", username, "@account", account) > 0;
         }
 
         public bool IsNewMailUser(string username, string account, string mailuser)
         {
-            return Num2("select count(*) from [soldenex_maillist] where username=@username and account=@account and mailuser=@mailuser", "@username", username, "@account", account, "@mailuser", mailuser) == 0;
+            return Num("select count(*) from [soldenex_maillist] where username=@username and account=@account and mailuser=@mailuser", "@username", username, "@account", account, "@mailuser", mailuser) == 0;
         }
 
         /// <summary>
@@ -1487,7 +1487,7 @@ namespace soldenex.com
         /// </summary>
         public bool IsMailSize(string account, int mailsize)
         {
-            return mailsize > 0 && mailsize <= Num2("select top 1 mailsize from [soldenex_mail] where account=@account", "@account", account);
+            return mailsize > 0 && mailsize <= Num("select top 1 mailsize from [soldenex_mail] where account=@account", "@account", account);
         }
 
         /// <summary>
@@ -1495,27 +1495,27 @@ namespace soldenex.com
         /// </summary>
         public bool IsMailNum(string account)
         {
-            return Num2("select count(*) from [soldenex_maillist] where account=@account", "@account", account) < Num2("select top 1 maxmail from [soldenex_mail] where account=@account", "@account", account);
+            return Num("select count(*) from [soldenex_maillist] where account=@account", "@account", account) < Num("select top 1 maxmail from [soldenex_mail] where account=@account", "@account", account);
         }
 
         public string GetMailDomain(string account)
         {
-            return Name2("select top 1 maildomain from [soldenex_mail] where account=@account", "@account", account);
+            return Name("select top 1 maildomain from [soldenex_mail] where account=@account", "@account", account);
         }
 
         public string GetMailEndDate(string account)
         {
-            return Name2("select top 1 endtime from [soldenex_mail] where account=@account", "@account", account);
+            return Name("select top 1 endtime from [soldenex_mail] where account=@account", "@account", account);
         }
 
         public bool MailPush(string account, string fromuser, string touser, ref string inform)
         {
-            return Push2("soldenex_mail", "soldenex_maillist", "account=@account", fromuser, touser, ref inform, "@account", account);
+            return Push("soldenex_mail", "soldenex_maillist", "account=@account", fromuser, touser, ref inform, "@account", account);
         }
 
         public int GetUserMail(string username)
         {
-            return Num2("select count(*) from [soldenex_mail] where username=@username", "@username", username);
+            return Num("select count(*) from [soldenex_mail] where username=@username", "@username", username);
         }
 
         #endregion
@@ -1524,17 +1524,17 @@ namespace soldenex.com
 
         public bool DomainPush(string sld, string tld, string fromuser, string touser, ref string inform)
         {
-            return Push2("soldenex_domain", null, "sld=@sld and tld=@tld", fromuser, touser, ref inform, "@sld", sld, "@tld", tld);
+            return Push("soldenex_domain", null, "sld=@sld and tld=@tld", fromuser, touser, ref inform, "@sld", sld, "@tld", tld);
         }
 
         public bool DelDomain(string tld, string sld)
         {
-            return Run2("delete from [soldenex_domain] where sld=@sld and tld=@tld", "@sld", sld, "@tld", tld);
+            return Run("delete from [soldenex_domain] where sld=@sld and tld=@tld", "@sld", sld, "@tld", tld);
         }
 
         public int GetUserDomain(string username)
         {
-            return Num2("select count(*) from [soldenex_domain] where username=@username", "@username", username);
+            return Num("select count(*) from [soldenex_domain] where username=@username", "@username", username);
         }
 
         #endregion

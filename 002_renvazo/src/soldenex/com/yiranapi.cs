@@ -32,7 +32,7 @@ namespace soldenex.com
             string scriptpath = Yi.chktxt(HttpContext.Current.Request["scriptpath"]);
             string username = Yi.chktxt(HttpContext.Current.Request["username"]);
             string sign = Yi.chktxt(HttpContext.Current.Request["sign"]);
-            string requestip = Yi.chktxt(HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"].ToString());
+            string requestip = Yi.chktxt(HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"]);
             string yirancmd = Yi.chktxt(HttpContext.Current.Request["yirancmd"]);
 
             string host = Yi.chktxt(HttpContext.Current.Request["host"]);
@@ -81,7 +81,7 @@ namespace soldenex.com
                         ReceiveInfo = getreceiveinfo(requestip, yirancmd, "88888", "test", "恭喜您,代理API测试成功.您现在可以使用代理模式的所有功能!");
                         break;
                     case "serverranid"://获取服务器的编号
-                        ReceiveInfo = getreceiveinfo(requestip, yirancmd, "1000", mysql.ToString(), Host.GetServerID(Yi.chknum(shopid)).ToString());
+                        ReceiveInfo = getreceiveinfo(requestip, yirancmd, "1000", mysql, Host.GetServerID(Yi.chknum(shopid)).ToString());
                         break;
                     case "servername"://获取服务器的名称
                         ReceiveInfo = Host.GetServerName(Yi.chknum(mysql));
