@@ -162,9 +162,9 @@ namespace renvazo
                 orderby = "desc";
             }
 
-            string mysql;
+            string sql;
             string countsql;
-            int page;
+            int count;
             // Each single quote is doubled so typed text stays inside the quoted LIKE literals.
             string sqlkeyword = sqltxt(keyword);
             string sqlsletter = sqltxt(sletter);
@@ -175,24 +175,24 @@ namespace renvazo
 
             // Unlike the MSSQL list, server IP here matches anywhere in the column, not only at
             // the start.
-            mysql = "select * from [soldenex_mail] where (account like '%" + sqlkeyword + "%' or username like '%" + sqlkeyword + "%') and account like '" + sqlsletter + "%' and serverip like '%" + sqlserverip + "%' and starttime >= @sdate and starttime <= @edate order by " + sort + " " + orderby + "";
+            sql = "select * from [soldenex_mail] where (account like '%" + sqlkeyword + "%' or username like '%" + sqlkeyword + "%') and account like '" + sqlsletter + "%' and serverip like '%" + sqlserverip + "%' and starttime >= @sdate and starttime <= @edate order by " + sort + " " + orderby + "";
             countsql = "select count(*) from [soldenex_mail] where (account like '%" + sqlkeyword + "%' or username like '%" + sqlkeyword + "%') and account like '" + sqlsletter + "%' and serverip like '%" + sqlserverip + "%' and starttime >= @sdate and starttime <= @edate";
             // The count query runs twice: once for the page count and once for the total shown.
-            page = Api.GetPageCount(Getdata.getnum(countsql), pagesize);
+            count = Api.GetPageCount(Getdata.getnum(countsql), pagesize);
             totalmail = Getdata.getnum(countsql).ToString();
 
 
             // A page below 1 or past the last page shows page 1.
-            if (pagenow < 1 || pagenow > page)
+            if (pagenow < 1 || pagenow > count)
             {
                 pagenow = 1;
             }
 
-            pagelist = this.page.getpage(10, pagenow, page, "?keyword=" + Server.UrlEncode(keyword) + "&sletter=" + Server.UrlEncode(sletter)+ "&serverip=" + Server.UrlEncode(serverip)+ "&sdate=" + Server.UrlEncode(sdate) + "&edate=" + Server.UrlEncode(edate) + "&sort=" + Server.UrlEncode(sort) + "&orderby=" + Server.UrlEncode(orderby) + "&");
+            pagelist = this.page.getpage(10, pagenow, count, "?keyword=" + Server.UrlEncode(keyword) + "&sletter=" + Server.UrlEncode(sletter)+ "&serverip=" + Server.UrlEncode(serverip)+ "&sdate=" + Server.UrlEncode(sdate) + "&edate=" + Server.UrlEncode(edate) + "&sort=" + Server.UrlEncode(sort) + "&orderby=" + Server.UrlEncode(orderby) + "&");
 
             // Rows start at (pagenow - 1) * pagesize. For example, page 2 with 10 per page starts
             // at row 10.
-            Maillist.DataSource = Getdata.gettable(mysql, (pagenow - 1) * pagesize, pagesize).DefaultView;
+            Maillist.DataSource = Getdata.gettable(sql, (pagenow - 1) * pagesize, pagesize).DefaultView;
             Maillist.DataBind();
         }
 

@@ -189,7 +189,7 @@ namespace renvazo
             // There is no username condition here, so staff see every customer's orders.
             string sql = "select * from [soldenex_order] where (ordernum like @keyword1 or username like @keyword2 or shopname like @keyword3) and status like @status and addtime >= @sdate and addtime <= @edate order by " + sort + " " + orderby;
             string sqlcount = "select count(*) from [soldenex_order] where (ordernum like @keyword1 or username like @keyword2 or shopname like @keyword3) and status like @status and addtime >= @sdate and addtime <= @edate";
-            string sqlcount1 = "select sum(shoppay) from [soldenex_order] where (ordernum like @keyword1 or username like @keyword2 or shopname like @keyword3) and status like @status and addtime >= @sdate and addtime <= @edate";
+            string sqlsum = "select sum(shoppay) from [soldenex_order] where (ordernum like @keyword1 or username like @keyword2 or shopname like @keyword3) and status like @status and addtime >= @sdate and addtime <= @edate";
 
 
             //分页参数
@@ -199,7 +199,7 @@ namespace renvazo
 
             totalorder = Getdata.getnum(sqlcount).ToString();
             // This is the total of shoppay over all matching orders, not just the current page.
-            total = Getdata.getnum(sqlcount1).ToString();
+            total = Getdata.getnum(sqlsum).ToString();
             if (pagenow < 1 || pagenow > count)
             {
                 pagenow = 1;

@@ -163,9 +163,9 @@ namespace renvazo
                 orderby = "desc";
             }
 
-            string mysql;
+            string sql;
             string countsql;
-            int page;
+            int count;
             // Typed text is pasted inside quoted LIKE literals, so each single quote is doubled,
             // e.g. O'Neil becomes O''Neil.
             string sqlkeyword = sqltxt(keyword);
@@ -179,26 +179,26 @@ namespace renvazo
 
             // Keyword matches anywhere in dataname or username. Leading letters and server IP
             // match only at the start.
-            mysql = "select * from [soldenex_mssql] where (dataname like '%" + sqlkeyword + "%' or username like '%" + sqlkeyword + "%') and dataname like '" + sqlsletter + "%' and serverip like '" + sqlserverip + "%' and addtime >= @sdate and addtime <= @edate order by " + sort + " " + orderby + "";
+            sql = "select * from [soldenex_mssql] where (dataname like '%" + sqlkeyword + "%' or username like '%" + sqlkeyword + "%') and dataname like '" + sqlsletter + "%' and serverip like '" + sqlserverip + "%' and addtime >= @sdate and addtime <= @edate order by " + sort + " " + orderby + "";
             countsql = "select count(*) from [soldenex_mssql] where (dataname like '%" + sqlkeyword + "%' or username like '%" + sqlkeyword + "%') and dataname like '" + sqlsletter + "%' and serverip like '" + sqlserverip + "%' and addtime >= @sdate and addtime <= @edate";
             // The count query runs twice: once for the page count and once for the total shown.
-            page = Api.GetPageCount(Getdata.getnum(countsql), pagesize);
+            count = Api.GetPageCount(Getdata.getnum(countsql), pagesize);
             totalmssql = Getdata.getnum(countsql).ToString();
 
 
             // A page below 1 or past the last page shows page 1.
-            if (pagenow < 1 || pagenow > page)
+            if (pagenow < 1 || pagenow > count)
             {
                 pagenow = 1;
             }
 
             // The paging links carry every filter URL-encoded, so moving between pages keeps the
             // same filter and sort.
-            pagelist = this.page.getpage(10, pagenow, page, "?keyword=" + Server.UrlEncode(keyword) + "&sletter=" + Server.UrlEncode(sletter)+ "&serverip=" + Server.UrlEncode(serverip)+ "&sdate=" + Server.UrlEncode(sdate) + "&edate=" + Server.UrlEncode(edate) + "&sort=" + Server.UrlEncode(sort) + "&orderby=" + Server.UrlEncode(orderby) + "&");
+            pagelist = this.page.getpage(10, pagenow, count, "?keyword=" + Server.UrlEncode(keyword) + "&sletter=" + Server.UrlEncode(sletter)+ "&serverip=" + Server.UrlEncode(serverip)+ "&sdate=" + Server.UrlEncode(sdate) + "&edate=" + Server.UrlEncode(edate) + "&sort=" + Server.UrlEncode(sort) + "&orderby=" + Server.UrlEncode(orderby) + "&");
 
             // Rows start at (pagenow - 1) * pagesize. For example, page 3 with 10 per page starts
             // at row 20.
-            Mssqlist.DataSource = Getdata.gettable(mysql, (pagenow - 1) * pagesize, pagesize).DefaultView;
+            Mssqlist.DataSource = Getdata.gettable(sql, (pagenow - 1) * pagesize, pagesize).DefaultView;
             Mssqlist.DataBind();
         }
 

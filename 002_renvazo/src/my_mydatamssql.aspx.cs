@@ -45,7 +45,7 @@ namespace renvazo
             }
             try
             {
-                sletter = Api.chktxt(Server.UrlDecode(Request["sletter"].ToString())).ToString();
+                sletter = Api.chktxt(Server.UrlDecode(Request["sletter"].ToString()));
             }
             catch
             {
@@ -97,7 +97,7 @@ namespace renvazo
             }
             if (edate == "")
             {
-                edate = System.DateTime.Now.AddYears(10).ToString(); ;
+                edate = System.DateTime.Now.AddYears(10).ToString();
             }
             if (sort == "")
             {

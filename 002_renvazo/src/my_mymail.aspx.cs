@@ -144,16 +144,16 @@ namespace renvazo
             this.Getdata.AddParameter("@serverip", "%" + this.serverip + "%", DbType.String, 255, ParameterDirection.Input);
             this.Getdata.AddParameter("@sdate", this.sdate, DbType.DateTime, 0, ParameterDirection.Input);
             this.Getdata.AddParameter("@edate", this.edate, DbType.DateTime, 0, ParameterDirection.Input);
-            string cmdText = "select * from [soldenex_mail] where username = @username and account like @keyword and account like @sletter and serverip like @serverip and starttime >= @sdate and starttime <= @edate order by " + this.sort + " " + this.orderby;
-            string str2 = "select count(*) from [soldenex_mail] where username = @username and account like @keyword and account like @sletter and serverip like @serverip and starttime >= @sdate and starttime <= @edate";
-            int pagecount = this.Api.GetPageCount(this.Getdata.getnum(str2), this.pagesize);
-            this.totalmail = this.Getdata.getnum(str2).ToString();
+            string sql = "select * from [soldenex_mail] where username = @username and account like @keyword and account like @sletter and serverip like @serverip and starttime >= @sdate and starttime <= @edate order by " + this.sort + " " + this.orderby;
+            string sqlcount = "select count(*) from [soldenex_mail] where username = @username and account like @keyword and account like @sletter and serverip like @serverip and starttime >= @sdate and starttime <= @edate";
+            int pagecount = this.Api.GetPageCount(this.Getdata.getnum(sqlcount), this.pagesize);
+            this.totalmail = this.Getdata.getnum(sqlcount).ToString();
             if ((this.pagenow < 1) || (this.pagenow > pagecount))
             {
                 this.pagenow = 1;
             }
             this.pagelist = this.page.getpage(10, this.pagenow, pagecount, "?keyword=" + base.Server.UrlEncode(this.keyword) + "&sletter=" + base.Server.UrlEncode(this.sletter) + "&serverip=" + base.Server.UrlEncode(this.serverip) + "&sdate=" + base.Server.UrlEncode(this.sdate) + "&edate=" + base.Server.UrlEncode(this.edate) + "&sort=" + base.Server.UrlEncode(this.sort) + "&orderby=" + base.Server.UrlEncode(this.orderby) + "&");
-            this.Maillist.DataSource = this.Getdata.gettable(cmdText, (this.pagenow - 1) * this.pagesize, this.pagesize).DefaultView;
+            this.Maillist.DataSource = this.Getdata.gettable(sql, (this.pagenow - 1) * this.pagesize, this.pagesize).DefaultView;
             this.Maillist.DataBind();
         }
     }

@@ -52,18 +52,18 @@ namespace renvazo
                 base.Response.End();
             }
             this.Getdata.AddParameter("@username", base.Session["soldenex"].ToString(), DbType.String, 50, ParameterDirection.Input);
-            string cmdText = "select * from [soldenex_order] where status='no' and username=@username order by id desc";
-            string str2 = "select count(*) from [soldenex_order] where status = 'no' and username=@username";
-            string str3 = "select sum(shoppay) from [soldenex_order] where status = 'no' and username=@username";
-            int pagecount = this.Api.GetPageCount(this.Getdata.getnum(str2), this.pagesize);
-            this.totalpay = this.Getdata.getnum(str3).ToString();
-            this.total = this.Getdata.getnum(str2).ToString();
+            string sql = "select * from [soldenex_order] where status='no' and username=@username order by id desc";
+            string sqlcount = "select count(*) from [soldenex_order] where status = 'no' and username=@username";
+            string sqlsum = "select sum(shoppay) from [soldenex_order] where status = 'no' and username=@username";
+            int pagecount = this.Api.GetPageCount(this.Getdata.getnum(sqlcount), this.pagesize);
+            this.totalpay = this.Getdata.getnum(sqlsum).ToString();
+            this.total = this.Getdata.getnum(sqlcount).ToString();
             if ((this.pagenow < 1) || (this.pagenow > pagecount))
             {
                 this.pagenow = 1;
             }
             this.pagelist = this.page.getpage(10, this.pagenow, pagecount, "?");
-            this.myorderlist.DataSource = this.Getdata.gettable(cmdText, (this.pagenow - 1) * this.pagesize, this.pagesize).DefaultView;
+            this.myorderlist.DataSource = this.Getdata.gettable(sql, (this.pagenow - 1) * this.pagesize, this.pagesize).DefaultView;
             this.myorderlist.DataBind();
         }
     }

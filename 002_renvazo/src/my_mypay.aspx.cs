@@ -46,18 +46,18 @@ namespace renvazo
             Ajax.Utility.RegisterTypeForAjax(typeof(yiranajax));
             this.pagenow = this.Yi.chknum(base.Request["page"]);
             this.Getdata.AddParameter("@username", base.Session["soldenex"].ToString(), DbType.String, 50, ParameterDirection.Input);
-            string cmdText = "select * from [soldenex_pay] where status='yes' and username=@username order by id desc";
-            string str2 = "select count(*) from [soldenex_pay] where status = 'yes' and username=@username";
-            string str3 = "select sum(pay) from [soldenex_pay] where status = 'yes' and username=@username";
-            int pagecount = this.Api.GetPageCount(this.Getdata.getnum(str2), this.pagesize);
-            this.totalpay = this.Getdata.getnum(str3).ToString();
-            this.total = this.Getdata.getnum(str2).ToString();
+            string sql = "select * from [soldenex_pay] where status='yes' and username=@username order by id desc";
+            string sqlcount = "select count(*) from [soldenex_pay] where status = 'yes' and username=@username";
+            string sqlsum = "select sum(pay) from [soldenex_pay] where status = 'yes' and username=@username";
+            int pagecount = this.Api.GetPageCount(this.Getdata.getnum(sqlcount), this.pagesize);
+            this.totalpay = this.Getdata.getnum(sqlsum).ToString();
+            this.total = this.Getdata.getnum(sqlcount).ToString();
             if ((this.pagenow < 1) || (this.pagenow > pagecount))
             {
                 this.pagenow = 1;
             }
             this.pagelist = this.page.getpage(10, this.pagenow, pagecount, "?");
-            this.mypaylist.DataSource = this.Getdata.gettable(cmdText, (this.pagenow - 1) * this.pagesize, this.pagesize).DefaultView;
+            this.mypaylist.DataSource = this.Getdata.gettable(sql, (this.pagenow - 1) * this.pagesize, this.pagesize).DefaultView;
             this.mypaylist.DataBind();
         }
     }

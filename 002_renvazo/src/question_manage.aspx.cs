@@ -151,11 +151,11 @@ namespace renvazo
              }
          }
          //读取问题
-         string list = "select * from [soldenex_question] where (question like @keyword1 or username like @keyword2 or answer like @keyword3) and classname like @qtype and addtime >=@sdate and addtime <= @edate order by " + sort + " " + orderby;
-         string num = "select count(*) from [soldenex_question] where (question like @keyword1 or username like @keyword2 or answer like @keyword3) and classname like @qtype and addtime >=@sdate and addtime <= @edate";
+         string listquery = "select * from [soldenex_question] where (question like @keyword1 or username like @keyword2 or answer like @keyword3) and classname like @qtype and addtime >=@sdate and addtime <= @edate order by " + sort + " " + orderby;
+         string totalquery = "select count(*) from [soldenex_question] where (question like @keyword1 or username like @keyword2 or answer like @keyword3) and classname like @qtype and addtime >=@sdate and addtime <= @edate";
          //计算页数
-         pagecount = Api.GetPageCount(Getdata.getnum(num), pagesize);
-         totalquestion = Getdata.getnum(num).ToString();
+         pagecount = Api.GetPageCount(Getdata.getnum(totalquery), pagesize);
+         totalquestion = Getdata.getnum(totalquery).ToString();
          if (pagenow < 1 || pagenow > pagecount)
          {
              pagenow = 1;
@@ -163,7 +163,7 @@ namespace renvazo
          //产生导航
          pagelist = page.getpage(10, pagenow, pagecount, "?keyword=" + Server.UrlEncode(keyword) +"&qtype=" + Server.UrlEncode(qtype) + "&sdate=" + Server.UrlEncode(sdate) + "&edate=" + Server.UrlEncode(edate) + "&sort=" + Server.UrlEncode(sort) + "&orderby=" + Server.UrlEncode(orderby) + "&");
          //显示数据
-         Questionlist.DataSource = Getdata.gettable(list, (pagenow - 1) * pagesize, pagesize).DefaultView;
+         Questionlist.DataSource = Getdata.gettable(listquery, (pagenow - 1) * pagesize, pagesize).DefaultView;
          Questionlist.DataBind();
       }
 
