@@ -19,7 +19,7 @@ namespace renvazo
             Response.ExpiresAbsolute = System.DateTime.Now.AddSeconds(-1);
             Response.Expires = 0;
             Response.CacheControl = "no-cache";
-            string mymethod;
+            string clientip;
             string c_mid = Request["c_mid"];
             string c_order = Request["c_order"];
             string c_orderamount = Request["c_orderamount"];
@@ -38,13 +38,13 @@ namespace renvazo
             string mykey = c_mid + c_order + c_orderamount + c_ymd + c_transnum + c_succmark + c_moneytype + c_memo1 + c_memo2 + Yi.GetPayPass(1);
             if (Request.ServerVariables["HTTP_VIA"] != null)
             {
-                mymethod = Request.ServerVariables["HTTP_X_FORWARDED_FOR"] ?? Request.ServerVariables["REMOTE_ADDR"];
+                clientip = Request.ServerVariables["HTTP_X_FORWARDED_FOR"] ?? Request.ServerVariables["REMOTE_ADDR"];
             }
             else
             {
-                mymethod = Request.ServerVariables["REMOTE_ADDR"].ToString();
+                clientip = Request.ServerVariables["REMOTE_ADDR"];
             }
-            if (mymethod == "211.147.7.185" || mymethod == "211.147.7.186" || mymethod == "211.147.7.187" || mymethod == "211.147.7.188" || mymethod == "211.147.7.179" || mymethod == "211.147.7.180")
+            if (clientip == "211.147.7.185" || clientip == "211.147.7.186" || clientip == "211.147.7.187" || clientip == "211.147.7.188" || clientip == "211.147.7.179" || clientip == "211.147.7.180")
             {
                 if (Api.md5(mykey) == c_signstr)
                 {

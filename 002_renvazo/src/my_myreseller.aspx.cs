@@ -41,10 +41,10 @@ namespace renvazo
                 Response.Redirect("../login.aspx");
                 Response.End();
             }
-            String sysin = null;
+            String level = null;
             // Response.End stops the page here, so a non-reseller never sees the stored API
             // settings or the form.
-            if (Yi.IsReseller(ref sysin) == false)
+            if (Yi.IsReseller(ref level) == false)
             {
                 Response.Write("<div style=\"line-height: 50px;width: 600px;text-align: center;background-color: #fefffb;border: 1px solid #86c127;font-size: 12px;margin: 2px;letter-spacing: 2px;color: #ff0000;\">温馨提示：您还不是代理用户,代理设置仅提供给代理级别用户使用!</div>");
                 Response.End();

@@ -24,8 +24,8 @@ namespace renvazo
 				Response.Redirect("../login.aspx");
 				Response.End();
 			}
-			string shoplist=null;
-			if(!Yi.IsReseller(ref shoplist))
+			string level=null;
+			if(!Yi.IsReseller(ref level))
 			{
 				Response.Write("<div style=\"line-height: 50px;width: 600px;text-align: center;background-color: #fefffb;border: 1px solid #86c127;font-size: 12px;margin: 2px;letter-spacing: 2px;color: #ff0000;\">温馨提示：您还不是代理用户,创建代理账户仅提供给代理级别用户使用!</div>");
 				Response.End();
@@ -40,13 +40,13 @@ namespace renvazo
 			AddReseller.Attributes.Add("onclick","return chkreseller();");
 			
 			pagenow=Yi.chknum(Request["page"]);
-			string strWhere;
+			string username;
 			if(Request["del"]=="yes")
 			{
-				strWhere=Yi.chktxt(Request["username"]);
-				if(Yi.GetUserPay(strWhere)==0 && Yi.GetUserDomain(strWhere)==0 && Yi.GetUserHost(strWhere)==0 && Yi.GetUserMssql(strWhere)==0 && Yi.GetUserMysql(strWhere)==0 && Yi.GetUserMail(strWhere)==0)
+				username=Yi.chktxt(Request["username"]);
+				if(Yi.GetUserPay(username)==0 && Yi.GetUserDomain(username)==0 && Yi.GetUserHost(username)==0 && Yi.GetUserMssql(username)==0 && Yi.GetUserMysql(username)==0 && Yi.GetUserMail(username)==0)
 				{
-					Yi.DelAccount(strWhere);
+					Yi.DelAccount(username);
 				}
 				Response.Redirect("reseller_manage.aspx?page="+pagenow);
 				Response.End();

@@ -38,11 +38,11 @@ namespace renvazo {
 
             Ajax.Utility.RegisterTypeForAjax(typeof(soldenex.com.yiranajax));
 
-            int disnum = Yi.chknum(Request["id"]);
+            int id = Yi.chknum(Request["id"]);
             // Both lookups match the username as well as the id, so only a domain of the logged-in
             // customer is read. Quotes in the name are doubled to keep it inside the SQL literal.
-            this.tld = this.Getdata.getname("select [tld] from [soldenex_domain] where username = '" + this.Session["soldenex"].ToString().Replace("'", "''") + "' and id = " + disnum + "");
-            this.sld = this.Getdata.getname("select [sld] from [soldenex_domain] where username = '" + this.Session["soldenex"].ToString().Replace("'", "''") + "' and id = " + disnum + "");
+            this.tld = this.Getdata.getname("select [tld] from [soldenex_domain] where username = '" + this.Session["soldenex"].ToString().Replace("'", "''") + "' and id = " + id + "");
+            this.sld = this.Getdata.getname("select [sld] from [soldenex_domain] where username = '" + this.Session["soldenex"].ToString().Replace("'", "''") + "' and id = " + id + "");
         }
     }
 }

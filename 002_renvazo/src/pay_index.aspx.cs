@@ -44,8 +44,8 @@ namespace renvazo
             int paynum = Yi.chknum(pay);
             if (paynum <= 0) { paynum = 1; }
             Session["paynum"] = paynum + ".00";
-            int piyId=Yi.chknum(payid);
-            if (piyId == 1)
+            int apiid=Yi.chknum(payid);
+            if (apiid == 1)
             {
                 //##############cncard在线支付#######################
                 string NAME = Session["soldenex"].ToString().Trim();//显示客户名称
@@ -59,7 +59,6 @@ namespace renvazo
                 string LANGUAGE = "0";//界面参数
                 string BILLNUMBER = Api.GetNum();
                 DateTime dt = DateTime.Now;
-                String c_time = dt.ToString("HHmmss", System.Globalization.DateTimeFormatInfo.InvariantInfo); //时间
                 String i_date = dt.ToString("yyyyMMdd", System.Globalization.DateTimeFormatInfo.InvariantInfo);//日期                 
                 string sha;
                 sha = ACCOUNT + BILLNUMBER + AMOUNT + i_date + CURRENCY + RETFLAG + RETURL + MEMO1 + w2 + LANGUAGE + Yi.GetPayPass(1);
@@ -79,13 +78,12 @@ namespace renvazo
                 payPost[0] += "<input name=\"c_language\" type=\"hidden\" id=\"c_language\" value=\"" + LANGUAGE + "\">";
                 return "1|https://www.cncard.net/purchase/getorder.asp|" + Session["soldenex"].ToString().Trim() + "|" + BILLNUMBER + "|" + i_date + "|" + Session["paynum"].ToString().Trim() + "|" + payPost[0];
             }
-            else if (piyId == 2)
+            else if (apiid == 2)
             {
                 //###############网银支付###############
                 string v_mid = Yi.GetPayUser(2);//商家号
                 DateTime dt = DateTime.Now;
                 string v_date = dt.ToString("yyyyMMdd", System.Globalization.DateTimeFormatInfo.InvariantInfo);//日期
-                string v_time = dt.ToString("HHmmss", System.Globalization.DateTimeFormatInfo.InvariantInfo);//时间
                 string v_oid = Api.GetNum();
                 string v_url = @"http://" + myurl + @"/pay/cbpay.aspx";//返回地址
                 string v_amount = Session["paynum"].ToString();//充值金额
@@ -102,7 +100,7 @@ namespace renvazo
                 payPost[0] += "<input name=\"v_url\" type=\"hidden\" id=\"v_url\" value=\"" + v_url + "\">";
                 return "2|https://pay3.chinabank.com.cn/PayGate|" + Session["soldenex"].ToString().Trim() + "|" + v_oid + "|" + v_date + "|" + Session["paynum"].ToString().Trim() + "|" + payPost[0];
             }
-            else if (piyId == 3)
+            else if (apiid == 3)
             {
                 string strdate = DateTime.Now.ToString("yyyyMMdd", System.Globalization.DateTimeFormatInfo.InvariantInfo);
                 //##################付通######################
@@ -121,7 +119,7 @@ namespace renvazo
                 payPost[0] += "<input name=\"Sign\" type=\"hidden\" id=\"Sign\" value=\"" + Sign + "\">";
                 return "3|http://express.ips.com.cn/pay/payment.asp|" + Session["soldenex"].ToString().Trim() + "|" + BillNo + "|" + strdate + "|" + Session["paynum"].ToString().Trim() + "|" + payPost[0];
             }
-            else if (piyId == 4)
+            else if (apiid == 4)
             {
                 //#################快钱########################               
                 string mid = Yi.GetPayUser(4);//快钱商户号
@@ -146,7 +144,7 @@ namespace renvazo
                 payPost[0] += "<input name=\"mac\" type=\"hidden\" id=\"mac\" value=\"" + sha + "\">";
                 return "4|https://www.99bill.com/webapp/receiveMerchantInfoAction.do|" + Session["soldenex"].ToString().Trim() + "|" + orderid + "|" + orderDate + "|" + Session["paynum"].ToString().Trim() + "|" + payPost[0];
             }
-            else if (piyId == 5)
+            else if (apiid == 5)
             {
                 //#################支付宝交易################### 
                 string strdate = DateTime.Now.ToString("yyyyMMdd", System.Globalization.DateTimeFormatInfo.InvariantInfo);

@@ -53,21 +53,18 @@ namespace renvazo
             }
             else
             {
-                string ip = (Session["tld"] ?? "").ToString();
-                string strip;
-                string[] ips = ip.Split(new char[] { ',' });
-                for (int i = 0; i < ips.Length; i++)
+                string[] tlds = (Session["tld"] ?? "").ToString().Split(new char[] { ',' });
+                for (int i = 0; i < tlds.Length; i++)
                 {
-                    strip = ips[i];
-                    if (strip != "") 
-                        domain += Session["sld"].ToString() + "." + ips[i] + "<br />";
+                    if (tlds[i] != "") 
+                        domain += Session["sld"].ToString() + "." + tlds[i] + "<br />";
                 }
             }
         }
 
         protected void reg_Click(object sender, EventArgs e)
         {
-            string tmp = this.Password.Text + "|" + Yi.chktxt(this.Email.Text) + "|" + Yi.chktxt(this.Name.Text) + "|" + Yi.chktxt(this.Ename.Text) + "|" +
+            string reginfo = this.Password.Text + "|" + Yi.chktxt(this.Email.Text) + "|" + Yi.chktxt(this.Name.Text) + "|" + Yi.chktxt(this.Ename.Text) + "|" +
                          Yi.chktxt(this.Company.Text) + "|" + Yi.chktxt(this.Ecompany.Text) + "|" + Yi.chktxt(this.Address.Text) + "|" + Yi.chktxt(this.Eaddress.Text) + "|" +
                          Yi.chktxt(this.Province.SelectedValue) + "|" + Yi.chktxt(this.Eprovince.Text) + "|" + Yi.chktxt(this.City.Text) + "|" + Yi.chktxt(this.Ecity.Text) + "|" + 
                          Yi.chktxt(this.Postzip.Text) + "|" + Yi.chktxt(this.Tel.Text) + "|" + Yi.chktxt(this.Fax.Text);
@@ -75,9 +72,9 @@ namespace renvazo
             int regperiod=Yi.chknum(this.Yearnum.SelectedValue);
             for (int i = 0; i < tlds.Length-1; i++)
             {
-                int shopid = Yi.GetShopID(tlds[i].ToString());
+                int shopid = Yi.GetShopID(tlds[i]);
                 int shopmoney = Yi.GetShopPrice(shopid);
-                string domain = Session["sld"].ToString() + "|" + tlds[i] + "|" + tmp;
+                string domain = Session["sld"].ToString() + "|" + tlds[i] + "|" + reginfo;
                 string shopname = Yi.GetShopName(shopid);
                 int sum = shopmoney * regperiod;
                 Yi.AddShopBag(Session["soldenex"].ToString(), shopname, shopid.ToString(), "domain", sum.ToString(), regperiod.ToString(), sum.ToString(), domain);

@@ -57,8 +57,8 @@ namespace renvazo
                     Servername.Text = Api.GetServerName(serverid);
                     if (!this.Page.IsPostBack)
                     {
-                        string apistr = Api.GetServerDomain(serverid);
-                        if (apistr != "")
+                        string serverdomain = Api.GetServerDomain(serverid);
+                        if (serverdomain != "")
                         {
                             Domain.Text = Session["soldenex"].ToString() + "." + Api.GetServerDomain(serverid);
                         }

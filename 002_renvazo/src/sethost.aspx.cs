@@ -62,10 +62,10 @@ namespace renvazo
                 string sport = Api.GetSitePort(Session["yiranacc"].ToString());
                 if (sport.IndexOf(",") > -1)
                 {
-                    string[] RESE = sport.Split(',');
-                    foreach (string txt in RESE)
+                    string[] ports = sport.Split(',');
+                    foreach (string port in ports)
                     {
-                        siteport.Items.Add(txt.Trim());
+                        siteport.Items.Add(port.Trim());
                     }
                     return true;
                 }

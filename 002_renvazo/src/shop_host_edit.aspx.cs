@@ -81,10 +81,10 @@ namespace renvazo
         }
         protected void SaveShop_Click(object sender, EventArgs e)
         {
-            int myipstr = Yi.chknum(Maxcpu.Text);
-            if (myipstr >= 100)
+            int maxcpu = Yi.chknum(Maxcpu.Text);
+            if (maxcpu >= 100)
             {
-                myipstr = 0;
+                maxcpu = 0;
             }
             string myscript;
             try
@@ -99,7 +99,7 @@ namespace renvazo
             {
                 myscript = myscript.Substring(0, myscript.Length - 1);
             }
-            string myitem = myscript + "|" + Yi.chknum(Websize.Text) + "|" + Yi.chknum(Maxdomain.Text) + "|" + Yi.chknum(Maxsite.Text) + "|" + Yi.chknum(Maxiis.Text) + "|" + myipstr + "|" + Yi.chknum(Mssql.Text) + "|" + Yi.chknum(Mysql.Text) + "|" + Yi.chknum(Mailsize.Text) + "|" + Yi.chknum(Maxmail.Text);
+            string myitem = myscript + "|" + Yi.chknum(Websize.Text) + "|" + Yi.chknum(Maxdomain.Text) + "|" + Yi.chknum(Maxsite.Text) + "|" + Yi.chknum(Maxiis.Text) + "|" + maxcpu + "|" + Yi.chknum(Mssql.Text) + "|" + Yi.chknum(Mysql.Text) + "|" + Yi.chknum(Mailsize.Text) + "|" + Yi.chknum(Maxmail.Text);
             if (Yi.EditShop(Shopname.Text, Shopinfo.Text, myitem, Yi.chknum(ShopID.Text), Yi.chknum(Shopprice.Text), Yi.chknum(Shopyear.Text), id))
             {
                 Response.Write("<script>window.top.yclose('yiframe',100);</script>");

@@ -169,18 +169,18 @@ namespace renvazo
         }
         protected void Sendsms_Click(object sender, EventArgs e)
         {
-            string str = Yi.chktxt(Smsto.Text);
+            string smsto = Yi.chktxt(Smsto.Text);
             bool ifsystem = false;
-            if (str != "")
+            if (smsto != "")
             {
                 // A trailing comma is forced so Split always ends with one empty entry, which the
                 // loop skips by stopping at Length-1. Example: "a,b" becomes "a,b,", then
                 // ["a","b",""], and messages go to a and b.
-                if (str.Substring(str.Length - 1, 1) != ",")
+                if (smsto.Substring(smsto.Length - 1, 1) != ",")
                 {
-                    str+= ",";
+                    smsto+= ",";
                 }
-                string[] userlist = str.Split(',');
+                string[] userlist = smsto.Split(',');
                 foreach (string userone in userlist)
                 {
 

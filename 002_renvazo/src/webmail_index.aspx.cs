@@ -113,10 +113,7 @@ namespace renvazo
         /// </summary>
         public string getinfo(string shopinfo)
         {
-            string info;
-            info = shopinfo.Replace("\r\n", "<br />");
-
-            return info;
+            return shopinfo.Replace("\r\n", "<br />");
         }
     }
 }

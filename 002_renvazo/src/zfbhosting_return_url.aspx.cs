@@ -9,7 +9,6 @@ using System.Linq;
 using System.Text;
 using System.Security.Cryptography;
 using System.Collections.Specialized;//这里使用了list字典需要这个头
-using System.Text;
 using System.IO;
 using System.Net;
 
@@ -63,8 +62,8 @@ namespace renvazo
 					//获得备注信息，即用户名
 					string body = Request.Form["body"];
 					Session["soldenex"]=body;
-					int num=Yi.chknum(total_fee.Substring(0,total_fee.IndexOf(".")));
-					Yi.ChkPay(body,num,out_trade_no,order_no);
+					int money=Yi.chknum(total_fee.Substring(0,total_fee.IndexOf(".")));
+					Yi.ChkPay(body,money,out_trade_no,order_no);
 					Response.Write("success");  //请不要修改或删除
 				}
 				else

@@ -47,14 +47,14 @@ namespace renvazo.webhost
 		{
 			string dataaccount=Yi.chktxt(Dataaccount.Text);
 			string password=Yi.chktxt(Password.Text);
-			int shorttime=Yi.GetShopYear(shopid);
+			int shopyear=Yi.GetShopYear(shopid);
 			int price=Yi.GetShopPrice(shopid);
 			string item=dataaccount+"|"+password+"|"+Yi.GetShopItem(shopid);
 			string name=Yi.GetShopName(shopid);
 			string shopclass=Yi.GetShopClass(shopid);
 			if(item!="")
 			{
-				Yi.AddShopBag(Session["soldenex"].ToString(),name,shopid.ToString(),shopclass,price.ToString(),shorttime.ToString(),price.ToString(),item);
+				Yi.AddShopBag(Session["soldenex"].ToString(),name,shopid.ToString(),shopclass,price.ToString(),shopyear.ToString(),price.ToString(),item);
 			}
 			Response.Redirect("../shopbag.aspx");
 			Response.End();
