@@ -33,7 +33,7 @@ namespace renvazo
         public int pagenow;
         public int pagecount;
         public string pagelist;
-        public string totalhost;
+        public string totaluser;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Session["myyiran"] == null)
@@ -127,7 +127,7 @@ namespace renvazo
             string sqlstr = "select * from [soldenex_user] where (username like @keyword or useremail like @keyword) and  username like @sletter and regtime >=@sdate and regtime <= @edate order by " + sort + " " + orderby;
             string sqlcount = "select count(*) from [soldenex_user] where (username like @keyword or useremail like @keyword) and  username like @sletter and regtime >=@sdate and regtime <= @edate";
             int i_count = Api.GetPageCount(Getdata.getnum(sqlcount), pagesize);
-            totalhost = Getdata.getnum(sqlcount).ToString();
+            totaluser = Getdata.getnum(sqlcount).ToString();
             if (pagenow < 1 || pagenow > i_count)
             {
                 pagenow = 1;

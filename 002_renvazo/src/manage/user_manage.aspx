@@ -11,7 +11,7 @@
 <asp:Repeater ID="Userlist" runat="server"><ItemTemplate><tr class="row"><td><input type="checkbox" name="u" value="<%# Eval("username") %>" /></td><td><%# Eval("username") %></td><td><%# Eval("useremail") %></td><td><%# getreseller(Eval("usertype").ToString()) %></td><td><%# Eval("pay") %></td><td><%# Eval("lock") %></td><td><%# getuserdomain(Eval("username").ToString()) %></td><td><%# getuserhost(Eval("username").ToString()) %></td><td><%# getusermssql(Eval("username").ToString()) %></td><td><%# getusermysql(Eval("username").ToString()) %></td><td><%# getusermail(Eval("username").ToString()) %></td><td><%# Eval("regtime") %></td></tr></ItemTemplate></asp:Repeater>
 </table>
 </form>
-<p>共 <span id="totalhost"><%= totalhost %></span> 个会员, 第 <span id="pagenow"><%= pagenow %></span> 页 <span id="pagelist"><%= pagelist %></span></p>
+<p>共 <span id="totaluser"><%= totaluser %></span> 个会员, 第 <span id="pagenow"><%= pagenow %></span> 页 <span id="pagelist"><%= pagelist %></span></p>
 <p>对选中的会员: 验证码 <input id="codenum" size="5" /> <img src="../code.aspx" alt="" /></p>
 <p>新密码 <input id="newpass" /> <button type="button" onclick="show(A().manage_editpass(sel('u'), v('newpass')))">修改密码</button></p>
 <p>级别 <select id="usertype"><option value="price">普通会员</option><option value="sales">普通代理</option><option value="vipsales">高级代理</option><option value="advsales">金牌代理</option></select> <button type="button" onclick="show(A().manage_usertype(sel('u'), v('usertype'), v('codenum')))">设置级别</button></p>
