@@ -23,12 +23,12 @@ public class SoldenexAccountTests
     {
         Register("alice", "pw1");
         Assert.False(Yi.RegAccount("alice", "pw2", "", "", "", "", "", "", ""));
-        Assert.True(Yi.ChkAcccountLogin("alice", "pw1"));
-        Assert.False(Yi.ChkAcccountLogin("alice", "pw2"));
+        Assert.True(Yi.ChkAccountLogin("alice", "pw1"));
+        Assert.False(Yi.ChkAccountLogin("alice", "pw2"));
         Assert.False(Yi.SetAccountLock("alice", "yes"));
         context.Session["myyiran"] = "admin";
         Assert.True(Yi.SetAccountLock("alice", "yes"));
-        Assert.False(Yi.ChkAcccountLogin("alice", "pw1"));
+        Assert.False(Yi.ChkAccountLogin("alice", "pw1"));
     }
 
     [Fact]

@@ -94,9 +94,9 @@ public class SoldenexShopTests
         Assert.True(Yi.IsMailSize("mail1", 100));
         Assert.False(Yi.IsMailSize("mail1", 101));
         Assert.True(Yi.IsMailNum("mail1"));
-        Assert.True(Yi.AddMaliUser("alice", "mail1", "u1", "p", "50"));
+        Assert.True(Yi.AddMailUser("alice", "mail1", "u1", "p", "50"));
         Assert.False(Yi.IsNewMailUser("alice", "mail1", "u1"));
-        Assert.True(Yi.AddMaliUser("alice", "mail1", "u2", "p", "50"));
+        Assert.True(Yi.AddMailUser("alice", "mail1", "u2", "p", "50"));
         Assert.False(Yi.IsMailNum("mail1"));
     }
 

@@ -70,7 +70,7 @@ namespace renvazo
               Session["code"] = null;
               if (codenum.ToLower() == chk)
               {
-                  if (Yi.ChkAcccountLogin(username, password))//获得主机用户账户信息
+                  if (Yi.ChkAccountLogin(username, password))//获得主机用户账户信息
                   {
                       if (remember == "yes")
                       {

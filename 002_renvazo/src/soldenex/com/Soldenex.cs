@@ -337,7 +337,7 @@ namespace soldenex.com
         /// <summary>
         /// 会员登录验证 (锁定的账户不能登录)
         /// </summary>
-        public bool ChkAcccountLogin(string username, string password)
+        public bool ChkAccountLogin(string username, string password)
         {
             if (string.IsNullOrEmpty(username) || password == null)
             {
@@ -1447,24 +1447,24 @@ namespace soldenex.com
             return Run("delete from [soldenex_mail] where account=@account", "@account", account);
         }
 
-        public bool AddMaliUser(string username, string account, string mailuser, string mailpass, string mailsize)
+        public bool AddMailUser(string username, string account, string mailuser, string mailpass, string mailsize)
         {
             return Run("insert into [soldenex_maillist] (username,account,mailuser,mailpass,mailsize) values (@username,@account,@mailuser,@mailpass,@mailsize)",
                 "@username", username, "@account", account, "@mailuser", mailuser, "@mailpass", mailpass, "@mailsize", chknum(mailsize));
         }
 
-        public bool EditMaliUser(string username, string account, string mailuser, string mailpass, string mailsize)
+        public bool EditMailUser(string username, string account, string mailuser, string mailpass, string mailsize)
         {
             return Run("update [soldenex_maillist] set mailpass=@mailpass,mailsize=@mailsize where username=@username and account=@account and mailuser=@mailuser",
                 "@mailpass", mailpass, "@mailsize", chknum(mailsize), "@username", username, "@account", account, "@mailuser", mailuser);
         }
 
-        public bool EditMaliDomain(string username, string account, string maildomain)
+        public bool EditMailDomain(string username, string account, string maildomain)
         {
             return Run("update [soldenex_mail] set maildomain=@maildomain where username=@username and account=@account", "@maildomain", maildomain, "@username", username, "@account", account);
         }
 
-        public bool DelMaliUser(string username, string account, string mailuser)
+        public bool DelMailUser(string username, string account, string mailuser)
         {
             return Run("delete from [soldenex_maillist] where username=@username and account=@account and mailuser=@mailuser", "@username", username, "@account", account, "@mailuser", mailuser);
         }

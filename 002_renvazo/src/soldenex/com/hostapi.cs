@@ -3273,7 +3273,7 @@ public class HostApi
 
                             if (Send.Code == 1000)
                             {
-                                Yi.AddMaliUser(username, account, mailuser, mailpass, mailsize);
+                                Yi.AddMailUser(username, account, mailuser, mailpass, mailsize);
 
                                 //写入数据库
                                 return true;
@@ -3371,7 +3371,7 @@ public class HostApi
 
                             if (Send.Code == 1000)
                             {
-                                Yi.EditMaliUser(username, account, mailuser, mailpass, mailsize);
+                                Yi.EditMailUser(username, account, mailuser, mailpass, mailsize);
 
                                 //写入数据库
                                 return true;
@@ -3454,7 +3454,7 @@ public class HostApi
 
                 if (Send.Code == 1000)
                 {
-                    Yi.EditMaliDomain(username, account, Yi.chktxt(maildomain));
+                    Yi.EditMailDomain(username, account, Yi.chktxt(maildomain));
 
                     //写入数据库
                     return true;
@@ -3521,7 +3521,7 @@ public class HostApi
 
                     if (Send.Code == 1000)
                     {
-                        Yi.DelMaliUser(username, account, mailuser);
+                        Yi.DelMailUser(username, account, mailuser);
 
                         //写入数据库
                         return true;

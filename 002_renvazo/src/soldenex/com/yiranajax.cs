@@ -181,7 +181,7 @@ namespace soldenex.com
 			HttpContext.Current.Session["code"]=null;
 			if(codenum.ToLower()==thecode)
 			{
-                if (Yi.ChkAcccountLogin(username, password) == true)
+                if (Yi.ChkAccountLogin(username, password) == true)
 				{
                     HttpContext.Current.Session["soldenex"]=Yi.chktxt(username);
                     return "1000";
